@@ -1,0 +1,24 @@
+using System;
+using System.ComponentModel;
+using USPConf.Controls.Tkls.Service.AutoManualTaring;
+
+/// <summary>
+/// The changing events take CancelEventArgs, so a handler can cancel the change.
+/// </summary>
+internal interface IAutoManualTaringEvents : IAutoManualTaringSettingsBase
+{
+    event EventHandler<CancelEventArgs> TaringDirectionChanging;
+
+    event EventHandler<CancelEventArgs> TaringParameterChanging;
+
+    /// <summary>
+    /// Change events without cancel raise after the value has changed.
+    /// </summary>
+    event EventHandler AutoStepChanged;
+
+    event EventHandler StepSizeChanged;
+
+    event EventHandler ThresholdChanged;
+
+    event EventHandler StabilityPeriodChanged;
+}

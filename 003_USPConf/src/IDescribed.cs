@@ -1,0 +1,7 @@
+/// <summary>
+/// Supplies a description text.
+/// </summary>
+internal interface IDescribed
+{
+    string GetDescription();
+}

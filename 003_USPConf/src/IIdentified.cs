@@ -1,0 +1,7 @@
+/// <summary>
+/// Supplies an identifier string.
+/// </summary>
+internal interface IIdentified
+{
+    string GetIdentifier();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Supplies a display label.
+/// </summary>
+internal interface ILabelled
+{
+    string GetLabel();
+}

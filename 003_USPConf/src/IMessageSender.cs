@@ -1,0 +1,7 @@
+/// <summary>
+/// Sends a text message.
+/// </summary>
+internal interface IMessageSender
+{
+    void SendMessage(string message);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Supplies the object that should be refreshed.
+/// </summary>
+internal interface IRefreshProvider
+{
+    IRefreshable GetRefreshable();
+}

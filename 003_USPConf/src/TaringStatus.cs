@@ -1,0 +1,9 @@
+/// <summary>
+/// Idle is the default value of an unset status.
+/// </summary>
+internal enum TaringStatus
+{
+    Idle,
+    Running,
+    Completed
+}

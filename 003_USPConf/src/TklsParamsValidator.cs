@@ -1,0 +1,39 @@
+using System;
+using Devices.Tkls;
+
+/// <summary>
+/// Runs a parameter block through the emulator to tell whether a sensor still needs calibration.
+/// </summary>
+class TklsParamsValidator
+{
+    public TaringStatus Validate(byte[] bytesValue)
+    {
+        TklsParams tklsParams;
+
+        try
+        {
+            tklsParams = this.ParseParams(bytesValue);
+        }
+        catch (Exception)
+        {
+            // Any parse failure, of whatever type, is reported as Error rather than thrown.
+            return TaringStatus.Error;
+        }
+
+        // Empty params returned from the emulator map to AlreadyConfigured, and non-empty params
+        // map to OK.
+        return tklsParams.IsEmpty
+            ? TaringStatus.AlreadyConfigured
+            : TaringStatus.OK;
+    }
+
+    public TklsParams ParseParams(byte[] bytesValue)
+    {
+        using(var tklsDevice = new EmulatorTklsDevice(bytesValue))
+        {
+            // .Result blocks the caller until the emulator finishes, and a failure surfaces as an
+            // AggregateException that Validate catches.
+            return tklsDevice.SetParamsAsync(string.Empty, new TklsParams()).Result;
+        }
+    }
+}

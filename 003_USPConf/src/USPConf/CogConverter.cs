@@ -1,0 +1,28 @@
+using Devices.Tkls;
+using Newtonsoft.Json;
+using System;
+
+namespace USPConf
+{
+	/// <summary>
+	/// Handles only PeripheralsInfo values and leaves every other type to the serializer's normal
+	/// handling.
+	/// </summary>
+	public class CogConverter : JsonConverter
+	{
+		public override bool CanConvert(Type objectType)
+		{
+			return objectType == typeof(PeripheralsInfo);
+		}
+
+		public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+		{
+			return serializer.Deserialize(reader, typeof(PeripheralsInfo));
+		}
+	
+		public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+		{
+			serializer.Serialize(writer, value);
+		}
+	}
+}

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Devices.Tkls;
+using Devices.Tkls.Internal;
+using USPConf.Controls.Tkls.Controls;
+using USPConf.Properties;
+using USPConf.Controls.Controls;
+
+namespace USPConf.Controls.Tkls.Service
+{
+	internal partial class AutotaringControl : ControlBase, IParentDependentVisibilityControl
+	{
+		#region Methods
+
+		private async Task ApplyOnStateAsync()
+		{
+			OnStateRunner runner = new OnStateRunner();
+			runner.Owner = this;
+			runner.Device = Device?.fzr;
+			if (runner.Device == null)
+			{
+				cds(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+				return;
+			}
+
+			logger.Info("Stop taring");
+			await ControlDialogs.RunWithWaitCursorAsync(this, runner.SetOnStateAsync);
+		}
+
+		private async void RaiseChanged()
+		{
+			if (InvokeRequired)
+			{
+				// Marshal to the UI thread; the re-invoked call does the refresh.
+				TryInvoke(new Action(RaiseChanged));
+				return;
+			}
+
+			// Change events can still arrive while the control is being torn down.
+			if (Disposing || IsDisposed)
+				return;
+
+			await RefreshAsync();
+		}
+
+		private async Task RefreshAsync()
+		{
+			// A local copy keeps one session for the whole refresh, even if the field is replaced
+			// meanwhile.
+			AutotaringTracker currentSession = session;
+			if (currentSession?.Status == null)
+				return;
+
+			ApplyStateOnUi(currentSession.Status.State);
+			UpdateLabels();
+
+			// Fetch only when the sensor reports more points than have been read so far.
+			if (currentSession.Status.PointsPassed <= taringValues.Count)
+				return;
+
+			await WaitForAutoTaringAsync(currentSession.Status.PointsPassed);
+		}
+
+		private async Task WaitForAutoTaringAsync(int targetCount)
+		{
+			ITklsDevice device = Device?.fzr;
+			if (device == null)
+			{
+				cds(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+				return;
+			}
+
+			try
+			{
+				await taringLock.WaitAsync();
+
+				//Кол-во точек для считывания
+				int pointsNumber = targetCount - taringValues.Count;
+				// The count is recomputed after taking the lock, because another refresh may have
+				// read these points while this one waited. Zero or less means nothing is left to
+				// read.
+				if (pointsNumber <= 0)
+				{
+					return;
+				}
+
+				// Reading starts at the current count, so new points are appended after the ones
+				// already held.
+				IList<AutoTaringValue> chartElements = await device.GetAutoTaringTable(taringValues.Count, pointsNumber);
+
+				if (chartElements != null)
+				{
+					foreach (var chartElement in chartElements)
+					{
+						taringValues.Add(chartElement);
+					}
+				}
+			}
+			finally
+			{
+				taringLock.Release();
+			}
+		}
+
+		#endregion
+
+		#region Event handlers
+
+		private async void btnApply_Click(object sender, EventArgs e)
+		{
+			await ApplyAutotaringAsync();
+		}
+
+		private async void btnStop_Click(object sender, EventArgs e)
+		{
+			await StopAutoTaringAsync();
+		}
+
+		private async void btnStart_Click(object sender, EventArgs e)
+		{
+			await StartAutoTaringAsync();
+		}
+
+		private async void btnReset_Click(object sender, EventArgs e)
+		{
+			await ResetAutoTaringAsync();
+		}
+
+		#endregion
+	}
+}

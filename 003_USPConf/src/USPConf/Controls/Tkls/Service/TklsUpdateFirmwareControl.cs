@@ -1,0 +1,42 @@
+using System.ComponentModel;
+using Devices;
+using Devices.Tkls;
+
+namespace USPConf.Controls.Tkls.Service
+{
+    /// <summary>
+    /// Firmware update panel for a Tkls device. Its holder is supplied through FirmwareDevice.
+    /// </summary>
+    internal class TklsUpdateFirmwareControl: UpdateFirmwareControlBase, ITklsDeviceHolder
+    {
+        private DeviceHolder<ITklsDevice>? tkfdevice;
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]  
+        public DeviceHolder<ITklsDevice>? FirmwareDevice 
+        { 
+            get 
+            { 
+                return tkfdevice; 
+            } 
+            set 
+            {
+                tkfdevice = value;
+
+                // With no device assigned, the panel is disabled so no update can be started.
+                Enabled = tkfdevice != null;
+                BindingHelper.bal<ITklsDevice>(Logger, tkfdevice);
+            }
+        }
+
+        public TklsUpdateFirmwareControl(AsyncReaderWriterLock container): base(AppServices.CreateLogger(ResourceKeys.bbi), container)
+        {
+        }
+
+        protected override IUpdatableFwDevice? GetUpdatableDevice()
+        {
+            // Null when no device holder is set.
+            return FirmwareDevice?.fzt;
+        }
+    }
+}

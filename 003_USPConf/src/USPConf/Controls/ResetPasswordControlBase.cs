@@ -81,13 +81,13 @@ namespace USPConf.Controls
             IResettablePasswordDevice device = ResettableDevice;
             if (device == null)
             {
-                ShowMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+                PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
 
             await ControlDialogs.RunWithWaitCursorAsync(this, async () =>
             {
-                ShowStatus(Resources.StatusMessageHashGetting);
+                PublishText(Resources.StatusMessageHashGetting);
                 byte[] hash;
                 try
                 {
@@ -101,7 +101,7 @@ namespace USPConf.Controls
                 catch (Exception ex)
                 {
                     XtraUserControlBinding.Error(ex, "Reset hash reading failed");
-                    ShowMessage(ControlMode.Error, Resources.StatusMessageHashGettingError, ControlDialogs.GetErrorDescription(ex));
+                    PublishError(ControlMode.Error, Resources.StatusMessageHashGettingError, ex);
                     return;
                 }
 
@@ -109,7 +109,7 @@ namespace USPConf.Controls
                     return;
 
                 textEdit_Hash.Text = ToHex(hash);
-                ShowStatus(Resources.StatusMessageHashGotSuccessfully);
+                PublishText(Resources.StatusMessageHashGotSuccessfully);
             });
         }
 
@@ -122,20 +122,20 @@ namespace USPConf.Controls
             IResettablePasswordDevice device = ResettableDevice;
             if (device == null)
             {
-                ShowMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+                PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
 
             byte[] code = ParseHex(textEdit_Code.Text);
             if (code == null)
             {
-                ShowMessage(ControlMode.Error, Resources.StatusMessageResetPasswordFormatError, "Код сброса вводится шестнадцатеричными байтами, например 1A 2B 3C.");
+                PublishInfo(ControlMode.Error, Resources.StatusMessageResetPasswordFormatError, "Код сброса вводится шестнадцатеричными байтами, например 1A 2B 3C.");
                 return;
             }
 
             await ControlDialogs.RunWithWaitCursorAsync(this, async () =>
             {
-                ShowStatus(Resources.StatusMessageResettingPassword);
+                PublishText(Resources.StatusMessageResettingPassword);
                 InternalResult result;
                 try
                 {
@@ -148,7 +148,7 @@ namespace USPConf.Controls
                 catch (Exception ex)
                 {
                     XtraUserControlBinding.Error(ex, "Password resetting failed");
-                    ShowMessage(ControlMode.Error, Resources.StatusMessageResetPasswordError, ControlDialogs.GetErrorDescription(ex));
+                    PublishError(ControlMode.Error, Resources.StatusMessageResetPasswordError, ex);
                     return;
                 }
 
@@ -158,7 +158,7 @@ namespace USPConf.Controls
                     string detail = result == InternalResult.IncorrectPassword || result == InternalResult.NotComplete
                         ? "Датчик не принял код сброса: код неверен."
                         : null;
-                    ShowMessage(ControlMode.Error, Resources.StatusMessageResetPasswordError, detail);
+                    PublishInfo(ControlMode.Error, Resources.StatusMessageResetPasswordError, detail);
                     return;
                 }
 
@@ -171,7 +171,7 @@ namespace USPConf.Controls
                     return;
 
                 textEdit_Code.Text = string.Empty;
-                ShowStatus(Resources.StatusMessageResetPasswordSuccessfully);
+                PublishText(Resources.StatusMessageResetPasswordSuccessfully);
                 PasswordChanged?.Invoke(this, EventArgs.Empty);
             });
         }

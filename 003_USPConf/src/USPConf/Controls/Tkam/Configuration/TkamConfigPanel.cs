@@ -97,7 +97,7 @@ namespace USPConf.Controls.Tkam.Configuration
             // Invalid input never reaches the device.
             if (!tkamConfigControl.ValidateChildren())
             {
-                ShowMessage(ControlMode.Error, Resources.StatusMessageIncorrectSensorSettings, null);
+                PublishInfo(ControlMode.Error, Resources.StatusMessageIncorrectSensorSettings, null);
                 return;
             }
 
@@ -109,13 +109,13 @@ namespace USPConf.Controls.Tkam.Configuration
             ITkamDevice device = deviceHolder?.Device;
             if (device == null)
             {
-                ShowMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+                PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
 
             await ControlDialogs.RunWithWaitCursorAsync(this, async () =>
             {
-                ShowStatus(Resources.StatusMessageConfigReading);
+                PublishText(Resources.StatusMessageConfigReading);
                 ReadableTkamParams prms;
                 try
                 {
@@ -129,7 +129,7 @@ namespace USPConf.Controls.Tkam.Configuration
                 catch (Exception ex)
                 {
                     logger.Error(ex, "Settings reading failed");
-                    ShowMessage(ControlMode.Error, Resources.StatusMessageConfigReadingError, ControlDialogs.GetErrorDescription(ex));
+                    PublishError(ControlMode.Error, Resources.StatusMessageConfigReadingError, ex);
                     return;
                 }
 
@@ -138,7 +138,7 @@ namespace USPConf.Controls.Tkam.Configuration
                     return;
 
                 WriteParams(prms);
-                ShowStatus(Resources.StatusMessageConfigReadSuccessfully);
+                PublishText(Resources.StatusMessageConfigReadSuccessfully);
             });
         }
 
@@ -150,7 +150,7 @@ namespace USPConf.Controls.Tkam.Configuration
             ITkamDevice device = deviceHolder?.Device;
             if (device == null)
             {
-                ShowMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+                PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
 
@@ -159,7 +159,7 @@ namespace USPConf.Controls.Tkam.Configuration
 
             await ControlDialogs.RunWithWaitCursorAsync(this, async () =>
             {
-                ShowStatus(Resources.StatusMessageConfigWriting);
+                PublishText(Resources.StatusMessageConfigWriting);
                 ReadableTkamParams result;
                 try
                 {
@@ -174,7 +174,7 @@ namespace USPConf.Controls.Tkam.Configuration
                 catch (Exception ex)
                 {
                     logger.Error(ex, "Settings writing failed");
-                    ShowMessage(ControlMode.Error, Resources.StatusMessageConfigWritingError, ControlDialogs.GetErrorDescription(ex));
+                    PublishError(ControlMode.Error, Resources.StatusMessageConfigWritingError, ex);
                     return;
                 }
 
@@ -182,7 +182,7 @@ namespace USPConf.Controls.Tkam.Configuration
                     return;
 
                 WriteParams(result);
-                ShowStatus(Resources.StatusMessageConfigWrittenSuccessfully);
+                PublishText(Resources.StatusMessageConfigWrittenSuccessfully);
             });
         }
 

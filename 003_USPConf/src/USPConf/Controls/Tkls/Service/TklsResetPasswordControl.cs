@@ -22,7 +22,7 @@ namespace USPConf.Controls.Tkls.Service
                 tkls = value;
 
                 // The binding is rebound on every assignment, including null.
-                BindingHelper.ResetBinding<ITklsDevice>(XtraUserControlBinding, tkls);
+                BindingHelper.SetDeviceWrapper<ITklsDevice>(XtraUserControlBinding, tkls);
 
                 Enabled = tkls != null;
             }

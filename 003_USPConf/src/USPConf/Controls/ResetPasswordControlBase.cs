@@ -155,9 +155,7 @@ namespace USPConf.Controls
                 if (result != InternalResult.Successfully && result != InternalResult.Complete)
                 {
                     XtraUserControlBinding.Warn("Password resetting failed: " + result);
-                    string detail = result == InternalResult.IncorrectPassword || result == InternalResult.NotComplete
-                        ? "Датчик не принял код сброса: код неверен."
-                        : null;
+                    string detail = result == InternalResult.IncorrectPassword ? "Датчик не принял код сброса: код неверен." : null;
                     PublishInfo(ControlMode.Error, Resources.StatusMessageResetPasswordError, detail);
                     return;
                 }

@@ -131,7 +131,7 @@ namespace Squirrel
                 text.AppendLine("Arguments=" + (programArguments ?? string.Empty));
                 text.AppendLine("Icon=" + (icon ?? string.Empty));
                 text.AppendLine("WorkingDirectory=" + GetAppDirectory());
-                File.WriteAllText(fileName, text.ToString(), Encoding.UTF8);
+                File.WriteAllText(fileName, text.ToString(), new UTF8Encoding(false));
             }
         }
 

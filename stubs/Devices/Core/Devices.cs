@@ -196,14 +196,4 @@ namespace Devices
             public void Report(int value) => target.Report(offset + value);
         }
     }
-
-    /// <summary>Tells a sensor model from its serial number.</summary>
-    public abstract class DeviceResolverBase
-    {
-        /// <summary>The model of a known sensor with this serial number, or null.</summary>
-        public string GetDeviceModel(int serialNumber)
-        {
-            return Simulation.SensorStore.Find(serialNumber)?.Type;
-        }
-    }
 }

@@ -67,8 +67,8 @@ namespace Devices.Tkam
         Wit
     }
 
-    /// <summary>How one discrete output works.</summary>
-    public class OutputConfig
+    /// <summary>How one discrete output of a TKAM works.</summary>
+    public class TkamOutputConfiguration
     {
         public TkamOutputMode Mode { get; set; }
 
@@ -78,9 +78,9 @@ namespace Devices.Tkam
     /// <summary>Outputs and analog scale of a TKAM.</summary>
     public class TkamConfiguration
     {
-        public OutputConfig Output1Configuration { get; set; } = new OutputConfig();
+        public TkamOutputConfiguration Output1Configuration { get; set; } = new TkamOutputConfiguration();
 
-        public OutputConfig Output2Configuration { get; set; } = new OutputConfig();
+        public TkamOutputConfiguration Output2Configuration { get; set; } = new TkamOutputConfiguration();
 
         public decimal Output1Hi { get; set; } = 30;
 
@@ -109,8 +109,8 @@ namespace Devices.Tkam
         internal TkamConfiguration Clone()
         {
             var copy = (TkamConfiguration)MemberwiseClone();
-            copy.Output1Configuration = new OutputConfig { Mode = Output1Configuration.Mode, ActiveLevel = Output1Configuration.ActiveLevel };
-            copy.Output2Configuration = new OutputConfig { Mode = Output2Configuration.Mode, ActiveLevel = Output2Configuration.ActiveLevel };
+            copy.Output1Configuration = new TkamOutputConfiguration { Mode = Output1Configuration.Mode, ActiveLevel = Output1Configuration.ActiveLevel };
+            copy.Output2Configuration = new TkamOutputConfiguration { Mode = Output2Configuration.Mode, ActiveLevel = Output2Configuration.ActiveLevel };
             return copy;
         }
     }

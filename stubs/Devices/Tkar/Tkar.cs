@@ -56,7 +56,7 @@ namespace Devices.Tkar
         }
     }
 
-    public interface ITkarDevice : IDevice
+    public interface ITkarDevice : IDevice, IResettablePasswordDevice
     {
         Task<byte> ReadAddress();
 

@@ -1,6 +1,7 @@
 // Stands in for the sensor library's TKLS parameter block (Devices.Tkls.TklsParams, TklsAirParams).
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -16,6 +17,18 @@ namespace Devices.Tkls
     /// </summary>
     public class TklsParams
     {
+
+        // Logging options of the LSWL (TKLS-Air) firmware; these codes have no names.
+        internal const TklsParamCode SaveTemperatureCode = (TklsParamCode)50;
+        internal const TklsParamCode SaveErrorsCode = (TklsParamCode)51;
+        internal const TklsParamCode SaveRawDataCode = (TklsParamCode)52;
+        internal const TklsParamCode SaveLevelCode = (TklsParamCode)53;
+        internal const TklsParamCode SaveFrequencyCode = (TklsParamCode)54;
+        internal const TklsParamCode SaveStableLevelCode = (TklsParamCode)55;
+        internal const TklsParamCode SaveRollCode = (TklsParamCode)56;
+        internal const TklsParamCode SavePitchCode = (TklsParamCode)57;
+        internal const TklsParamCode SaveBatteryVoltageCode = (TklsParamCode)58;
+
         private static readonly Dictionary<TklsParamCode, string> CodeNames = typeof(TklsParamCode)
             .GetFields(BindingFlags.Public | BindingFlags.Static)
             .GroupBy(f => (TklsParamCode)f.GetValue(null))
@@ -64,6 +77,15 @@ namespace Devices.Tkls
             { TklsParamCode.AutotaringStatus, typeof(AutotaringStatus) },
             { TklsParamCode.AutotaringParameters, typeof(AutotaringParameters) },
             { TklsParamCode.AutotaringPumpPerformance, typeof(int) },
+            { SaveTemperatureCode, typeof(bool) },
+            { SaveErrorsCode, typeof(bool) },
+            { SaveRawDataCode, typeof(bool) },
+            { SaveLevelCode, typeof(bool) },
+            { SaveFrequencyCode, typeof(bool) },
+            { SaveStableLevelCode, typeof(bool) },
+            { SaveRollCode, typeof(bool) },
+            { SavePitchCode, typeof(bool) },
+            { SaveBatteryVoltageCode, typeof(int) },
         };
 
         private readonly SortedDictionary<TklsParamCode, object> values = new SortedDictionary<TklsParamCode, object>();
@@ -118,15 +140,17 @@ namespace Devices.Tkls
         {
             var block = new JObject();
             foreach (var pair in values)
-                block[CodeNames[pair.Key]] = pair.Value == null ? JValue.CreateNull() : JToken.FromObject(pair.Value);
+                block[CodeName(pair.Key)] = pair.Value == null ? JValue.CreateNull() : JToken.FromObject(pair.Value);
             return block;
         }
+
+        private static string CodeName(TklsParamCode code) => CodeNames.TryGetValue(code, out var name) ? name : ((int)code).ToString();
 
         private void Load(JObject block)
         {
             foreach (var property in block.Properties())
             {
-                var code = (TklsParamCode)Enum.Parse(typeof(TklsParamCode), property.Name);
+                var code = int.TryParse(property.Name, out var number) ? (TklsParamCode)number : (TklsParamCode)Enum.Parse(typeof(TklsParamCode), property.Name);
                 values[code] = property.Value.Type == JTokenType.Null ? null : property.Value.ToObject(CodeTypes[code]);
             }
         }
@@ -147,34 +171,75 @@ namespace Devices.Tkls
 
         private AngleData Angles_ => Get<AngleData>(TklsParamCode.Accelerometer) ?? (AngleData)(values[TklsParamCode.Accelerometer] = new AngleData());
 
+        [Description("Пароль")]
         public string Password { get => Get<string>(TklsParamCode.PASSWORD); set => Set(TklsParamCode.PASSWORD, value); }
+
+        [Description("ID датчика")]
+        public string Id { get => Get<string>(TklsParamCode.BLUETOOTH_ID); set => Set(TklsParamCode.BLUETOOTH_ID, value); }
+
+        [Description("Запись температуры")]
+        public bool SaveTemperature { get => Get<bool>(SaveTemperatureCode); set => Set(SaveTemperatureCode, value); }
+
+        [Description("Запись ошибок")]
+        public bool SaveErrors { get => Get<bool>(SaveErrorsCode); set => Set(SaveErrorsCode, value); }
+
+        [Description("Запись сырых данных")]
+        public bool SaveRawData { get => Get<bool>(SaveRawDataCode); set => Set(SaveRawDataCode, value); }
+
+        [Description("Запись уровня")]
+        public bool SaveLevel { get => Get<bool>(SaveLevelCode); set => Set(SaveLevelCode, value); }
+
+        [Description("Запись частоты")]
+        public bool SaveFrequency { get => Get<bool>(SaveFrequencyCode); set => Set(SaveFrequencyCode, value); }
+
+        [Description("Запись стабильного уровня")]
+        public bool SaveStableLevel { get => Get<bool>(SaveStableLevelCode); set => Set(SaveStableLevelCode, value); }
+
+        [Description("Запись крена")]
+        public bool SaveRoll { get => Get<bool>(SaveRollCode); set => Set(SaveRollCode, value); }
+
+        [Description("Запись дифферента")]
+        public bool SavePitch { get => Get<bool>(SavePitchCode); set => Set(SavePitchCode, value); }
+
+        [Description("Период записи напряжения батареи, мин")]
+        public int SaveBatteryVoltage { get => Get<int>(SaveBatteryVoltageCode); set => Set(SaveBatteryVoltageCode, value); }
 
         public string BluetoothId { get => Get<string>(TklsParamCode.BLUETOOTH_ID); set => Set(TklsParamCode.BLUETOOTH_ID, value); }
 
+        [Description("Сетевой адрес")]
         public byte Address { get => Get<byte>(TklsParamCode.ADDRESS); set => Set(TklsParamCode.ADDRESS, value); }
 
+        [Description("Скорость RS-485, бит/с")]
         public int Rs485Speed { get => Get<int>(TklsParamCode.RS485_SPEED); set => Set(TklsParamCode.RS485_SPEED, value); }
 
+        [Description("Интервал усреднения, с")]
         public ushort AverageInterval { get => Get<ushort>(TklsParamCode.AVERAGE_INTERVAL); set => Set(TklsParamCode.AVERAGE_INTERVAL, value); }
 
         public int AverageType { get => Get<int>(TklsParamCode.AverageType); set => Set(TklsParamCode.AverageType, value); }
 
         public OutputRangeInfo OutputRangeInfo { get => Get<OutputRangeInfo>(TklsParamCode.OUTPUT_RANGE_INFO); set => Set(TklsParamCode.OUTPUT_RANGE_INFO, value); }
 
+        [Description("Формат выходных данных")]
         public TklsOutputFormat OutputFormat { get => Get<TklsOutputFormat>(TklsParamCode.OUTPUT_FORMAT); set => Set(TklsParamCode.OUTPUT_FORMAT, value); }
 
         public AutoOutput AutoOutput { get => Get<AutoOutput>(TklsParamCode.AUTO_OUTPUT); set => Set(TklsParamCode.AUTO_OUTPUT, value); }
 
+        [Description("Формат Modbus")]
         public TklsModbusFormat ModbusFormat { get => Get<TklsModbusFormat>(TklsParamCode.MODBUS_FORMAT); set => Set(TklsParamCode.MODBUS_FORMAT, value); }
 
+        [Description("Пустой бак")]
         public int EmptyTank { get => Get<int>(TklsParamCode.EmptyTank); set => Set(TklsParamCode.EmptyTank, value); }
 
+        [Description("Полный бак")]
         public int FullTank { get => Get<int>(TklsParamCode.FullTank); set => Set(TklsParamCode.FullTank, value); }
 
+        [Description("Режим частотного выхода")]
         public FrequencyOutputMode FrequencyOutputMode { get => Get<FrequencyOutputMode>(TklsParamCode.FREQUENCY_OUTPUT); set => Set(TklsParamCode.FREQUENCY_OUTPUT, value); }
 
+        [Description("Частота пустого бака, Гц")]
         public ushort EmptyTankFrequency { get => Get<ushort>(TklsParamCode.EMPTY_TANK_FREQ); set => Set(TklsParamCode.EMPTY_TANK_FREQ, value); }
 
+        [Description("Частота полного бака, Гц")]
         public ushort FullTankFrequency { get => Get<ushort>(TklsParamCode.FULL_TANK_FREQ); set => Set(TklsParamCode.FULL_TANK_FREQ, value); }
 
         public decimal EmptyTankAnalog { get => Get<decimal>(TklsParamCode.EMPTY_TANK_ANALOG); set => Set(TklsParamCode.EMPTY_TANK_ANALOG, value); }
@@ -189,12 +254,14 @@ namespace Devices.Tkls
 
         public int LengthCan { get => Get<int>(TklsParamCode.LENGTH_CAN); set => Set(TklsParamCode.LENGTH_CAN, value); }
 
+        [Description("PIN-код Bluetooth")]
         public string BluetoothPin { get => Get<string>(TklsParamCode.RADIO_PASSWORD); set => Set(TklsParamCode.RADIO_PASSWORD, value); }
 
         public BluetoothInfo BluetoothInfo { get => Get<BluetoothInfo>(TklsParamCode.RADIO); set => Set(TklsParamCode.RADIO, value); }
 
         public bool BluetoothPower { get => Get<bool>(TklsParamCode.BluetoothPower); set => Set(TklsParamCode.BluetoothPower, value); }
 
+        [Description("Акселерометр")]
         public bool TurningOnAccelerometer { get => Get<bool>(TklsParamCode.TypeOfDataExchangeAndTransmission); set => Set(TklsParamCode.TypeOfDataExchangeAndTransmission, value); }
 
         public InclinometerAngles Inclinometer { get => Get<InclinometerAngles>(TklsParamCode.AccelerometerInfo); set => Set(TklsParamCode.AccelerometerInfo, value); }
@@ -259,7 +326,9 @@ namespace Devices.Tkls.Air
             TklsParamCode.OUTPUT_RANGE_INFO, TklsParamCode.OUTPUT_FORMAT, TklsParamCode.EmptyTank,
             TklsParamCode.FullTank, TklsParamCode.RADIO, TklsParamCode.RADIO_PASSWORD, TklsParamCode.BluetoothPower,
             TklsParamCode.TypeOfDataExchangeAndTransmission, TklsParamCode.AccelerometerInfo,
-            TklsParamCode.AutotaringParameters, TklsParamCode.AutotaringStatus
+            TklsParamCode.AutotaringParameters, TklsParamCode.AutotaringStatus,
+            SaveTemperatureCode, SaveErrorsCode, SaveRawDataCode, SaveLevelCode, SaveFrequencyCode,
+            SaveStableLevelCode, SaveRollCode, SavePitchCode, SaveBatteryVoltageCode
         };
 
         public void WriteParams(TklsParams source)

@@ -1,5 +1,6 @@
 // Stands in for the sensor library's TKLS value types (namespaces Devices.Tkls, Devices.Tkls.Internal).
 using System;
+using System.ComponentModel;
 
 namespace Devices.Tkls
 {
@@ -53,17 +54,25 @@ namespace Devices.Tkls
 
     public enum TklsOutputFormat
     {
+        [Description("Уровень")]
         Level,
+        [Description("Проценты")]
         Percent,
+        [Description("Объём")]
         Volume,
+        [Description("CAN")]
         TklsCAN
     }
 
     public enum TklsModbusFormat
     {
+        [Description("8N1")]
         RTU8N1,
+        [Description("8N2")]
         RTU8N2,
+        [Description("8O1")]
         RTU8O1,
+        [Description("8E1")]
         RTU8E1,
         OneStopBit = RTU8N1,
         TwoStopBits = RTU8N2,
@@ -73,16 +82,23 @@ namespace Devices.Tkls
 
     public enum AutoOutputMode
     {
+        [Description("Выкл.")]
         Off,
+        [Description("ASCII")]
         Ascii,
+        [Description("HEX")]
         Hex
     }
 
     public enum FrequencyOutputMode
     {
+        [Description("Частота")]
         Frequency,
+        [Description("ШИМ")]
         Pwm,
+        [Description("Счётчик")]
         PeriodicCounter,
+        [Description("Автотарировка")]
         Autotaring
     }
 
@@ -129,24 +145,30 @@ namespace Devices.Tkls
     /// <summary>Output range: level codes at empty and full tank.</summary>
     public class OutputRangeInfo
     {
+        [Description("Минимальный уровень")]
         public ushort MINLEVEL { get; set; }
 
+        [Description("Максимальный уровень")]
         public ushort MAXLEVEL { get; set; }
     }
 
     /// <summary>Periodic output of the level without a request.</summary>
     public class AutoOutput
     {
+        [Description("Автовыдача данных")]
         public AutoOutputMode AUTOVALUEFORMAT { get; set; }
 
+        [Description("Период автовыдачи, с")]
         public int DATAOUTPUTPERIOD { get; set; }
     }
 
     /// <summary>Bluetooth options: PIN protection and the old advertising format.</summary>
     public class BluetoothInfo
     {
+        [Description("Защита PIN-кодом")]
         public bool PinEnabled { get; set; }
 
+        [Description("Старый формат пакетов Bluetooth")]
         public bool OldAdvFormat { get; set; }
 
         public BluetoothInfo()

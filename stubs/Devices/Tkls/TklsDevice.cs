@@ -135,14 +135,23 @@ namespace Devices.Tkls
         /// </summary>
         public Task<TklsParams> SetParamsAsync(string password, TklsParams tklsParams)
         {
-            var answer = JObject.Parse(Encoding.UTF8.GetString(reply));
-            var result = (string)answer["Result"];
-            if (result == "IncorrectPassword")
-                throw new IncorrectPasswordException();
-            if (result != "Ok")
-                throw new CheckResponseException();
-            var block = answer["Params"] as JObject;
-            return Task.FromResult(block == null ? new TklsParams() : new TklsParams(block));
+            try
+            {
+                var answer = JObject.Parse(Encoding.UTF8.GetString(reply));
+                var result = (string)answer["Result"];
+                if (result == "IncorrectPassword")
+                    throw new IncorrectPasswordException();
+                if (result != "Ok")
+                    throw new CheckResponseException();
+                var block = answer["Params"] as JObject;
+                var answered = block == null ? new TklsParams() : new TklsParams(block);
+                answered.SetFirmwareVersion(tklsParams?.FirmwareVersion);
+                return Task.FromResult(answered);
+            }
+            catch (Exception ex)
+            {
+                return Task.FromException<TklsParams>(ex);
+            }
         }
 
         public void Dispose()

@@ -285,7 +285,9 @@ namespace ServerProtocol
         /// (the command text or frame is not understood, or no server-connected sensor has this
         /// serial number).
         /// The command is "S485=length:responseLength:timeout:speed:hexdata"; the frame is the
-        /// RS-485 address byte followed by UTF-8 JSON {"Password":…,"Params":{…}}. The reply is
+        /// program's own: marker 49, address, function 130, length, four bytes, function 244, the
+        /// password in eight ASCII bytes padded with zeros, then the parameters as UTF-8 JSON
+        /// {…} and a checksum byte. The reply is
         /// "S485=length:hexdata" of UTF-8 JSON {"Result":"Ok","Params":{…}} with the request's
         /// parameters, or {"Result":"IncorrectPassword"}.
         /// </summary>
@@ -309,10 +311,19 @@ namespace ServerProtocol
                 frame[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
             }
 
-            JObject request;
+            if (frame.Length < 20 || frame[0] != 49 || frame[2] != 130 || frame[9] != 244)
+            {
+                return null;
+            }
+
+            var password = Encoding.ASCII.GetString(frame, 10, 8).TrimEnd('\0');
+            var text = Encoding.UTF8.GetString(frame, 18, frame.Length - 18);
+            var start = text.IndexOf('{');
+            var end = text.LastIndexOf('}');
+            JObject parameters;
             try
             {
-                request = JObject.Parse(Encoding.UTF8.GetString(frame, 1, frame.Length - 1));
+                parameters = start < 0 || end < start ? new JObject() : JObject.Parse(text.Substring(start, end - start + 1));
             }
             catch (JsonException)
             {
@@ -326,7 +337,10 @@ namespace ServerProtocol
             }
 
             var sensorPassword = (string)sensor["password"] ?? string.Empty;
-            var password = (string)request["Password"] ?? string.Empty;
+            if (sensorPassword.Length > 8)
+            {
+                sensorPassword = sensorPassword.Substring(0, 8);
+            }
 
             JObject answer;
             if (password != sensorPassword)
@@ -338,7 +352,7 @@ namespace ServerProtocol
                 answer = new JObject
                 {
                     ["Result"] = "Ok",
-                    ["Params"] = request["Params"]?.DeepClone() ?? new JObject()
+                    ["Params"] = parameters
                 };
             }
 

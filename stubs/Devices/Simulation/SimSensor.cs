@@ -179,7 +179,7 @@ namespace Devices.Simulation
             settings.BluetoothInfo = new BluetoothInfo(false, false);
             settings.BluetoothPower = Peripherals.Bluetooth;
             settings.TurningOnAccelerometer = Peripherals.Acceleration;
-            settings.Inclinometer = new InclinometerAngles();
+            settings.Inclinometer = new InclinometerCalibration();
         }
 
         #region Live values
@@ -248,7 +248,7 @@ namespace Devices.Simulation
                 case TklsParamCode.ReleaseOutputDelayMod2:
                     return Peripherals;
                 case TklsParamCode.Accelerometer:
-                    var correction = settings.Inclinometer ?? new InclinometerAngles();
+                    var correction = settings.Inclinometer ?? new InclinometerCalibration();
                     return new TklsParams.AngleData
                     {
                         Pitch = (int)Math.Round(3 + 2 * Math.Sin(seconds / 50)) - correction.Pitch,

@@ -51,7 +51,7 @@ namespace Devices.Tkls
             { TklsParamCode.AverageType, typeof(int) },
             { TklsParamCode.Params2, typeof(int) },
             { TklsParamCode.TypeOfDataExchangeAndTransmission, typeof(bool) },
-            { TklsParamCode.AccelerometerInfo, typeof(InclinometerAngles) },
+            { TklsParamCode.AccelerometerInfo, typeof(InclinometerCalibration) },
             { TklsParamCode.FREQUENCY_OUTPUT, typeof(FrequencyOutputMode) },
             { TklsParamCode.EMPTY_TANK_FREQ, typeof(ushort) },
             { TklsParamCode.PASSWORD, typeof(string) },
@@ -264,7 +264,7 @@ namespace Devices.Tkls
         [Description("Акселерометр")]
         public bool TurningOnAccelerometer { get => Get<bool>(TklsParamCode.TypeOfDataExchangeAndTransmission); set => Set(TklsParamCode.TypeOfDataExchangeAndTransmission, value); }
 
-        public InclinometerAngles Inclinometer { get => Get<InclinometerAngles>(TklsParamCode.AccelerometerInfo); set => Set(TklsParamCode.AccelerometerInfo, value); }
+        public InclinometerCalibration Inclinometer { get => Get<InclinometerCalibration>(TklsParamCode.AccelerometerInfo); set => Set(TklsParamCode.AccelerometerInfo, value); }
 
         public AutotaringParameters AutotaringParameters { get => Get<AutotaringParameters>(TklsParamCode.AutotaringParameters); set => Set(TklsParamCode.AutotaringParameters, value); }
 

@@ -183,7 +183,7 @@ namespace Devices.Tkls
     }
 
     /// <summary>Roll and pitch corrections written by the inclinometer calibration.</summary>
-    public class InclinometerAngles
+    public class InclinometerCalibration
     {
         public sbyte Roll { get; set; }
 

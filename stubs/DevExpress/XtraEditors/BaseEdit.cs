@@ -39,8 +39,6 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler Modified;
 
-        public event EventHandler Properties_Changed;
-
         public RepositoryItem Properties => properties;
 
         public virtual string EditorTypeName => properties.EditorTypeName;
@@ -143,7 +141,6 @@ namespace DevExpress.XtraEditors
                 return;
             }
             OnPropertiesChanged();
-            Properties_Changed?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>Called when a setting of <see cref="Properties"/> changes: the editor shows it.</summary>

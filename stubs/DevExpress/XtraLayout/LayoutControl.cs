@@ -336,7 +336,7 @@ namespace DevExpress.XtraLayout
                 {
                     width = Math.Max(Math.Min(10, width), width + deltaX);
                 }
-                if (item.Location.Y + item.Size.Height >= designed.Bottom - 1)
+                if (item.Location.Y + item.Size.Height >= designed.Bottom - 1 && CanGrowVertically(item))
                 {
                     height = Math.Max(Math.Min(10, height), height + deltaY);
                 }
@@ -419,6 +419,21 @@ namespace DevExpress.XtraLayout
             {
                 toolTip.SetToolTip(control, toolTipText);
             }
+        }
+
+        /// <summary>Whether extra height goes to the item: not to single-line editors, buttons and labels.</summary>
+        private static bool CanGrowVertically(BaseLayoutItem item)
+        {
+            if (!(item is LayoutControlItem controlItem) || controlItem.Control == null || item is EmptySpaceItem)
+            {
+                return true;
+            }
+            Control control = controlItem.Control;
+            if (control is XtraEditors.MemoEdit || control is XtraEditors.TrackBarControl || control is XtraEditors.PictureEdit)
+            {
+                return true;
+            }
+            return !(control is XtraEditors.BaseEdit || control is ButtonBase || control is Label);
         }
 
         private static List<(int Top, int Bottom)> GetCollapsedRows(List<BaseLayoutItem> items)

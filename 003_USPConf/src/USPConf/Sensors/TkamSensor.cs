@@ -1,6 +1,5 @@
 using Devices.Tkam;
 using NLog;
-using USPConf.Sensors.Providers;
 
 namespace USPConf.Sensors;
 

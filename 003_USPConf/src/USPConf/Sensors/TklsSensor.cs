@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Devices.Tkls;
 using NLog;
-using USPConf.Sensors.Providers;
 
 namespace USPConf.Sensors;
 

@@ -24,7 +24,7 @@ namespace USPConf.Controls.Flyout {
         /// </summary>
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EnterPasswordControl));
-            this.layoutControl = new USPConf.Controls.Flyout.NoCustomizationLayoutControl();
+            this.layoutControl = new USPConf.Controls.NoCustomizationLayoutControl();
             this.textEdit_Password = new DevExpress.XtraEditors.TextEdit();
             this.Root = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItem_Password = new DevExpress.XtraLayout.LayoutControlItem();

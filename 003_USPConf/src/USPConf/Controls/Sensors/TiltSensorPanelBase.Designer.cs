@@ -34,15 +34,15 @@ namespace USPConf.Controls.Sensors
 			global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(
 				typeof(TiltSensorPanelBase)
 				);
-			this.ValuesLayout = new USPConf.NoCustomizationLayoutControl();
+			this.ValuesLayout = new USPConf.Controls.NoCustomizationLayoutControl();
 			this.RollLabel = new global::DevExpress.XtraEditors.LabelControl();
 			this.PitchLabel = new global::DevExpress.XtraEditors.LabelControl();
 			this.ValuesGroup = new global::DevExpress.XtraLayout.LayoutControlGroup();
 			this.ValuesInternalGroup = new global::DevExpress.XtraLayout.LayoutControlGroup();
 			this.RollItem = new global::DevExpress.XtraLayout.LayoutControlItem();
 			this.PitchItem = new global::DevExpress.XtraLayout.LayoutControlItem();
-			this.LayoutControl = new USPConf.NoCustomizationLayoutControl();
-			this.tiltSensorControl = new USPConf.Controls.Sensors.TiltLevelControl();
+			this.LayoutControl = new USPConf.Controls.NoCustomizationLayoutControl();
+			this.tiltSensorControl = new global::TiltSensorControl2();
 			this.InternalGroup = new global::DevExpress.XtraLayout.LayoutControlGroup();
 			this.TiltLevelItem = new global::DevExpress.XtraLayout.LayoutControlItem();
 			this.ValuesItem = new global::DevExpress.XtraLayout.LayoutControlItem();
@@ -278,7 +278,7 @@ namespace USPConf.Controls.Sensors
 				UpdateData();
 			}
 		}
-		public override global::USPConf.TextLocation TextLocation
+		public override global::USPConf.Controls.Sensors.TextLocation TextLocation
 		{
 			get
 			{
@@ -289,7 +289,7 @@ namespace USPConf.Controls.Sensors
 			{
 				textOrientation = value;
 
-				if (value == global::USPConf.TextLocation.Vertical)
+				if (value == global::USPConf.Controls.Sensors.TextLocation.Vertical)
 				{
 					ValuesTextLocation = DevExpress.Utils.Locations.Right;
 					ValuesHorzAlignment = DevExpress.Utils.HorzAlignment.Center;
@@ -720,16 +720,16 @@ namespace USPConf.Controls.Sensors
 		/// <summary>
 		/// Элемент управления для отображения углов крена и тангажа.
 		/// </summary>
-		private global::USPConf.Controls.Sensors.TiltLevelControl tiltSensorControl;
+		private global::TiltSensorControl2 tiltSensorControl;
 		protected global::DevExpress.XtraEditors.LabelControl RollLabel;
 		protected global::DevExpress.XtraEditors.LabelControl PitchLabel;
 		protected global::DevExpress.XtraLayout.LayoutControlItem RollItem;
 		protected global::DevExpress.XtraLayout.LayoutControlItem PitchItem;
-		protected global::USPConf.NoCustomizationLayoutControl ValuesLayout;
+		protected global::USPConf.Controls.NoCustomizationLayoutControl ValuesLayout;
 		protected global::DevExpress.XtraLayout.LayoutControlGroup ValuesGroup;
 		protected global::DevExpress.XtraLayout.LayoutControlGroup ValuesInternalGroup;
 		protected global::DevExpress.XtraLayout.LayoutControlItem ValuesItem;
-		protected global::USPConf.NoCustomizationLayoutControl LayoutControl;
+		protected global::USPConf.Controls.NoCustomizationLayoutControl LayoutControl;
 		protected global::DevExpress.XtraLayout.LayoutControlGroup InternalGroup;
 		protected global::DevExpress.XtraLayout.LayoutControlItem TiltLevelItem;
 		protected global::DevExpress.XtraLayout.EmptySpaceItem EmptyBottomItem;
@@ -738,7 +738,7 @@ namespace USPConf.Controls.Sensors
 		/// <summary>
 		/// Ориентация текста.
 		/// </summary>
-		private global::USPConf.TextLocation textOrientation;
+		private global::USPConf.Controls.Sensors.TextLocation textOrientation;
 
 		/// <summary>
 		/// Интерфейс датчика наклона.

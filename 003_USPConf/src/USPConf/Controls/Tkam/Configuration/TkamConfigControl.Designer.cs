@@ -29,7 +29,7 @@ namespace USPConf.Controls.Tkam.Configuration
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TkamConfigControl));
-			this.layoutControl = new USPConf.Controls.Common.NoCustomizationLayoutControl();
+			this.layoutControl = new USPConf.Controls.NoCustomizationLayoutControl();
 			this.tkamDiagnosticConfigControl = new USPConf.Controls.Tkam.Configuration.TkamDiagnosticConfigControl();
 			this.output2Config = new USPConf.Controls.Tkam.Configuration.OutputConfig.OutputConfig();
 			this.output1Config = new USPConf.Controls.Tkam.Configuration.OutputConfig.OutputConfig();
@@ -255,7 +255,7 @@ namespace USPConf.Controls.Tkam.Configuration
 			}
 		}
 
-		private Common.NoCustomizationLayoutControl layoutControl;
+		private USPConf.Controls.NoCustomizationLayoutControl layoutControl;
 		private DevExpress.XtraLayout.LayoutControlGroup root;
 		private TkamConnectionSettings tkamConnectionSettings;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem_ConnectionSettings;

@@ -6,9 +6,7 @@ using USPConf.Controls.Tkam.Configuration.OutputConfig;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using USPConf.Configuration;
-using USPConf.Controls.Common;
-using USPConf.Controls.Common.Base;
+using USPConf.Sensors;
 
 namespace USPConf.Controls.Tkam.Configuration
 {

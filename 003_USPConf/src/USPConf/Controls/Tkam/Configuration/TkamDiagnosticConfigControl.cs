@@ -8,6 +8,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using Devices.Tkam;
 using USPConf.Properties;
+using USPConf.Sensors;
 
 namespace USPConf.Controls.Tkam.Configuration
 {

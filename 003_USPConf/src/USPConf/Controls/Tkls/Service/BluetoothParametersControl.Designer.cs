@@ -50,7 +50,7 @@ namespace USPConf.Controls.Tkls.Service
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BluetoothParametersControl));
-            this.layoutControl = new USPConf.Controls.Tkls.Service.NoCustomizationLayoutControl();
+            this.layoutControl = new USPConf.Controls.NoCustomizationLayoutControl();
             this.advertisementFormatLookUp = new DevExpress.XtraEditors.LookUpEdit();
             this.pinEnabledLookUp = new DevExpress.XtraEditors.LookUpEdit();
             this.pinTextEdit = new DevExpress.XtraEditors.TextEdit();

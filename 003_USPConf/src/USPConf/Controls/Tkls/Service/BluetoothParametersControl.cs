@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using USPConf.Helpers;
 using USPConf.Properties;
 using Devices;
+using USPConf.Controls.ParamsEditor;
 
 
 namespace USPConf.Controls.Tkls.Service

@@ -11,6 +11,7 @@ using Devices.Tkam;
 using USPConf.Controls.Tkam.Configuration.OutputConfig.Editors;
 using USPConf.Helpers;
 using USPConf.Properties;
+using USPConf.Sensors;
 
 namespace USPConf.Controls.Tkam.Configuration.OutputConfig
 {

@@ -14,7 +14,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DipperTkamOutputEditor));
             this.lookUpEdit_ActiveLevel = new DevExpress.XtraEditors.LookUpEdit();
-            this.layoutControl = new USPConf.NoCustomizationLayoutControl();
+            this.layoutControl = new USPConf.Controls.NoCustomizationLayoutControl();
             this.layoutControlGroup = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItem_ActiveLevel = new DevExpress.XtraLayout.LayoutControlItem();
             this.spinEdit_Threshold = new DevExpress.XtraEditors.SpinEdit();

@@ -3,6 +3,7 @@ using System.Linq;
 using Devices.Tkam;
 using USPConf.Helpers;
 using USPConf.Properties;
+using USPConf.Sensors;
 
 namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
 {

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using USPConf.Controls.Tkam.Configuration.Abstractions;
+using USPConf.Sensors;
 
 // ReSharper disable once CheckNamespace
 namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
 {
     // ReSharper disable once InconsistentNaming
-    internal class InnerTkamOutputEditorBase : USPConf.Controls.Tkam.Configuration.Abstractions.ResisableXtraUserControl, ITkamParamsHandler, IParentDependentVisibilityControl
+    internal class InnerTkamOutputEditorBase : ResisableXtraUserControl, ITkamParamsHandler, IParentDependentVisibilityControl
     {
         protected const bool IsActive = true;
 

@@ -25,7 +25,7 @@ internal class FilePasswordStore : ConfigurableDevice
 		Initialize();
 	}
 
-	protected override Dictionary<string, string> GetData()
+	protected override Dictionary<string, string> GetPasswords()
 	{
 		Dictionary<string, string> res = _stringStringDictionaryFile.ReadFile(_settingsFile);
 		if (res != null)
@@ -54,10 +54,10 @@ internal class FallbackPasswordStore : FilePasswordStore
 	{
 	}
 
-	public override string ReadStoredPassword(Devices.IDevice device)
+	public override string GetPassword(Devices.IDevice device)
 	{
 		// A stored entry always wins; the factory default is used only when no entry exists.
-		return base.ReadStoredPassword(device) ?? "testtest";
+		return base.GetPassword(device) ?? "testtest";
 	}
 }
 

@@ -28,7 +28,7 @@ abstract class ConfigurableDevice : SynchronizedAccessBase, IPasswordStore
         });
     }
 
-    public virtual string ReadStoredPassword(IDevice device)
+    public virtual string GetPassword(IDevice device)
     {
         var devName = device.Name;
         string res = ReadLocked(() =>
@@ -55,7 +55,7 @@ abstract class ConfigurableDevice : SynchronizedAccessBase, IPasswordStore
         return res;
     }
 
-    public virtual void StorePassword(IDevice device, string password)
+    public virtual void SavePassword(IDevice device, string password)
     {
         if (device == null)
             throw new ArgumentNullException("device");
@@ -90,7 +90,7 @@ abstract class ConfigurableDevice : SynchronizedAccessBase, IPasswordStore
         });
     }
 
-    public virtual void DeleteAccumulatedPasswords(IDevice device)
+    public virtual void RemoveSavedDevicePassword(IDevice device)
     {
         var devName = device.Name;
         WriteLocked(() =>

@@ -53,6 +53,6 @@ internal class DataTableLogWriter : LogFileWriter
 			table.Rows.Add(dataRow);
 		}
 
-		dataTableWriter.SerializeTable(stream, table);
+		dataTableWriter.WriteTable(stream, table);
 	}
 }

@@ -19,7 +19,7 @@ internal class ExcelExporter: DataTableWriter
 	/// <summary>
 	/// Export DataTable to stream
 	/// </summary>
-	public void WriteToStream(Stream stream, DataTable dataTable)
+	public void WriteTable(Stream stream, DataTable dataTable)
 	{
 		if (stream is null) throw new ArgumentNullException(nameof(stream));
 		if (dataTable is null) throw new ArgumentNullException(nameof(dataTable));

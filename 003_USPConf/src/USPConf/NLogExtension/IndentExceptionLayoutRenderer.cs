@@ -32,7 +32,10 @@ namespace USPConf.NLogExtension
             AppendLines(builder, indent, exception.GetType().FullName + ": " + exception.Message);
 
             if (LogStack && exception.StackTrace != null)
+            {
+                builder.Append(Environment.NewLine);
                 AppendLines(builder, indent + IndentStep, exception.StackTrace);
+            }
 
             // An aggregate lists every inner exception; any other exception has at most one.
             if (exception is AggregateException aggregate)

@@ -145,7 +145,7 @@ namespace USPConf.Controls.Sensors
 		/// Runs from the constructor via InitializeComponent, so an override executes before the
 		/// derived constructor body and must not rely on that type's fields.
 		/// </summary>
-		protected virtual LiquidSensorPanelBase CreateContentPanel()
+		protected virtual LiquidSensorPanelBase CreatePanelBase()
 		{
 			return new LiquidSensorPanelBase();
 		}
@@ -167,7 +167,7 @@ namespace USPConf.Controls.Sensors
 		private void InitializeComponent()
 		{
 			layoutControl = new NoCustomizationLayoutControl();
-			ContentPanel = CreateContentPanel();
+			ContentPanel = CreatePanelBase();
 			rootGroup = new DevExpress.XtraLayout.LayoutControlGroup();
 			layoutControlItem = new DevExpress.XtraLayout.LayoutControlItem();
 			((ISupportInitialize)layoutControl).BeginInit();

@@ -29,7 +29,7 @@ namespace USPConf.Controls.Sensors
         /// </summary>
         public VerticalTiltSensorPanelBase()
         {
-            TiltLevelItem.Spacing = Padding.Empty;
+            TiltLevelItem.Spacing = DevExpress.XtraLayout.Utils.Padding.Empty;
 
             TiltLevelItem.ControlAlignment = ContentAlignment.MiddleCenter;
             ValuesItem.ControlAlignment = ContentAlignment.TopCenter;

@@ -103,16 +103,6 @@ partial class TiltSensorControl2 : TiltSensorControl3, ITiltCalibration
         }
     }
 
-    float ITiltCalibration.Scale { get => Exaggeration; set => Exaggeration = value; }
-
-    int ITiltCalibration.Offset { get => TargetCircleCount; set => TargetCircleCount = value; }
-
-    double ITiltCalibration.Tolerance { get => RotationAngle; set => RotationAngle = value; }
-
-    TiltSensorAxis ITiltCalibration.PrimaryAxis { get => PrimaryAxis2; set => PrimaryAxis2 = value; }
-
-    TiltSensorAxis ITiltCalibration.SecondaryAxis { get => SecondaryAxis2; set => SecondaryAxis2 = value; }
-
     public TiltSensorControl2()
     {
         InitializeComponent();

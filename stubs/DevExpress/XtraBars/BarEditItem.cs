@@ -1,16 +1,16 @@
 // Stands in for the DevExpress WinForms suite: the bar editor item (XtraBars) hosting the editor of its repository item.
 using System;
 using System.Drawing;
-using System.Globalization;
-using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
     /// <summary>
-    /// An editor on a bar or in a menu: a progress bar for a progress repository item, a text box
-    /// for the others. EditValue is what the editor shows; typing into it changes EditValue.
+    /// An editor on a bar or in a menu: the editor its repository item makes (a progress bar, a button
+    /// edit…), after the item's caption. EditValue is what the editor shows; a change made in the
+    /// editor changes EditValue and raises EditValueChanged.
     /// </summary>
     public class BarEditItem : BarItem
     {
@@ -45,71 +45,116 @@ namespace DevExpress.XtraBars
 
         public int EditHeight { get; set; }
 
-        public int CaptionToEditorIndent { get; set; }
+        public int CaptionToEditorIndent { get; set; } = 4;
 
         public event EventHandler EditValueChanged;
 
         internal override ToolStripItem CreateToolStripItem(BarItemLink link, BarItemPlace place)
         {
-            ToolStripItem stripItem;
-            if (edit is RepositoryItemProgressBar)
-            {
-                stripItem = new ToolStripProgressBar { Style = ProgressBarStyle.Continuous, Size = new Size(150, 16) };
-            }
-            else
-            {
-                var textBox = new ToolStripTextBox();
-                textBox.Width = link?.Width > 0 ? link.Width : 200;
-                textBox.TextChanged += (sender, e) =>
-                {
-                    if (updating)
-                        return;
-                    updating = true;
-                    try
-                    {
-                        EditValue = textBox.Text;
-                    }
-                    finally
-                    {
-                        updating = false;
-                    }
-                };
-                stripItem = textBox;
-            }
-            Register(stripItem, link);
-            return stripItem;
+            var host = new ToolStripControlHost(new BarEditPanel(this, link)) { AutoSize = false };
+            Register(host, link);
+            return host;
         }
 
         internal override void UpdateStripItem(ToolStripItem stripItem)
         {
-            var text = Caption;
             base.UpdateStripItem(stripItem);
-            if (stripItem is ToolStripProgressBar progress)
+            if (stripItem is ToolStripControlHost host && host.Control is BarEditPanel panel)
             {
-                progress.Minimum = 0;
-                progress.Maximum = 100;
-                int position;
-                if (editValue != null && int.TryParse(Convert.ToString(editValue, CultureInfo.InvariantCulture), out position))
-                    progress.Value = Math.Max(progress.Minimum, Math.Min(progress.Maximum, position));
-                else
-                    progress.Value = progress.Minimum;
-                progress.ToolTipText = string.IsNullOrEmpty(Hint) ? text : Hint;
+                panel.UpdateFromItem();
+                host.Size = panel.Size;
             }
-            else if (stripItem is ToolStripTextBox textBox)
+        }
+
+        internal void OnEditorValueChanged(object value)
+        {
+            if (updating)
+                return;
+            updating = true;
+            try
             {
-                textBox.ToolTipText = string.IsNullOrEmpty(Hint) ? text : Hint;
-                if (!updating)
+                EditValue = value;
+            }
+            finally
+            {
+                updating = false;
+            }
+        }
+
+        internal bool Updating => updating;
+
+        /// <summary>
+        /// The caption label and the editor of one link; the editor is made again when the repository item changes.
+        /// </summary>
+        private class BarEditPanel : Panel
+        {
+            private readonly BarEditItem item;
+            private readonly BarItemLink link;
+            private readonly Label label;
+            private BaseEdit editor;
+            private RepositoryItem editorItem;
+
+            public BarEditPanel(BarEditItem item, BarItemLink link)
+            {
+                this.item = item;
+                this.link = link;
+                label = new Label { AutoSize = true, TextAlign = ContentAlignment.MiddleLeft };
+                Controls.Add(label);
+                BackColor = Color.Transparent;
+                UpdateFromItem();
+            }
+
+            public void UpdateFromItem()
+            {
+                if (editorItem != item.Edit || editor == null)
+                    CreateEditor();
+                label.Text = item.PaintStyle == BarItemPaintStyle.Caption && item.Edit is RepositoryItemProgressBar ? string.Empty : item.Caption;
+                label.Visible = label.Text.Length > 0;
+                if (!item.Updating && editor != null)
                 {
-                    updating = true;
                     try
                     {
-                        textBox.Text = Convert.ToString(editValue, CultureInfo.CurrentCulture) ?? string.Empty;
+                        editor.EditValue = item.EditValue;
                     }
-                    finally
+                    catch (Exception)
                     {
-                        updating = false;
                     }
                 }
+                LayoutEditor();
+            }
+
+            private void CreateEditor()
+            {
+                if (editor != null)
+                {
+                    editor.EditValueChanged -= Editor_EditValueChanged;
+                    Controls.Remove(editor);
+                    editor.Dispose();
+                    editor = null;
+                }
+                editorItem = item.Edit;
+                if (editorItem == null)
+                    return;
+                editor = editorItem.CreateEditor();
+                editor.EditValueChanged += Editor_EditValueChanged;
+                Controls.Add(editor);
+            }
+
+            private void Editor_EditValueChanged(object sender, EventArgs e)
+            {
+                item.OnEditorValueChanged(editor.EditValue);
+            }
+
+            private void LayoutEditor()
+            {
+                var labelWidth = label.Visible ? label.PreferredWidth + item.CaptionToEditorIndent : 0;
+                var editorWidth = link?.Width > 0 ? link.Width - labelWidth : item.EditWidth > 0 ? item.EditWidth : item.Edit is RepositoryItemProgressBar ? 150 : 220;
+                var height = Math.Max(20, editor?.PreferredSize.Height ?? 20);
+                if (item.EditHeight > 0)
+                    height = item.EditHeight;
+                label.SetBounds(0, 0, label.PreferredWidth, height);
+                editor?.SetBounds(labelWidth, 0, Math.Max(20, editorWidth), height);
+                Size = new Size(labelWidth + Math.Max(20, editorWidth), height);
             }
         }
     }

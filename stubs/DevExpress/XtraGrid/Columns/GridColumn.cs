@@ -62,6 +62,8 @@ namespace DevExpress.XtraGrid.Columns
             get { return caption; }
             set
             {
+                if (caption == (value ?? string.Empty))
+                    return;
                 caption = value ?? string.Empty;
                 OnChanged();
             }
@@ -72,6 +74,8 @@ namespace DevExpress.XtraGrid.Columns
             get { return fieldName; }
             set
             {
+                if (fieldName == (value ?? string.Empty))
+                    return;
                 fieldName = value ?? string.Empty;
                 OnChanged();
             }
@@ -82,6 +86,8 @@ namespace DevExpress.XtraGrid.Columns
             get { return columnEdit; }
             set
             {
+                if (columnEdit == value)
+                    return;
                 columnEdit = value;
                 OnChanged();
             }

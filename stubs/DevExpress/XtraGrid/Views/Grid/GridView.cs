@@ -12,6 +12,7 @@ using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -38,8 +39,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         private DataGridView grid;
         private bool updatingColumns;
         private bool pushingValue;
-        private int editingRow = -1;
-        private int editingColumn = -1;
+        private BaseEdit activeEditor;
+        private int editorRow = -1;
+        private GridColumn editorColumn;
+        private bool editorModified;
+        private bool posting;
+        private bool clickOnCurrentCell;
+        private RepositoryItem defaultRepositoryItem;
         private int lastFocusedRowHandle = GridControl.InvalidRowHandle;
         private int columnPanelRowHeight = -1;
         private int indicatorWidth = -1;
@@ -149,12 +155,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.CellValueNeeded += Grid_CellValueNeeded;
                 grid.CellValuePushed += Grid_CellValuePushed;
                 grid.CellFormatting += Grid_CellFormatting;
-                grid.CellParsing += Grid_CellParsing;
                 grid.CellPainting += Grid_CellPainting;
-                grid.CellBeginEdit += Grid_CellBeginEdit;
-                grid.CellEndEdit += Grid_CellEndEdit;
-                grid.EditingControlShowing += Grid_EditingControlShowing;
-                grid.CurrentCellDirtyStateChanged += Grid_CurrentCellDirtyStateChanged;
+                grid.CellMouseDown += Grid_CellMouseDown;
+                grid.CellClick += Grid_CellClick;
+                grid.KeyPress += Grid_KeyPress;
                 grid.DataError += Grid_DataError;
                 grid.CurrentCellChanged += Grid_CurrentCellChanged;
                 grid.ColumnWidthChanged += Grid_ColumnWidthChanged;
@@ -175,15 +179,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (grid == null)
                 return;
+            CancelEditor();
             grid.CellValueNeeded -= Grid_CellValueNeeded;
             grid.CellValuePushed -= Grid_CellValuePushed;
             grid.CellFormatting -= Grid_CellFormatting;
-            grid.CellParsing -= Grid_CellParsing;
             grid.CellPainting -= Grid_CellPainting;
-            grid.CellBeginEdit -= Grid_CellBeginEdit;
-            grid.CellEndEdit -= Grid_CellEndEdit;
-            grid.EditingControlShowing -= Grid_EditingControlShowing;
-            grid.CurrentCellDirtyStateChanged -= Grid_CurrentCellDirtyStateChanged;
+            grid.CellMouseDown -= Grid_CellMouseDown;
+            grid.CellClick -= Grid_CellClick;
+            grid.KeyPress -= Grid_KeyPress;
             grid.DataError -= Grid_DataError;
             grid.CurrentCellChanged -= Grid_CurrentCellChanged;
             grid.ColumnWidthChanged -= Grid_ColumnWidthChanged;
@@ -296,8 +299,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             updatingColumns = true;
             try
             {
-                if (grid.IsCurrentCellInEditMode)
-                    grid.CancelEdit();
+                CancelEditor();
+                grid.EditMode = DataGridViewEditMode.EditProgrammatically;
                 grid.RowCount = 0;
                 grid.Columns.Clear();
                 shownColumns.Clear();
@@ -332,7 +335,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             gridColumn.Resizable = column.OptionsColumn.FixedWidth || !column.OptionsColumn.AllowSize || !OptionsCustomization.AllowColumnResizing
                 ? DataGridViewTriState.False
                 : DataGridViewTriState.True;
-            gridColumn.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
+            gridColumn.ReadOnly = true;
             gridColumn.HeaderCell.Style.Alignment = ToAlignment(column.AppearanceHeader.TextOptions.HAlignment, Appearance.HeaderPanel.TextOptions.HAlignment);
             gridColumn.DefaultCellStyle.Alignment = ToAlignment(column.AppearanceCell.TextOptions.HAlignment, Appearance.Row.TextOptions.HAlignment);
             if (Appearance.HeaderPanel.TextOptions.WordWrap == WordWrap.Wrap || column.AppearanceHeader.TextOptions.WordWrap == WordWrap.Wrap)
@@ -732,8 +735,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (list == null || list.IsFixedSize || list.IsReadOnly)
                 return;
-            if (grid != null && grid.IsCurrentCellInEditMode)
-                grid.CancelEdit();
+            CancelEditor();
             foreach (var index in indexes.Distinct().OrderByDescending(i => i))
             {
                 if (index < list.Count)
@@ -857,32 +859,175 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region Editing
 
-        public bool IsEditorFocused => grid != null && grid.IsCurrentCellInEditMode;
+        public bool IsEditorFocused => activeEditor != null;
 
         /// <summary>
-        /// The editor of the cell being edited, when it is one of the suite's editors.
+        /// The editor open in a cell: made by the cell's repository item and placed over the cell,
+        /// as a child of the grid control.
         /// </summary>
-        public BaseEdit ActiveEditor => grid?.EditingControl as BaseEdit;
+        public BaseEdit ActiveEditor => activeEditor;
 
+        /// <summary>
+        /// Writes the open editor's value into its cell; the editor stays open.
+        /// </summary>
         public override void PostEditor()
         {
-            if (grid != null && grid.IsCurrentCellInEditMode)
-                grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            if (activeEditor == null || posting || !editorModified)
+                return;
+            posting = true;
+            try
+            {
+                var handle = RowIndexToHandle(editorRow);
+                if (handle != GridControl.InvalidRowHandle)
+                    SetRowCellValue(handle, editorColumn, activeEditor.EditValue);
+                editorModified = false;
+            }
+            finally
+            {
+                posting = false;
+            }
         }
 
         public override void ShowEditor()
         {
-            if (grid != null && grid.CurrentCell != null && !grid.IsCurrentCellInEditMode)
-                grid.BeginEdit(false);
+            if (activeEditor != null || grid == null || grid.CurrentCell == null)
+                return;
+            ShowEditorAt(grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex, null);
         }
 
         public void HideEditor()
         {
-            if (grid != null && grid.IsCurrentCellInEditMode)
-                grid.EndEdit();
+            if (activeEditor == null)
+                return;
+            PostEditor();
+            RemoveEditor();
         }
 
         public void CloseEditor() => HideEditor();
+
+        public void CancelEditor()
+        {
+            if (activeEditor != null)
+                RemoveEditor();
+        }
+
+        private bool CanEdit(GridColumn column)
+        {
+            return column != null && column.OptionsColumn.AllowEdit && !column.OptionsColumn.ReadOnly && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
+        }
+
+        private void ShowEditorAt(int rowIndex, int columnIndex, char? typed)
+        {
+            var column = ColumnAt(columnIndex);
+            if (!CanEdit(column) || grid.Columns[columnIndex] is DataGridViewCheckBoxColumn)
+                return;
+            var handle = RowIndexToHandle(rowIndex);
+            if (handle == GridControl.InvalidRowHandle)
+                return;
+            var bounds = grid.GetCellDisplayRectangle(columnIndex, rowIndex, false);
+            if (bounds.IsEmpty)
+                return;
+            var args = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, args);
+            if (args.Cancel)
+                return;
+            var item = GetRowCellRepositoryItem(handle, column) ?? DefaultRepositoryItem;
+            BaseEdit editor;
+            try
+            {
+                editor = item.CreateEditor();
+                editor.EditValue = handle >= 0 ? GetRowCellValue(handle, column) : null;
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            editorRow = rowIndex;
+            editorColumn = column;
+            editorModified = false;
+            activeEditor = editor;
+            editor.Bounds = new Rectangle(bounds.X + grid.Left, bounds.Y + grid.Top, bounds.Width, bounds.Height);
+            editor.EditValueChanged += Editor_EditValueChanged;
+            editor.KeyDown += Editor_KeyDown;
+            editor.Leave += Editor_Leave;
+            GridControl.Controls.Add(editor);
+            editor.Focus();
+            if (typed.HasValue && editor is TextEdit textEdit)
+            {
+                textEdit.Text = typed.Value.ToString();
+                textEdit.SelectionStart = textEdit.Text.Length;
+            }
+            ShownEditor?.Invoke(this, EventArgs.Empty);
+        }
+
+        private RepositoryItem DefaultRepositoryItem
+        {
+            get
+            {
+                if (defaultRepositoryItem == null)
+                    defaultRepositoryItem = new RepositoryItemTextEdit();
+                return defaultRepositoryItem;
+            }
+        }
+
+        private void RemoveEditor()
+        {
+            var editor = activeEditor;
+            activeEditor = null;
+            editorRow = -1;
+            editorColumn = null;
+            editor.EditValueChanged -= Editor_EditValueChanged;
+            editor.KeyDown -= Editor_KeyDown;
+            editor.Leave -= Editor_Leave;
+            var hadFocus = editor.ContainsFocus;
+            editor.Parent?.Controls.Remove(editor);
+            editor.Dispose();
+            if (hadFocus && grid != null)
+                grid.Focus();
+            HiddenEditor?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void Editor_EditValueChanged(object sender, EventArgs e)
+        {
+            editorModified = true;
+        }
+
+        private void Editor_Leave(object sender, EventArgs e)
+        {
+            if (sender == activeEditor)
+                HideEditor();
+        }
+
+        /// <summary>
+        /// Keys in the editor go to the view's KeyDown first; then Enter posts and closes, Escape
+        /// cancels, and Up/Down close the editor and move to the row above or below.
+        /// </summary>
+        private void Editor_KeyDown(object sender, KeyEventArgs e)
+        {
+            KeyDown?.Invoke(this, e);
+            if (e.Handled || activeEditor == null)
+                return;
+            switch (e.KeyData)
+            {
+                case Keys.Enter:
+                    HideEditor();
+                    e.Handled = true;
+                    break;
+                case Keys.Escape:
+                    CancelEditor();
+                    e.Handled = true;
+                    break;
+                case Keys.Up:
+                case Keys.Down:
+                    var rowIndex = editorRow + (e.KeyData == Keys.Up ? -1 : 1);
+                    var columnIndex = grid.CurrentCell?.ColumnIndex ?? 0;
+                    HideEditor();
+                    if (rowIndex >= 0 && rowIndex < grid.RowCount)
+                        grid.CurrentCell = grid[columnIndex, rowIndex];
+                    e.Handled = true;
+                    break;
+            }
+        }
 
         public void SetColumnError(GridColumn column, string errorText)
         {
@@ -948,13 +1093,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var column = ColumnAt(e.ColumnIndex);
             if (column == null || e.RowIndex < 0 || grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
                 return;
-            if (e.RowIndex == editingRow && e.ColumnIndex == editingColumn)
-            {
-                // The editor starts with the value itself, not its display text.
-                e.Value = Convert.ToString(e.Value, CultureInfo.CurrentCulture);
-                e.FormattingApplied = true;
-                return;
-            }
             var handle = RowIndexToHandle(e.RowIndex);
             e.Value = GetDisplayText(column, handle, e.Value);
             e.FormattingApplied = true;
@@ -966,7 +1104,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal string GetDisplayText(GridColumn column, int rowHandle, object value)
         {
             string text;
-            if (value == null || value == DBNull.Value)
+            var item = rowHandle != GridControl.InvalidRowHandle ? GetRowCellRepositoryItem(rowHandle, column) : column.ColumnEdit;
+            if (item != null)
+                text = item.GetDisplayText(value);
+            else if (value == null || value == DBNull.Value)
                 text = string.Empty;
             else if (value is IFormattable formattable)
                 text = formattable.ToString(null, CultureInfo.CurrentCulture);
@@ -978,69 +1119,61 @@ namespace DevExpress.XtraGrid.Views.Grid
             return args.DisplayText ?? string.Empty;
         }
 
-        private void Grid_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
-        {
-            var column = ColumnAt(e.ColumnIndex);
-            if (column == null || !(e.Value is string))
-                return;
-            object converted;
-            if (TryConvert(e.Value, GetColumnType(column), out converted))
-            {
-                e.Value = converted;
-                e.ParsingApplied = true;
-            }
-        }
-
         private void Grid_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            // A value that does not convert is refused; the cell keeps its old value.
             e.ThrowException = false;
-            e.Cancel = false;
-            if (grid.IsCurrentCellInEditMode)
-                grid.CancelEdit();
         }
 
-        private void Grid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        private void Grid_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
+            clickOnCurrentCell = grid.CurrentCell != null && grid.CurrentCell.RowIndex == e.RowIndex && grid.CurrentCell.ColumnIndex == e.ColumnIndex;
+        }
+
+        /// <summary>
+        /// A click on a check box toggles it; a click on a button-only cell presses its button; a click
+        /// on the focused cell opens its editor.
+        /// </summary>
+        private void Grid_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || (Control.ModifierKeys & (Keys.Control | Keys.Shift)) != 0)
+                return;
             var column = ColumnAt(e.ColumnIndex);
-            if (column == null || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || !OptionsBehavior.Editable)
+            var handle = RowIndexToHandle(e.RowIndex);
+            if (!CanEdit(column) || handle == GridControl.InvalidRowHandle)
+                return;
+            if (grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
             {
-                e.Cancel = true;
+                var args = new CancelEventArgs();
+                ShowingEditor?.Invoke(this, args);
+                if (!args.Cancel)
+                    SetRowCellValue(handle, column, !(GetRowCellValue(handle, column) is bool value && value));
                 return;
             }
-            var args = new CancelEventArgs();
-            ShowingEditor?.Invoke(this, args);
-            if (args.Cancel)
+            if (GetRowCellRepositoryItem(handle, column) is RepositoryItemButtonEdit buttons
+                && buttons.TextEditStyle == TextEditStyles.HideTextEditor && buttons.Buttons.Count > 0)
             {
-                e.Cancel = true;
+                var args = new CancelEventArgs();
+                ShowingEditor?.Invoke(this, args);
+                if (!args.Cancel)
+                    buttons.RaiseButtonClick(this, new ButtonPressedEventArgs(buttons.Buttons[0]));
                 return;
             }
-            GetRowCellRepositoryItem(RowIndexToHandle(e.RowIndex), column);
-            editingRow = e.RowIndex;
-            editingColumn = e.ColumnIndex;
+            if (clickOnCurrentCell)
+                ShowEditorAt(e.RowIndex, e.ColumnIndex, null);
         }
 
-        private void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        private void Grid_KeyPress(object sender, KeyPressEventArgs e)
         {
-            ShownEditor?.Invoke(this, EventArgs.Empty);
-        }
-
-        private void Grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
-        {
-            editingRow = -1;
-            editingColumn = -1;
-            HiddenEditor?.Invoke(this, EventArgs.Empty);
-        }
-
-        private void Grid_CurrentCellDirtyStateChanged(object sender, EventArgs e)
-        {
-            // A check box writes its value as soon as it is clicked.
-            if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell)
-                grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            if (activeEditor != null || grid.CurrentCell == null || char.IsControl(e.KeyChar))
+                return;
+            ShowEditorAt(grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex, e.KeyChar);
+            e.Handled = activeEditor != null;
         }
 
         private void Grid_CurrentCellChanged(object sender, EventArgs e)
         {
+            if (activeEditor != null && (grid.CurrentCell == null || grid.CurrentCell.RowIndex != editorRow || ColumnAt(grid.CurrentCell.ColumnIndex) != editorColumn))
+                HideEditor();
             RaiseFocusedRowChanged();
         }
 
@@ -1073,6 +1206,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void Grid_Scroll(object sender, ScrollEventArgs e)
         {
+            HideEditor();
             if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
                 LeftCoordChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -1080,6 +1214,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void Grid_KeyDown(object sender, KeyEventArgs e)
         {
             KeyDown?.Invoke(this, e);
+            if (!e.Handled && (e.KeyData == Keys.F2 || e.KeyData == Keys.Enter) && grid.CurrentCell != null)
+            {
+                ShowEditorAt(grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex, null);
+                e.Handled = activeEditor != null;
+            }
             if (!e.Handled)
                 GridControl?.RaiseKeyDown(e);
         }

@@ -377,10 +377,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             var font = grid.Font;
             var headerDelta = Appearance.HeaderPanel.FontSizeDelta;
-            grid.ColumnHeadersDefaultCellStyle.Font = headerDelta != 0 ? new Font(font.FontFamily, font.Size + headerDelta, font.Style) : null;
+            grid.ColumnHeadersDefaultCellStyle.Font = headerDelta != 0 ? new Font(font.FontFamily, font.Size + headerDelta, font.Style) : font;
             var rowDelta = Appearance.Row.FontSizeDelta;
-            grid.DefaultCellStyle.Font = rowDelta != 0 ? new Font(font.FontFamily, font.Size + rowDelta, font.Style) : null;
-            grid.RowTemplate.Height = Math.Max(22, (grid.DefaultCellStyle.Font ?? font).Height + 9);
+            grid.DefaultCellStyle.Font = rowDelta != 0 ? new Font(font.FontFamily, font.Size + rowDelta, font.Style) : font;
+            grid.RowTemplate.Height = Math.Max(22, grid.DefaultCellStyle.Font.Height + 9);
             ApplyHeaderHeight();
         }
 

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraBars
 {
@@ -161,7 +162,7 @@ namespace DevExpress.XtraBars
     /// <summary>
     /// A pop-up menu of item links, shown as a ContextMenuStrip.
     /// </summary>
-    public class PopupMenu : LinkContainer, ISupportInitialize
+    public class PopupMenu : LinkContainer, ISupportInitialize, IDXDropDownControl
     {
         private ContextMenuStrip menu;
 
@@ -208,6 +209,14 @@ namespace DevExpress.XtraBars
         public void ShowPopup(Control control, Point point)
         {
             Menu.Show(control, point);
+        }
+
+        /// <summary>
+        /// Shown by a drop-down button at a screen point.
+        /// </summary>
+        void IDXDropDownControl.Show(Control owner, Point location)
+        {
+            Menu.Show(location);
         }
 
         public void HidePopup()

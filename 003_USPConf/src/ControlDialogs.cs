@@ -45,6 +45,14 @@ internal static class ControlDialogs
         }
     }
 
+    /// <summary>
+    /// The detail text shown under a status message for an exception; null when there is none.
+    /// </summary>
+    public static string GetExceptionText(Exception exception)
+    {
+        return exception?.Message;
+    }
+
     public static OverlaySplash ShowOverlay(this Control control)
     {
         return new OverlaySplash(control);

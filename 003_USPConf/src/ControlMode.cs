@@ -1,8 +1,14 @@
 /// <summary>
-/// Manual is the default value of an unset mode.
+/// None is the default value of an unset kind.
 /// </summary>
 internal enum ControlMode
 {
+    None,
     Manual,
-    Automatic
+    Automatic,
+    Error,
+    Warning,
+    Failure,
+    MessageBox,
+    Configuration
 }

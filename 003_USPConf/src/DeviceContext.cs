@@ -9,7 +9,7 @@ internal class DeviceContext : DeviceHolder<ITklsDevice>
     /// Read through on each access. This is null when the provider has no device or its device is
     /// not an ITklsDevice.
     /// </summary>
-    public ITklsDevice TklsDevice => _deviceProvider.Device as ITklsDevice;
+    public override ITklsDevice Device => _deviceProvider.Device as ITklsDevice;
 
     public DeviceContext(DeviceProvider deviceProvider)
     {

@@ -5,7 +5,7 @@ internal class DeviceSource : DeviceHolder<ITklsDevice>
 {
     private readonly ITklsDevice _device;
 
-    public ITklsDevice Device => _device;
+    public override ITklsDevice Device => _device;
 
     public DeviceSource(ITklsDevice device)
     {

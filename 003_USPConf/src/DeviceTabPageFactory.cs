@@ -12,7 +12,7 @@ internal class DeviceTabPageFactory : DeviceProvider
     /// Looked up again on every read, so it follows registry changes. It returns the first name
     /// match, or null if there is none.
     /// </summary>
-    public IDevice Device => _deviceList.SynchronizedCombinedDevices.FirstOrDefault(IsRequestedDevice);
+    public override IDevice Device => _deviceList.SynchronizedCombinedDevices.FirstOrDefault(IsRequestedDevice);
 
     public DeviceTabPageFactory(DeviceRegistry deviceList, string deviceName)
     {

@@ -47,7 +47,7 @@ internal static class DeviceWriteExtensions
                 password = ControlDialogs.ShowPasswordDialog(@this, passwordSource);
                 if (string.IsNullOrEmpty(password))
                 {
-                    @this.SetActionInfoState(Resources.StatusMessageOperationCancelled);
+                    @this.PublishText(Resources.StatusMessageOperationCancelled);
                     return written;
                 }
                 else
@@ -56,7 +56,7 @@ internal static class DeviceWriteExtensions
                 }
             }
 
-            @this.SetActionInfoState(Resources.StatusMessageConfigWriting);
+            @this.PublishText(Resources.StatusMessageConfigWriting);
 
             // An explicit password takes priority over the one stored in the params.
             if (password == null)
@@ -95,14 +95,14 @@ internal static class DeviceWriteExtensions
                 // Any failure inside the overlay, including the echo mismatch, returns null rather
                 // than the partial result.
                 logger.Error(ex, "Settings writing failed");
-                @this.SetErrorState(ControlMode.Error, Resources.StatusMessageConfigWritingError, ex);
+                @this.PublishError(ControlMode.Error, Resources.StatusMessageConfigWritingError, ex);
                 return written;
             }
 
 
             // When the action is being terminated the raw result is returned without updating
             // status or the remembered password.
-            if (@this.IsActionTerminating())
+            if (@this.IsDisposing())
                 return writeResult;
 
             if (!writeResult.IsEmpty)
@@ -119,7 +119,7 @@ internal static class DeviceWriteExtensions
                 else
                     AppServices.ParameterHelpers.SetSelectedPassword(device, password);
 
-                @this.SetActionInfoState(Resources.StatusMessageConfigWrittenSuccessfully);
+                @this.PublishText(Resources.StatusMessageConfigWrittenSuccessfully);
                 return writeResult;
             }
             else
@@ -141,7 +141,7 @@ internal static class DeviceWriteExtensions
                     catch (Exception ex)
                     {
                         logger.Error(ex, "Checking default password failed");
-                        @this.SetErrorState(ControlMode.Error, Resources.StatusMessageConfigWritingError, ex);
+                        @this.PublishError(ControlMode.Error, Resources.StatusMessageConfigWritingError, ex);
                         return written;
                     }
 
@@ -150,13 +150,13 @@ internal static class DeviceWriteExtensions
                         logger.Info("Device has default password");
                         writeResult = new TklsParams(writableTklsParams.ToArray(), 0);
                         writeResult.Password = DefaultDevicePassword;
-                        @this.SetStateInternal(ControlMode.Error, Resources.StatusMessageConfigWritingErrorChangePassword, null);
+                        @this.PublishInfo(ControlMode.Error, Resources.StatusMessageConfigWritingErrorChangePassword, null);
 
                         return writeResult;
                     }
                 }
 
-                @this.SetStateInternal(ControlMode.Error, Resources.StatusMessageIncorrectPasswordError, null);
+                @this.PublishInfo(ControlMode.Error, Resources.StatusMessageIncorrectPasswordError, null);
 
                 // Retry once with the stored password if it differs from the one just rejected;
                 // after that the user is asked, so each rejection leads either to a different
@@ -170,7 +170,7 @@ internal static class DeviceWriteExtensions
                 password = ControlDialogs.ShowPasswordDialog(@this, passwordSource);
                 if (string.IsNullOrEmpty(password))
                 {
-                    @this.SetActionInfoState(Resources.StatusMessageOperationCancelled);
+                    @this.PublishText(Resources.StatusMessageOperationCancelled);
                     return written;
                 }
 
@@ -199,7 +199,7 @@ internal static class DeviceWriteExtensions
                 password = ControlDialogs.ShowPasswordDialog(@this, passwordSource);
                 if (string.IsNullOrEmpty(password))
                 {
-                    @this.SetActionInfoState(Resources.StatusMessageOperationCancelled);
+                    @this.PublishText(Resources.StatusMessageOperationCancelled);
                     return;
                 }
             }
@@ -218,7 +218,7 @@ internal static class DeviceWriteExtensions
                     catch (Exception ex)
                     {
                         logger.Error(ex, "Taring table writing failed");
-                        @this.SetStateInternal(ControlMode.Error, Resources.StatusMessageTaringTableSaveError, null);
+                        @this.PublishInfo(ControlMode.Error, Resources.StatusMessageTaringTableSaveError, null);
                         return;
                     }
                 }
@@ -230,14 +230,14 @@ internal static class DeviceWriteExtensions
                 }
 
 
-                if (@this.IsActionTerminating())
+                if (@this.IsDisposing())
                     return;
 
                 switch (writeResult)
                 {
                     case InternalResult.Complete:
                         logger.Info("Taring table writing completed");
-                        @this.SetActionInfoState(Resources.StatusMessageTaringTableSavedSuccessfully);
+                        @this.PublishText(Resources.StatusMessageTaringTableSavedSuccessfully);
                         AppServices.ParameterHelpers.SetSelectedPassword(device, password);
 
                         break;
@@ -249,12 +249,12 @@ internal static class DeviceWriteExtensions
                         logger.Warn("Taring table writing failed (incorrect password)");
 
                         {
-                            @this.SetStateInternal(ControlMode.Error, Resources.StatusMessageIncorrectPasswordError, null);
+                            @this.PublishInfo(ControlMode.Error, Resources.StatusMessageIncorrectPasswordError, null);
 
                             password = ControlDialogs.ShowPasswordDialog(@this, passwordSource);
                             if (string.IsNullOrEmpty(password))
                             {
-                                @this.SetActionInfoState(Resources.StatusMessageOperationCancelled);
+                                @this.PublishText(Resources.StatusMessageOperationCancelled);
                                 return;
                             }
 
@@ -265,7 +265,7 @@ internal static class DeviceWriteExtensions
                     // Any other result is reported as a save error without a retry.
                     default:
                         logger.Warn("Taring table writing failed: " + writeResult.ToString());
-                        @this.SetStateInternal(ControlMode.Error, Resources.StatusMessageTaringTableSaveError, null);
+                        @this.PublishInfo(ControlMode.Error, Resources.StatusMessageTaringTableSaveError, null);
                         break;
                 }
             }

@@ -8,16 +8,16 @@ class NotifyingForm : XtraForm, IPayloadReceiver
     #region IPayloadReceiver
 
     /// <summary>
-    /// Nothing is shown when the type is None or the content is null; a null message throws.
+    /// Nothing is shown when the kind is None or the detail is null; a null message throws.
     /// </summary>
     public virtual void Receive(MessageRequest message)
     {
         if (message == null) throw new ArgumentNullException(nameof(message));
 
-        if (message.MessageType == ControlMode.None || message.Content == null) return;
+        if (message.Kind == ControlMode.None || message.Detail == null) return;
 
-        FlyoutMessageBox.Show(this, message.Content, message.Text,
-            MessageBoxButtons.OK, GetMessageBoxIcon(message.MessageType),
+        FlyoutMessageBox.Show(this, message.Detail, message.Text,
+            MessageBoxButtons.OK, GetMessageBoxIcon(message.Kind),
             MessageBoxDefaultButton.Button1);
     }
 
@@ -29,9 +29,11 @@ class NotifyingForm : XtraForm, IPayloadReceiver
                 return MessageBoxIcon.None;
             case ControlMode.Warning:
                 return MessageBoxIcon.Warning;
-            // Only None and Warning are mapped; any other type throws.
+            case ControlMode.MessageBox:
+                return MessageBoxIcon.Information;
+            // Every error kind shows the error icon.
             default:
-                throw new ArgumentOutOfRangeException(nameof(imageType), imageType, null);
+                return MessageBoxIcon.Error;
         }
     }
 

@@ -17,7 +17,7 @@ internal abstract class TkamParamsReaderBase : UpdatableSensor
             throw new ArgumentNullException("deviceProvider");
         DeviceProvider = deviceProvider;
 
-        BindingHelper.WithDeviceInfo(Logger, DeviceProvider);
+        BindingHelper.SetDeviceWrapper(Logger, DeviceProvider);
     }
     
     protected abstract void OnParamsLoaded(ReadableTkamParams result, bool notResponce);

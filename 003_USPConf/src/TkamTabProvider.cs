@@ -9,7 +9,7 @@ internal class TkamTabProvider : DeviceHolder<ITkamDevice>
     /// Read through on each access. This is null when the provider has no device or its device is
     /// not an ITkamDevice.
     /// </summary>
-    public ITkamDevice TkamDevice => _deviceProvider.Device as ITkamDevice;
+    public override ITkamDevice Device => _deviceProvider.Device as ITkamDevice;
 
     public TkamTabProvider(DeviceProvider deviceProvider)
     {

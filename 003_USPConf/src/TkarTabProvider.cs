@@ -9,7 +9,7 @@ internal class TkarTabProvider : DeviceHolder<ITkarDevice>
     /// Read through on each access. This is null when the provider has no device or its device is
     /// not an ITkarDevice.
     /// </summary>
-    public ITkarDevice TkarDevice => _deviceProvider.Device as ITkarDevice;
+    public override ITkarDevice Device => _deviceProvider.Device as ITkarDevice;
 
     public TkarTabProvider(DeviceProvider deviceProvider)
     {

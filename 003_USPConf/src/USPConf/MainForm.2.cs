@@ -20,8 +20,8 @@ namespace USPConf
                 barStaticItem_Message.BeginUpdate();
 
                 barStaticItem_Message.Caption = message.Text;
-                barStaticItem_Message.ImageOptions.SvgImage = GetImage(message.ImageType);
-                if (message.ImageType == ControlMode.Failure)
+                barStaticItem_Message.ImageOptions.SvgImage = GetImage(message.Kind);
+                if (message.Kind == ControlMode.Failure)
                     System.Media.SystemSounds.Exclamation.Play();
             }
             finally
@@ -33,8 +33,7 @@ namespace USPConf
         }
 
         /// <summary>
-        /// Only None and Failure have icons; any other mode throws, so a new ControlMode needs a
-        /// case here.
+        /// None has no icon; every other kind shows the warning icon.
         /// </summary>
         private SvgImage GetImage(ControlMode imageType)
         {
@@ -42,10 +41,8 @@ namespace USPConf
             {
                 case ControlMode.None:
                     return null;
-                case ControlMode.Failure:
-                    return Properties.Resources.ImageWarning;
                 default:
-                    throw new ArgumentOutOfRangeException(nameof(imageType), imageType, null);
+                    return Properties.Resources.ImageWarning;
             }
         }
     }

@@ -218,15 +218,15 @@ internal class OnlineModeControl : ControlBase
 
             try
             {
-                ChangeStatus(USPConf.Properties.Resources.StatusMessageUsbSensorsListUpdating);
+                PublishText(USPConf.Properties.Resources.StatusMessageUsbSensorsListUpdating);
                 var list = _usbDeviceManager.GetDevices((IProgress<int>)null).ToList();
                 deviceConnector.UpdateDevices(list, DeviceConnectionType.Usb);
-                ChangeStatus(USPConf.Properties.Resources.StatusMessageUsbSensorsListUpdatedSuccessfully);
+                PublishText(USPConf.Properties.Resources.StatusMessageUsbSensorsListUpdatedSuccessfully);
             }
             catch (Exception exception)
             {
                 logger.Error(exception, "Device list updating error");
-                ChangeStatus(USPConf.Properties.Resources.StatusMessageSensorsListUpdateError);
+                PublishText(USPConf.Properties.Resources.StatusMessageSensorsListUpdateError);
             }
         }
 
@@ -310,7 +310,7 @@ internal class OnlineModeControl : ControlBase
 
         if (_deviceManager == null)
         {
-            ShowMessage(ControlMode.Error, USPConf.Properties.Resources.StatusMessageIncorrectConnectionSettings, null);
+            PublishInfo(ControlMode.Error, USPConf.Properties.Resources.StatusMessageIncorrectConnectionSettings, null);
             _commonDeviceManager = new CommonDeviceManager(AppServices.CreateLogger("Common"), new IDeviceManager[] { FallbackDeviceManager.Instance });
         }
         else
@@ -355,7 +355,7 @@ internal class OnlineModeControl : ControlBase
     private async Task UpdateDevicesListAsync()
     {
         logger.Info("Device list updating started");
-        OnMessageRequested(new MessageRequest(USPConf.Properties.Resources.StatusMessageSensorsListUpdating));
+        Receive(new MessageRequest(USPConf.Properties.Resources.StatusMessageSensorsListUpdating));
         DeviceSearchValue = 0;
         DeviceSearchMax = _commonDeviceManager.FindingDevicesProgressMax;
 
@@ -404,11 +404,11 @@ internal class OnlineModeControl : ControlBase
 
             if (deviceConnector.SynchronizedCombinedDevices.Count > 0)
             {
-                OnMessageRequested(new MessageRequest(USPConf.Properties.Resources.StatusMessageSensorsListUpdatedSuccessfully));
+                Receive(new MessageRequest(USPConf.Properties.Resources.StatusMessageSensorsListUpdatedSuccessfully));
             }
             else
             {
-                OnMessageRequested(new MessageRequest(USPConf.Properties.Resources.StatusMessageSensorsListUpdatedNoSensors));
+                Receive(new MessageRequest(USPConf.Properties.Resources.StatusMessageSensorsListUpdatedNoSensors));
             }
         }
         catch (Exception exception)
@@ -470,7 +470,7 @@ internal class OnlineModeControl : ControlBase
 
         foreach (var device in foundingDevices)
         {
-            BindingHelper.ForDevice(logger, device).Info("Founded");
+            BindingHelper.WithDevice(logger, device).Info("Founded");
         }
 
         deviceConnector.UpdateDevices(foundingDevices, DeviceConnectionType.Any);
@@ -523,13 +523,13 @@ internal class OnlineModeControl : ControlBase
                             {
                                 showError = false;
                                 logger.Info("Suggest replace programmator");
-                                OnMessageRequested(new MessageRequest(ControlMode.Error, USPConf.Properties.Resources.StatusMessageSensorsListUpdateError, USPConf.Properties.Resources.SerialPortErrorReplaceProgrammator));
+                                Receive(new MessageRequest(ControlMode.Error, USPConf.Properties.Resources.StatusMessageSensorsListUpdateError, USPConf.Properties.Resources.SerialPortErrorReplaceProgrammator));
                             }
                             else if (ver < 4.06m)
                             {
                                 showError = false;
                                 logger.Info("Suggest update programmator firmware");
-                                ShowMessage(ControlMode.Error, USPConf.Properties.Resources.StatusMessageSensorsListUpdateError, null);
+                                PublishInfo(ControlMode.Error, USPConf.Properties.Resources.StatusMessageSensorsListUpdateError, null);
                                 // The Yes button is the default, so pressing Enter starts the
                                 // update utility.
                                 var res = DevExpress.XtraBars.FlyoutMessageBox.Show(this, USPConf.Properties.Resources.SerialPortErrorUpdateFirmware, USPConf.Properties.Resources.StatusMessageSensorsListUpdateError, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
@@ -550,7 +550,7 @@ internal class OnlineModeControl : ControlBase
 
         if (showError)
         {
-            OnMessageRequested(new MessageRequest(ControlMode.Error, USPConf.Properties.Resources.StatusMessageSensorsListUpdateError, ControlDialogs.GetErrorText(exception)));
+            Receive(new MessageRequest(ControlMode.Error, USPConf.Properties.Resources.StatusMessageSensorsListUpdateError, ControlDialogs.GetExceptionText(exception)));
         }
     }
 
@@ -563,7 +563,7 @@ internal class OnlineModeControl : ControlBase
         catch (Exception exception)
         {
             AppServices.CreateLogger("Common").Error(exception, "TKDN starings failed");
-            ShowMessage(ControlMode.Error, USPConf.Properties.Resources.StatusMessageTkdnStartingError, ControlDialogs.GetErrorText(exception));
+            PublishInfo(ControlMode.Error, USPConf.Properties.Resources.StatusMessageTkdnStartingError, ControlDialogs.GetExceptionText(exception));
         }
     }
 
@@ -747,7 +747,7 @@ internal class OnlineModeControl : ControlBase
         }
         var device = deviceProvider.Device;
 
-        var log = BindingHelper.ForDevice(logger, device);
+        var log = BindingHelper.WithDevice(logger, device);
 
         if (device == null)
         {
@@ -783,7 +783,7 @@ internal class OnlineModeControl : ControlBase
 
     private IEnumerable<XtraTabPage> GetTkarTabPages(TkarTabProvider tkarProvider)
     {
-        var tkarDevice = tkarProvider.TkarDevice;
+        var tkarDevice = tkarProvider.Device;
         if (tkarDevice == null)
         {
             yield break;
@@ -834,7 +834,7 @@ internal class OnlineModeControl : ControlBase
 
     private IEnumerable<XtraTabPage> GetTkamTabPages(TkamTabProvider tkamDeviceProvider)
     {
-        var tkamDevice = tkamDeviceProvider.TkamDevice;
+        var tkamDevice = tkamDeviceProvider.Device;
         if (tkamDevice == null)
         {
             yield break;
@@ -893,7 +893,7 @@ internal class OnlineModeControl : ControlBase
         TklsConfigPanel configPanel = null;
         ITaringValueConsumer taringStore = null;
 
-        var tklsDevice = tklsProvider.TklsDevice;
+        var tklsDevice = tklsProvider.Device;
         if (tklsDevice == null)
         {
             yield break;

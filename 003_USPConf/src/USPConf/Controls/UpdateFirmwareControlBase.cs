@@ -134,7 +134,7 @@ namespace USPConf.Controls
 				{
 					Logger.Error(exc, "Firmware is invalid: {0}", firmwarePath);
 					ClearFwInfo(true);
-					ShowMessage(ControlMode.Error, Resources.StatusMessageInvalidFwFile, Resources.StatusMessageInvalidFwFileDescription);
+					PublishInfo(ControlMode.Error, Resources.StatusMessageInvalidFwFile, Resources.StatusMessageInvalidFwFileDescription);
 				}
 			}
 			else if (m_firmwareData == null || m_firmwareData.Length == 0)
@@ -267,7 +267,7 @@ namespace USPConf.Controls
 			IUpdatableFwDevice device = GetUpdatableDevice();
 			if (device == null)
 			{
-				ShowMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+				PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
 				return;
 			}
 			
@@ -281,34 +281,34 @@ namespace USPConf.Controls
 
 			try
 			{
-				ShowStatus(Resources.StatusMessageFirmwareUpdating);
+				PublishText(Resources.StatusMessageFirmwareUpdating);
 
 				Logger.Info("Firmware updating started");
 				await device.UpdateFirmwareAsync(Logger, m_firmwareSignature, m_firmwareData, m_cancellationTokenSource.Token, progress);
 				Logger.Info("Firmware updating completed");
-				ShowStatus(Resources.StatusMessageFirmwareUpdatedSuccessfully);
+				PublishText(Resources.StatusMessageFirmwareUpdatedSuccessfully);
 			}
 			catch (OperationCanceledException)
 			{
 				// After a cancel, stop reacting to late progress reports so the bars that the
 				// finally block hides are not shown again.
 				progress.ProgressChanged -= Progress_ProgressChanged;
-				ShowStatus(Resources.StatusMessageOperationCancelled);
+				PublishText(Resources.StatusMessageOperationCancelled);
 			}
 			catch (UpdateFirmwareException exc)
 			{
 				Logger.Error(exc, "Firmware updating failed");
-				ShowMessage(ControlMode.Error, Resources.StatusMessageFirmwareUpdatingError, null);
+				PublishInfo(ControlMode.Error, Resources.StatusMessageFirmwareUpdatingError, null);
 			}
 			catch (TkSensorsException exc)
 			{
 				Logger.Error(exc, "Firmware updating failed");
-				ShowMessage(ControlMode.Error, Resources.StatusMessageFirmwareUpdatingError, ControlDialogs.GetErrorDescription(exc));
+				PublishInfo(ControlMode.Error, Resources.StatusMessageFirmwareUpdatingError, ControlDialogs.GetExceptionText(exc));
 			}
 			catch (Exception exc)
 			{
 				Logger.Error(exc, "Firmware updating failed");
-				ShowMessage(ControlMode.Error, Resources.StatusMessageFirmwareUpdatingError, string.Format(Resources.StatusMessageUnknownError, exc.Message));
+				PublishInfo(ControlMode.Error, Resources.StatusMessageFirmwareUpdatingError, string.Format(Resources.StatusMessageUnknownError, exc.Message));
 			}
 			finally
 			{

@@ -41,7 +41,7 @@ internal abstract class TklsSensor : UpdatableSensor, IPasswordProtectedTkls, IC
     /// A null device holder is rejected here, so every later poll may read DeviceProvider without a
     /// null check.
     /// </summary>
-    protected TklsSensor(ILogger logger, DeviceHolder<ITklsDevice> deviceProvider) : base(logger) => BindingHelper.bal(Logger, DeviceProvider = deviceProvider ?? throw new ArgumentNullException(nameof(deviceProvider)));
+    protected TklsSensor(ILogger logger, DeviceHolder<ITklsDevice> deviceProvider) : base(logger) => BindingHelper.SetDeviceWrapper(Logger, DeviceProvider = deviceProvider ?? throw new ArgumentNullException(nameof(deviceProvider)));
 
     protected override async Task UpdateAsync()
     {
@@ -50,7 +50,7 @@ internal abstract class TklsSensor : UpdatableSensor, IPasswordProtectedTkls, IC
         TklsLlsValues llsValues = null;
         // The device is read once per poll, so a swap in the holder mid-poll does not mix two
         // devices.
-        var device = DeviceProvider.fzt;
+        var device = DeviceProvider.Device;
         if (device != null)
         {
             try

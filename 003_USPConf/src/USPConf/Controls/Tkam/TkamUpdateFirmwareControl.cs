@@ -23,7 +23,7 @@ namespace USPConf.Controls.Tkam
             {
                 _device = value;
                 // The binding is refreshed on every assignment, including null.
-                BindingHelper.BindControl<ITkamDevice>(Logger, _device);
+                BindingHelper.SetDeviceWrapper<ITkamDevice>(Logger, _device);
                 // The update panel is usable only while a device is set.
                 base.Enabled = _device != null;
             }
@@ -43,7 +43,7 @@ namespace USPConf.Controls.Tkam
             }
             else
             {
-                result = Device.Field;
+                result = Device.Device;
             }
             return result;
         }

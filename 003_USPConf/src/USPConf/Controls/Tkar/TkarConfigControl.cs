@@ -142,7 +142,7 @@ internal class TkarConfigControl : ControlBase, ITkarDeviceHolder, ITkarParamsHa
                 _dependentDeviceInfos.Enabled = true;
             }
 
-            UpdateGridFormats(_dependent?.fzt?.FirmwareVersion);
+            UpdateGridFormats(_dependent?.Device?.FirmwareVersion);
         }
     }
 
@@ -197,7 +197,7 @@ internal class TkarConfigControl : ControlBase, ITkarDeviceHolder, ITkarParamsHa
 
     private void Load_OnRequired(object? sender, EventArgs e)
     {
-        UpdateGridFormats(_dependent?.fzt?.FirmwareVersion);
+        UpdateGridFormats(_dependent?.Device?.FirmwareVersion);
         OnXtraSizeChanged();
         SettingsFormHelper.ConfigureLookUpProperties(repositoryItemLookUpEdit_AddressesCount);
         FixupGridColumnsWidth();

@@ -35,7 +35,7 @@ namespace USPConf.Controls.Tkar
 			set
 			{
 				_deviceSource = value;
-				BindingHelper.Bind(_logger, _deviceSource);
+				BindingHelper.SetDeviceWrapper(_logger, _deviceSource);
 				Reset();
 				tkarConfigControl.SelectedDevice = _deviceSource;
 				_ = ReadSettingsAsync();
@@ -102,7 +102,7 @@ namespace USPConf.Controls.Tkar
 
 			if (!isValid)
 			{
-				ShowMessage(ControlMode.MessageBox, Resources.StatusMessageIncorrectSensorSettings, null);
+				PublishInfo(ControlMode.MessageBox, Resources.StatusMessageIncorrectSensorSettings, null);
 				return;
 			}
 
@@ -117,7 +117,7 @@ namespace USPConf.Controls.Tkar
 
 			if (device is null)
 			{
-				ShowMessage(ControlMode.MessageBox, Resources.StatusMessageSensorUnavailable, null);
+				PublishInfo(ControlMode.MessageBox, Resources.StatusMessageSensorUnavailable, null);
 				return;
 			}
 
@@ -130,7 +130,7 @@ namespace USPConf.Controls.Tkar
 		/// </summary>
 		private async Task WriteDeviceSettingsAsync(ITkarDevice device)
 		{
-			ShowStatus(Resources.StatusMessageConfigWriting);
+			PublishText(Resources.StatusMessageConfigWriting);
 			ModbusConfig settings = GetParams();
 			string? password = AppServices.PasswordStore.GetPassword(device);
 
@@ -162,7 +162,7 @@ namespace USPConf.Controls.Tkar
 
 			if (unsupportedDevices.Any())
 			{
-				ShowMessage(ControlMode.MessageBox, "Некоторые назначенные устройства не поддерживаются",
+				PublishInfo(ControlMode.MessageBox, "Некоторые назначенные устройства не поддерживаются",
 					"Настройки записаны успешно, но одно или несколько назначенных устройств не поддерживаются, и были пропущены.");
 			}
 		}
@@ -173,14 +173,14 @@ namespace USPConf.Controls.Tkar
 
 			if (device is null)
 			{
-				ShowMessage(ControlMode.MessageBox, Resources.StatusMessageSensorUnavailable, null);
+				PublishInfo(ControlMode.MessageBox, Resources.StatusMessageSensorUnavailable, null);
 				return;
 			}
 
 			await ControlDialogs.RunWithWaitCursorAsync(this, async () =>
 			{
 				ModbusConfig? readResult = null;
-				ShowStatus(Resources.StatusMessageConfigReading);
+				PublishText(Resources.StatusMessageConfigReading);
 				try
 				{
 					_logger.Info("Settings reading started");
@@ -193,18 +193,18 @@ namespace USPConf.Controls.Tkar
 				catch (Exception ex)
 				{
 					_logger.Error(ex, "Settings reading failed");
-					ShowException(ControlMode.MessageBox, Resources.StatusMessageConfigReadingError, ex);
+					PublishError(ControlMode.MessageBox, Resources.StatusMessageConfigReadingError, ex);
 					return;
 				}
 
 				// The read is awaited, so the panel may have been closed in the meantime. In that
 				// case the controls are left untouched.
-				if (IsClosed())
+				if (IsDisposing())
 				{
 					return;
 				}
 
-				ShowStatus(Resources.StatusMessageConfigReadSuccessfully);
+				PublishText(Resources.StatusMessageConfigReadSuccessfully);
 				WriteParams(readResult);
 			});
 		}
@@ -239,14 +239,14 @@ namespace USPConf.Controls.Tkar
 
 				if (string.IsNullOrEmpty(password))
 				{
-					ShowStatus(Resources.StatusMessageOperationCancelled);
+					PublishText(Resources.StatusMessageOperationCancelled);
 					return null;
 				}
 
 				return await SendSettingsAsync(device, tkarParams, password, messageKey);
 			}
 
-			ShowStatus(Resources.StatusMessageConfigWriting);
+			PublishText(Resources.StatusMessageConfigWriting);
 
 			// No stored password, so log in with the one typed into the form.
 			if (password == null)
@@ -273,19 +273,19 @@ namespace USPConf.Controls.Tkar
 						AppServices.PasswordStore.SavePassword(device, password);
 					}
 
-					ShowStatus(Resources.StatusMessageConfigWrittenSuccessfully);
+					PublishText(Resources.StatusMessageConfigWrittenSuccessfully);
 					return writeResult;
 				}
 			}
 			catch (UnauthorizedAccessException)
 			{
 				_logger.Warn("Settings writing failed (incorrect password)");
-				ShowMessage(ControlMode.MessageBox, Resources.StatusMessageIncorrectPasswordError, null);
+				PublishInfo(ControlMode.MessageBox, Resources.StatusMessageIncorrectPasswordError, null);
 				password = ControlDialogs.ShowPasswordDialog(this, messageKey);
 
 				if (string.IsNullOrEmpty(password))
 				{
-					ShowStatus(Resources.StatusMessageOperationCancelled);
+					PublishText(Resources.StatusMessageOperationCancelled);
 					return null;
 				}
 
@@ -294,7 +294,7 @@ namespace USPConf.Controls.Tkar
 			catch (Exception ex)
 			{
 				_logger.Error(ex, "Settings writing failed");
-				ShowException(ControlMode.MessageBox, Resources.StatusMessageConfigWritingError, ex);
+				PublishError(ControlMode.MessageBox, Resources.StatusMessageConfigWritingError, ex);
 				return null;
 			}
 		}

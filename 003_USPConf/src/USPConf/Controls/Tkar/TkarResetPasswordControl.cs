@@ -25,7 +25,7 @@ namespace USPConf.Controls.Tkar
                 this.tkar = value;
 
                 // The binding is rebound on every assignment, including null.
-                BindingHelper.ResetBinding<ITkarDevice>(this.XtraUserControlBinding, this.tkar);
+                BindingHelper.SetDeviceWrapper<ITkarDevice>(this.XtraUserControlBinding, this.tkar);
 
                 this.Enabled = tkar != null;
             }
@@ -35,7 +35,7 @@ namespace USPConf.Controls.Tkar
         /// <summary>
         /// This is null when no device holder is set.
         /// </summary>
-        protected override IResettablePasswordDevice ResettableDevice => this.Device?.Value;
+        protected override IResettablePasswordDevice ResettableDevice => this.Device?.Device;
 
         public TkarResetPasswordControl() : base(AppServices.CreateLogger(ResourceKeys.Tkar)) { }
     }

@@ -22,7 +22,7 @@ internal class TkarUpdateFirmwareControl : UpdateFirmwareControlBase, ITkarDevic
 			// Binding runs after the field is set, so it works against the new holder; a null
 			// holder also disables the whole panel.
 			createDevice = value;
-			BindingHelper.bal<ITkarDevice>(Logger, createDevice);
+			BindingHelper.SetDeviceWrapper<ITkarDevice>(Logger, createDevice);
 			Enabled = createDevice != null;
 		}
 	}
@@ -37,6 +37,6 @@ internal class TkarUpdateFirmwareControl : UpdateFirmwareControlBase, ITkarDevic
 	/// </summary>
 	protected override IUpdatableFwDevice GetUpdatableDevice()
 	{
-		return Device?.fzt;
+		return Device?.Device;
 	}
 }

@@ -241,7 +241,7 @@ namespace USPConf.Controls.Tkam.Configuration
             EventArgs __)
         {
             // Without a device there is nothing to zero, so the click does nothing.
-            var tkam = this.Device?.fzt;
+            var tkam = this.Device?.Device;
             if (tkam == null)
             {
                 return;

@@ -62,7 +62,7 @@ namespace USPConf.Controls.Tkls.Configuration
 			// Bluetooth events are subscribed on Load rather than in the constructor.
 			bluetoothParametersControl.SubscribeEvents();
 
-			bool isLsm = Device?.fzt.FirmwareVersion.Prefix == "LSWL";
+			bool isLsm = Device?.Device.FirmwareVersion.Prefix == "LSWL";
 
 			liquidSensorCalibrationControl.ApplyMinimumHeight(isLsm);
 		}
@@ -95,17 +95,17 @@ namespace USPConf.Controls.Tkls.Configuration
 				_widgetsBindings.Enabled = isParentVisible;
 			}
 
-			bool isAnalog = Device?.fzt?.PeripheralsInfo.IsAnalog ?? false;
+			bool isAnalog = Device?.Device?.PeripheralsInfo.IsAnalog ?? false;
 			liquidSensorCalibrationControl.LiquidSensorPanel.gvx = isAnalog;
 
 			liquidSensorCalibrationControl.SensorData = widgetsBindings;
 
 			// -1 is passed when there is no device or no serial number.
-			configControl.SerialNumber = Device?.fzt?.SerialNumber ?? -1;
+			configControl.SerialNumber = Device?.Device?.SerialNumber ?? -1;
 
 			// gvy is only ever set to true here, never cleared, so it stays true after a later
 			// switch to another device.
-			if (Device?.fzt?.FirmwareVersion.Prefix == "LSWL")
+			if (Device?.Device?.FirmwareVersion.Prefix == "LSWL")
 			{
 				liquidSensorCalibrationControl.LiquidSensorPanel.gvy = true;
 			}

@@ -117,7 +117,7 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
             set
             {
                 this.deviceHolder = value;
-                BindingHelper.AttachLogger(this.logger, this.deviceHolder);
+                BindingHelper.SetDeviceWrapper(this.logger, this.deviceHolder);
                 // Reset runs before the new holder reaches the child control and before the read,
                 // so the previous sensor's values are cleared while the new ones load.
                 this.Reset();
@@ -168,7 +168,7 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
             if (valid)
                 await this.WriteSettingsAsync();
             else
-                this.ShowMessage(ControlMode.Error, Resources.StatusMessageIncorrectSensorSettings, null);
+                this.PublishInfo(ControlMode.Error, Resources.StatusMessageIncorrectSensorSettings, null);
         }
 
         #endregion
@@ -216,16 +216,16 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
         {
             // The device can be absent when the holder is unset or empty; the user is told and
             // nothing is read.
-            ITklsDevice device = this.deviceHolder?.Value;
+            ITklsDevice device = this.deviceHolder?.Device;
             if (device == null)
             {
-                this.ShowMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+                this.PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
 
             await ControlDialogs.RunWithWaitCursorAsync(this, async () =>
             {
-                this.PrintMessageInSafeThread(Resources.StatusMessageConfigReading);
+                this.PublishText(Resources.StatusMessageConfigReading);
                 // The parameter-set name is taken from the device once, before the overlay is
                 // shown, and passed to the read.
                 string paramsName = AppServices.ParameterHelpers.GetParamsName(device);
@@ -248,17 +248,17 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
                 catch (Exception ex)
                 {
                     this.logger.Error(ex, "Settings reading failed");
-                    this.PrintMessage(ControlMode.Error, Resources.StatusMessageConfigReadingError, ex);
+                    this.PublishError(ControlMode.Error, Resources.StatusMessageConfigReadingError, ex);
                     return;
                 }
 
                 // If the panel is closing or the operation was cancelled after the read, the
                 // fetched values are dropped instead of being applied to controls that may be
                 // going away.
-                if (this.ShouldCancelOrCancelling())
+                if (this.IsDisposing())
                     return;
 
-                this.PrintMessageInSafeThread(Resources.StatusMessageConfigReadSuccessfully);
+                this.PublishText(Resources.StatusMessageConfigReadSuccessfully);
                 this.WriteParams(prms);
             });
         }
@@ -268,10 +268,10 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
         /// </summary>
         private async Task WriteSettingsAsync()
         {
-            ITklsDevice device = this.deviceHolder?.Value;
+            ITklsDevice device = this.deviceHolder?.Device;
             if (device == null)
             {
-                this.ShowMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+                this.PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
 
@@ -297,7 +297,7 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
             }
             catch (Exception)
             {
-                this.ShowMessage(ControlMode.Error, Resources.SaveFileStatusError, null);
+                this.PublishInfo(ControlMode.Error, Resources.SaveFileStatusError, null);
             }
         }
 
@@ -334,13 +334,13 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
             // LSWL firmware reads only its own fixed list and skips the peripheral groups below;
             // the yield break stops the general, Bluetooth, analog/digital and CAN lists from
             // being appended.
-            if (this.deviceHolder?.Value?.FirmwareVersion.Prefix == "LSWL")
+            if (this.deviceHolder?.Device?.FirmwareVersion.Prefix == "LSWL")
             {
                 foreach (var code in this.lswlParamsCodes)
                 {
                     // VCOLogging is requested from LSWL only on version 1.32 or later; for example
                     // 1.31 drops it and 1.32 keeps it.
-                    if (code == TklsParamCode.VCOLogging && this.deviceHolder?.Value?.FirmwareVersion.Version < new Version(1, 32))
+                    if (code == TklsParamCode.VCOLogging && this.deviceHolder?.Device?.FirmwareVersion.Version < new Version(1, 32))
                         continue;
 
                     yield return code;

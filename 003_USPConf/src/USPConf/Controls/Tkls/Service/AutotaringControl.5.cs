@@ -99,7 +99,7 @@ namespace USPConf.Controls.Tkls.Service
 
         private async Task StartAutotaringAsync()
         {
-            var runner = new AutotaringRunner { Owner = this, Device = Device?.TklsDevice };
+            var runner = new AutotaringRunner { Owner = this, Device = Device?.Device };
             if (runner.Device == null)
             {
                 ShowMessage(ControlMode.Warning, Properties.Resources.StatusMessageSensorUnavailable, null);
@@ -112,7 +112,7 @@ namespace USPConf.Controls.Tkls.Service
 
         private async Task PauseAutotaringAsync()
         {
-            var runner = new OffStateRunner { Owner = this, Device = Device?.TklsDevice };
+            var runner = new OffStateRunner { Owner = this, Device = Device?.Device };
             if (runner.Device == null)
             {
                 ShowMessage(ControlMode.Warning, Properties.Resources.StatusMessageSensorUnavailable, null);
@@ -153,7 +153,7 @@ namespace USPConf.Controls.Tkls.Service
 
         private async Task DownloadTaringValuesAsync()
         {
-            var context = new ValueRefreshContext { Owner = this, Device = Device?.TklsDevice };
+            var context = new ValueRefreshContext { Owner = this, Device = Device?.Device };
             if (context.Device == null)
             {
                 ShowMessage(ControlMode.Warning, Properties.Resources.StatusMessageSensorUnavailable, null);

@@ -17,7 +17,7 @@ namespace USPConf.Controls.Tkls.Service
 		{
 			OnStateRunner runner = new OnStateRunner();
 			runner.Owner = this;
-			runner.Device = Device?.fzr;
+			runner.Device = Device?.Device;
 			if (runner.Device == null)
 			{
 				cds(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
@@ -64,7 +64,7 @@ namespace USPConf.Controls.Tkls.Service
 
 		private async Task WaitForAutoTaringAsync(int targetCount)
 		{
-			ITklsDevice device = Device?.fzr;
+			ITklsDevice device = Device?.Device;
 			if (device == null)
 			{
 				cds(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);

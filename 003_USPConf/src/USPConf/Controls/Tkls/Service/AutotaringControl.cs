@@ -168,7 +168,7 @@ namespace USPConf.Controls.Tkls.Service
             set
             {
                 device = value;
-                BindingHelper.TraceBinding<ITklsDevice>(logger, device);
+                BindingHelper.SetDeviceWrapper<ITklsDevice>(logger, device);
 
                 // A previous tracker is unsubscribed and disposed before a new one is made, so a
                 // tracker for the old device never keeps raising Changed into this control.

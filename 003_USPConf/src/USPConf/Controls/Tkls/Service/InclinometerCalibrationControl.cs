@@ -38,7 +38,7 @@ namespace USPConf.Controls.Tkls.Service
             set
             {
                 this._tkls = value;
-                BindingHelper.LoggerSetActiveDevice(this.logger, this._tkls);
+                BindingHelper.SetDeviceWrapper(this.logger, this._tkls);
                 switch (this.tkls)
                 {
                     case not null:
@@ -88,15 +88,15 @@ namespace USPConf.Controls.Tkls.Service
         {
             // Both guards drop the flow back to state 0, so a reconnected device always restarts
             // from the reset step.
-            if (Device?.Value is not { } par)
+            if (Device?.Device is not { } par)
             {
                 this.calibrationState = 0;
-                this.ShowStatusMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+                this.PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
             }
             else if (this.tkls == null)
             {
                 this.calibrationState = 0;
-                this.ShowStatusMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+                this.PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
             }
             else
             {
@@ -154,7 +154,7 @@ namespace USPConf.Controls.Tkls.Service
             bool answer = await this.writeCalibration(dev, 0, 0);
             if (answer)
             {
-                this.writeInfoMessage(Resources.StatusMessageInclinometerCalibrationReset);
+                this.PublishText(Resources.StatusMessageInclinometerCalibrationReset);
             }
 
             return answer;
@@ -168,7 +168,7 @@ namespace USPConf.Controls.Tkls.Service
             bool isCalibratedZeroMessage = await this.writeCalibration(dev, num, middleAngle);
             if (isCalibratedZeroMessage)
             {
-                this.writeInfoMessage(Resources.StatusMessageInclinometerCalibrationSuccessfully);
+                this.PublishText(Resources.StatusMessageInclinometerCalibrationSuccessfully);
             }
 
             return isCalibratedZeroMessage;
@@ -181,7 +181,7 @@ namespace USPConf.Controls.Tkls.Service
             // A null result or a missing Inclinometer block counts as a failed write.
             if (answ?.Inclinometer == null)
             {
-                this.ShowStatusMessage(
+                this.PublishInfo(
                     ControlMode.Error,
                     Resources.StatusMessageInclinometerCalibrationError,
                     Resources.StatusMessageInclinometerCalibrationErrorDescription);

@@ -32,7 +32,7 @@ namespace USPConf.Controls.Tkls.Service
             set
             {
                 _device = value;
-                BindingHelper.BindLogger(_logger, _device);
+                BindingHelper.SetDeviceWrapper(_logger, _device);
             }
         }
 
@@ -99,10 +99,10 @@ namespace USPConf.Controls.Tkls.Service
         {
             var context = new LogReadContext();
             context.owner = this;
-            context.device = Device?.Instance;
+            context.device = Device?.Device;
             if (context.device == null)
             {
-                ShowMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+                PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
             await ControlDialogs.RunWithWaitCursorAsync(this, context.ReadLogAsync);
@@ -117,10 +117,10 @@ namespace USPConf.Controls.Tkls.Service
         {
             var context = new ClearLogContext();
             context.owner = this;
-            context.device = Device?.Instance;
+            context.device = Device?.Device;
             if (context.device == null)
             {
-                ShowMessage(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+                PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
             await ControlDialogs.RunWithWaitCursorAsync(this, context.RunClearLog);
@@ -150,7 +150,7 @@ namespace USPConf.Controls.Tkls.Service
             dialog.AddExtension = false;
             // The default name combines the device name and the current local time, for example
             // Log_Sensor_20240101_093000; with no device the name part is left empty.
-            dialog.FileName = $"Log_{Device?.Instance?.Name}_{DateTime.Now:yyyyMMdd_HHmmss}";
+            dialog.FileName = $"Log_{Device?.Device?.Name}_{DateTime.Now:yyyyMMdd_HHmmss}";
             var result = dialog.ShowDialog(this);
             if (result != DialogResult.Cancel)
             {
@@ -179,12 +179,12 @@ namespace USPConf.Controls.Tkls.Service
                         // Any exception from writing is logged and reported, and the success
                         // message is shown only when the write completes.
                         exporter.WriteRecordsToFile(dialog.FileName, _logRecords);
-                        ShowStatusMessage(Resources.TklsLogLogSavedSuccessfully);
+                        PublishText(Resources.TklsLogLogSavedSuccessfully);
                     }
                     catch (Exception ex)
                     {
                         _logger.Error(ex, $"Log-file saving failed: ({ex.GetType().Name}) {ex.Message}");
-                        ShowError(ControlMode.Error, Resources.TklsLogLogSaveError, ex);
+                        PublishError(ControlMode.Error, Resources.TklsLogLogSaveError, ex);
                     }
                 }
             }
@@ -544,7 +544,7 @@ namespace USPConf.Controls.Tkls.Service
 
             internal async Task ReadLogAsync()
             {
-                owner.ShowStatusMessage(Resources.StatusMessageLogReading);
+                owner.PublishText(Resources.StatusMessageLogReading);
                 IList<DeviceLogRecord> logs;
 
                 try
@@ -564,13 +564,13 @@ namespace USPConf.Controls.Tkls.Service
                 catch (Exception ex)
                 {
                     owner._logger.Error(ex, "Log reading failed");
-                    owner.ShowError(ControlMode.Error, Resources.StatusMessageLogReadingError, ex);
+                    owner.PublishError(ControlMode.Error, Resources.StatusMessageLogReadingError, ex);
                     return;
                 }
 
                 // A cancelled read leaves the earlier records and grid contents in place rather
                 // than replacing them with the late result.
-                if (owner.WasCancelled())
+                if (owner.IsDisposing())
                     return;
 
                 // The saved list is the one the grid is bound to, so a file export always writes
@@ -582,7 +582,7 @@ namespace USPConf.Controls.Tkls.Service
                 // column edge.
                 owner.GridColumn_Date.Width = owner.GridColumn_Date.GetBestWidth() + 10;
                 owner.GridColumn_Action.Width = owner.GridColumn_Action.GetBestWidth() + 10;
-                owner.ShowStatusMessage(Resources.StatusMessageLogReadSuccessfully);
+                owner.PublishText(Resources.StatusMessageLogReadSuccessfully);
             }
         }
 
@@ -604,13 +604,13 @@ namespace USPConf.Controls.Tkls.Service
                     password = owner.RequestPassword();
                 if (password == null)
                 {
-                    owner.ShowStatusMessage(Resources.StatusMessageOperationCancelled);
+                    owner.PublishText(Resources.StatusMessageOperationCancelled);
                     return;
                 }
 
                 while (true)
                 {
-                    owner.ShowStatusMessage(Resources.StatusMessageLogClearing);
+                    owner.PublishText(Resources.StatusMessageLogClearing);
 
                     InternalResult result;
                     try
@@ -627,14 +627,14 @@ namespace USPConf.Controls.Tkls.Service
                     catch (Exception ex)
                     {
                         owner._logger.Error(ex, "Log clearing failed");
-                        owner.ShowError(ControlMode.Error, Resources.StatusMessageLogClearingError, ex);
+                        owner.PublishError(ControlMode.Error, Resources.StatusMessageLogClearingError, ex);
                         return;
                     }
 
                     // The result is dropped if the user cancelled while the device call was
                     // running, so neither the password store nor the status line is changed
                     // afterwards.
-                    if (owner.WasCancelled())
+                    if (owner.IsDisposing())
                         return;
 
                     if (result == InternalResult.Successfully)
@@ -643,7 +643,7 @@ namespace USPConf.Controls.Tkls.Service
                         // The password is stored only after the device accepts it, so a rejected
                         // entry is never remembered and offered again.
                         AppServices.PasswordStore.SavePassword(device, password);
-                        owner.ShowStatusMessage(Resources.StatusMessageLogClearedSuccessfully);
+                        owner.PublishText(Resources.StatusMessageLogClearedSuccessfully);
                         return;
                     }
 
@@ -652,20 +652,20 @@ namespace USPConf.Controls.Tkls.Service
                     if (result == InternalResult.IncorrectPassword)
                     {
                         owner._logger.Warn("Log clearing failed (incorrect password)");
-                        owner.ShowMessage(ControlMode.Error, Resources.StatusMessageIncorrectPasswordError, null);
+                        owner.PublishInfo(ControlMode.Error, Resources.StatusMessageIncorrectPasswordError, null);
                         // A null result from the dialog means the user cancelled, and the
                         // operation ends with a status message instead of another device call.
                         password = owner.RequestPassword();
                         if (password == null)
                         {
-                            owner.ShowStatusMessage(Resources.StatusMessageOperationCancelled);
+                            owner.PublishText(Resources.StatusMessageOperationCancelled);
                             return;
                         }
                         continue;
                     }
 
                     owner._logger.Warn("Log clearing failed: " + result);
-                    owner.ShowMessage(ControlMode.Error, Resources.StatusMessageLogClearingError, null);
+                    owner.PublishInfo(ControlMode.Error, Resources.StatusMessageLogClearingError, null);
                 }
             }
         }

@@ -25,7 +25,7 @@ namespace USPConf.Controls.Tkls.Service
 
                 // With no device assigned, the panel is disabled so no update can be started.
                 Enabled = tkfdevice != null;
-                BindingHelper.bal<ITklsDevice>(Logger, tkfdevice);
+                BindingHelper.SetDeviceWrapper<ITklsDevice>(Logger, tkfdevice);
             }
         }
 
@@ -36,7 +36,7 @@ namespace USPConf.Controls.Tkls.Service
         protected override IUpdatableFwDevice? GetUpdatableDevice()
         {
             // Null when no device holder is set.
-            return FirmwareDevice?.fzt;
+            return FirmwareDevice?.Device;
         }
     }
 }

@@ -56,7 +56,7 @@ internal class TkarSensorDiscovery : UpdatableSensor
             throw new ArgumentNullException("deviceProvider");
         DeviceProvider = deviceProvider;
 
-        BindingHelper.WithDeviceInfo(Logger, DeviceProvider);
+        BindingHelper.SetDeviceWrapper(Logger, DeviceProvider);
 
         Interval = 5000;
         // Captures the constructing thread's context so list changes reach bound UI on that

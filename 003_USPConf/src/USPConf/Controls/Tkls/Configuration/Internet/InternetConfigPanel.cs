@@ -154,14 +154,14 @@ namespace USPConf.Controls.Tkls.Configuration.Internet
             // handler, not by this method.
             if (string.IsNullOrEmpty(password))
             {
-                ShowStatusError(ControlMode.Configuration, Resources.StatusMessageEmptySensorPasswordError, null);
+                PublishInfo(ControlMode.Configuration, Resources.StatusMessageEmptySensorPasswordError, null);
 
                 return null;
             }
 
             if (registarDto.IsEmpty)
             {
-                ShowStatusError(ControlMode.Configuration, Resources.StatusMessageEmptySensorSettingsError, null);
+                PublishInfo(ControlMode.Configuration, Resources.StatusMessageEmptySensorSettingsError, null);
 
                 return null;
             }
@@ -233,7 +233,7 @@ namespace USPConf.Controls.Tkls.Configuration.Internet
             {
                 // Any parse exception is shown as a status message and leaves the panel in its
                 // reset state instead of propagating.
-                ShowStatusException(ControlMode.Configuration, Resources.StatusMessageConfigWritingError, exception);
+                PublishError(ControlMode.Configuration, Resources.StatusMessageConfigWritingError, exception);
                 return;
             }
 
@@ -241,12 +241,12 @@ namespace USPConf.Controls.Tkls.Configuration.Internet
             // error.
             if (tklsParams.IsEmpty)
             {
-                ShowStatusError(ControlMode.Configuration, Resources.MainFormErrorCaption, Resources.StatusMessageIncorrectPasswordError);
+                PublishInfo(ControlMode.Configuration, Resources.MainFormErrorCaption, Resources.StatusMessageIncorrectPasswordError);
                 return;
             }
 
             internetComplexConfigControl.LoadParams(tklsParams);
-            ShowStatusSuccess(Resources.StatusMessageConfigWrittenSuccessfully);
+            PublishText(Resources.StatusMessageConfigWrittenSuccessfully);
         }
 
         private void simpleButton_MakeCommand_Click(object sender, EventArgs e)
@@ -257,7 +257,7 @@ namespace USPConf.Controls.Tkls.Configuration.Internet
 
             if (!valid)
             {
-                ShowStatusError(ControlMode.Configuration, Resources.StatusMessageIncorrectSensorSettings, null);
+                PublishInfo(ControlMode.Configuration, Resources.StatusMessageIncorrectSensorSettings, null);
                 return;
             }
 

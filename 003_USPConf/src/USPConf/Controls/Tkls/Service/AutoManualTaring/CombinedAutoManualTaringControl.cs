@@ -343,12 +343,12 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
 
     /// <summary>
     /// The table is cleared before the read, so a failed read leaves it empty. The result is
-    /// applied only if cdr() returns false after the await.
+    /// applied only if IsDisposing() returns false after the await.
     /// </summary>
     private async Task ReadTaringTableAsync() {
-      cdu(Resources.StatusMessageTaringTableGetting);
+      PublishText(Resources.StatusMessageTaringTableGetting);
       TaringItems.Clear();
-      ILogger device_logger = BindingHelper.bao(logger, Device);
+      ILogger device_logger = BindingHelper.WithDevice(logger, Device);
       IList<TaringValue> data;
 
       try {
@@ -361,15 +361,15 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       }
       catch (Exception ex) {
         device_logger.Error(ex, "Taring table loading failed");
-        cdt(ControlMode.Error, Resources.StatusMessageTaringTableGettingError, ex);
+        PublishError(ControlMode.Error, Resources.StatusMessageTaringTableGettingError, ex);
         return;
       }
 
-      if (cdr())
+      if (IsDisposing())
         return;
 
       __nddb2ee5d167e3970d20fedf3(data);
-      cdu(Resources.StatusMessageTaringTableGotSuccessfully);
+      PublishText(Resources.StatusMessageTaringTableGotSuccessfully);
     }
 
     private async Task UploadTaringTableAsync(IList<TaringValue> taringTable) {
@@ -377,7 +377,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
 
       await ControlDialogs.RunWithWaitCursorAsync(this, async () => {
         string password = AppServices.PasswordStore.__naa52cd823b66ae2f51565341(Device);
-        await DeviceWriteExtensions.WriteTaringTableAsync(this, BindingHelper.bao(logger, Device), Device, taringTable, password, Resources.TklsRequestPasswordCaptionWriteTaringTable);
+        await DeviceWriteExtensions.WriteTaringTableAsync(this, BindingHelper.WithDevice(logger, Device), Device, taringTable, password, Resources.TklsRequestPasswordCaptionWriteTaringTable);
       });
     }
 
@@ -770,7 +770,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
 
     private async void barButtonItem_LoadFromStepperClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
       if (TaringItems.Any()) {
-        BindingHelper.bao(logger, Device).Info("Taring table loading: Taring table is not empty");
+        BindingHelper.WithDevice(logger, Device).Info("Taring table loading: Taring table is not empty");
         MessageDialog.Show(this, Resources.TklsTaringClearingTableRequiredTextBeforeRead, Resources.TklsTaringClearingTableRequiredCaption, MessageBoxIcon.None);
         return;
       }
@@ -820,11 +820,11 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
         values = converters.ReadFromFile(file_dialog.FileName);
 
         LoadTaringItems(values);
-        cdu(Resources.StatusMessageTaringTableLoadedFromFileSuccessfully);
+        PublishText(Resources.StatusMessageTaringTableLoadedFromFileSuccessfully);
       }
       catch (Exception ex) {
         logger.Error(ex, "Can't open taring table from file \"" + file_dialog.FileName + "\"");
-        cds(ControlMode.Error, Resources.StatusMessageTaringTableLoadFromFileError, null);
+        PublishInfo(ControlMode.Error, Resources.StatusMessageTaringTableLoadFromFileError, null);
       }
     }
 
@@ -889,11 +889,11 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       try {
         converters.WriteToFile(file_dialog.FileName, TaringItems);
 
-        cdu(Resources.StatusMessageTaringTableSavedToFileSuccessfully);
+        PublishText(Resources.StatusMessageTaringTableSavedToFileSuccessfully);
       }
       catch (Exception ex) {
         logger.Error(ex, "Can't save taring table to file \"" + file_dialog.FileName + "\"");
-        cds(ControlMode.Error, Resources.StatusMessageTaringTableSaveToFileError, null);
+        PublishInfo(ControlMode.Error, Resources.StatusMessageTaringTableSaveToFileError, null);
       }
     }
 

@@ -8,17 +8,17 @@ using USPConf.Controls.Tkls.Service.AutoManualTaring;
 internal class AutoManualTaringSettings2 : IAutoManualTaringEvents, IAutoManualTaringSettingsBase {
     private readonly AutoManualTaringParameter taringParameter;
 
-    public event EventHandler<System.ComponentModel.CancelEventArgs> TaringStarting;
+    public event EventHandler<System.ComponentModel.CancelEventArgs> TaringDirectionChanging;
 
-    public event EventHandler<System.ComponentModel.CancelEventArgs> TaringStopping;
+    public event EventHandler<System.ComponentModel.CancelEventArgs> TaringParameterChanging;
 
-    public event EventHandler StepCompleted;
+    public event EventHandler TaringDirectionChanged;
 
-    public event EventHandler StabilityReached;
+    public event EventHandler StabilityPeriodChanged;
 
-    public event EventHandler ThresholdReached;
+    public event EventHandler ThresholdChanged;
 
-    public event EventHandler TaringCompleted;
+    public event EventHandler TaringParameterChanged;
 
     public bool AutoStep => false;
 

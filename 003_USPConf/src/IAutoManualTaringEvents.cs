@@ -14,9 +14,9 @@ internal interface IAutoManualTaringEvents : IAutoManualTaringSettingsBase
     /// <summary>
     /// Change events without cancel raise after the value has changed.
     /// </summary>
-    event EventHandler AutoStepChanged;
+    event EventHandler TaringDirectionChanged;
 
-    event EventHandler StepSizeChanged;
+    event EventHandler TaringParameterChanged;
 
     event EventHandler ThresholdChanged;
 

@@ -4,5 +4,7 @@
 internal enum MeasurementUnits
 {
     Metric,
-    Imperial
+    Imperial,
+    Percent,
+    Ap
 }

@@ -1,8 +1,8 @@
 /// <summary>
-/// Off is the default value of an unset pump state.
+/// The output of a TKAM sensor an editor works on; First is the default value.
 /// </summary>
 internal enum PumpState
 {
-    Off,
-    On
+    First,
+    Second
 }

@@ -5,5 +5,8 @@ internal enum TaringStatus
 {
     Idle,
     Running,
-    Completed
+    Completed,
+    Ok,
+    IncorrectPassword,
+    Error
 }

@@ -111,10 +111,10 @@ internal class TklsLevelSensor : TklsSensor, ITklsTaringSensor, IPasswordProtect
     {
         get
         {
-            // Any value other than Level or FrequencyVoltage falls back to raw data.
+            // Any value other than LiquidLevel or FrequencyVoltage falls back to raw data.
             switch (TaringParameter)
             {
-                case AutoManualTaringParameter.Level:
+                case AutoManualTaringParameter.LiquidLevel:
                     return LevelValue;
                 case AutoManualTaringParameter.FrequencyVoltage:
                     return FrequencyValue;

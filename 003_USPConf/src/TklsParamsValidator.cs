@@ -2,7 +2,7 @@ using System;
 using Devices.Tkls;
 
 /// <summary>
-/// Runs a parameter block through the emulator to tell whether a sensor still needs calibration.
+/// Runs a reply's parameter block through the emulator to tell whether the sensor accepted it.
 /// </summary>
 class TklsParamsValidator
 {
@@ -20,11 +20,11 @@ class TklsParamsValidator
             return TaringStatus.Error;
         }
 
-        // Empty params returned from the emulator map to AlreadyConfigured, and non-empty params
-        // map to OK.
+        // Empty params returned from the emulator mean the sensor rejected the password, and
+        // non-empty params map to Ok.
         return tklsParams.IsEmpty
-            ? TaringStatus.AlreadyConfigured
-            : TaringStatus.OK;
+            ? TaringStatus.IncorrectPassword
+            : TaringStatus.Ok;
     }
 
     public TklsParams ParseParams(byte[] bytesValue)

@@ -1,8 +1,8 @@
 /// <summary>
-/// Closed is the default value of an unset valve state.
+/// The signal a TKAM output gives; Frequency is the default value.
 /// </summary>
 internal enum ValveState
 {
-    Closed,
-    Open
+    Frequency,
+    Analog
 }

@@ -54,12 +54,12 @@ namespace USPConf.Controls.Tkam.Configuration
 			switch (tkamDeviceType)
 			{
 				case TkamDeviceType.Wit:
-					output1Config.SignalKind = ValveState.Open;
-					output2Config.SignalKind = ValveState.Closed;
+					output1Config.SignalKind = ValveState.Analog;
+					output2Config.SignalKind = ValveState.Frequency;
 					break;
 				case TkamDeviceType.NotDefined:
-					output1Config.SignalKind = ValveState.Closed;
-					output2Config.SignalKind = ValveState.Closed;
+					output1Config.SignalKind = ValveState.Frequency;
+					output2Config.SignalKind = ValveState.Frequency;
 					break;
 				default:
 					throw new NotSupportedException("Unsupported TKAM device type");

@@ -66,14 +66,14 @@ namespace USPConf.Controls.Tkls.Service
       try
       {
         serializer.WriteToFile(dialog.FileName, values);
-        ShowInformation(Resources.StatusMessageTaringTableSavedToFileSuccessfully);
+        PublishText(Resources.StatusMessageTaringTableSavedToFileSuccessfully);
       }
       catch (Exception exception)
       {
         // The exception goes only to the log; the user sees just the generic save error in the
         // status area.
         logger.Error(exception, $"Can't save taring table to file \"{dialog.FileName}\"");
-        ShowError(ControlMode.Error, Resources.StatusMessageTaringTableSaveToFileError, null);
+        PublishError(ControlMode.Error, Resources.StatusMessageTaringTableSaveToFileError, null);
       }
     }
 
@@ -120,9 +120,9 @@ namespace USPConf.Controls.Tkls.Service
       deviationLabel.ImageOptions.SvgImage = tracker.Status.PumpEnabled ? Resources.ImagePowerOn : Resources.ImagePowerOff;
       tankVolumeLabel.Text = string.Format(Resources.TklsAutotaringFilledLiters, tracker.Volume);
       impulsesLabel.Text = string.Format(Resources.TklsAutotaringPumpPerfomance, tracker.FlowRate);
-      // Manual mode shows the raw level with thousands separators and no units, while other modes
+      // ADC mode shows the raw level with thousands separators and no units, while other modes
       // show the frequency in hertz.
-      stabilizationLabel.Text = TaringParameter == AutoManualTaringParameter.Manual
+      stabilizationLabel.Text = TaringParameter == AutoManualTaringParameter.Adc
         ? tracker.LevelValue.ToString("N0")
         : string.Format(Resources.SpinEditMaskAndUnitsFormat, tracker.FrequencyValue.ToString("N0"), Resources.ValueUnitsHertz);
     }

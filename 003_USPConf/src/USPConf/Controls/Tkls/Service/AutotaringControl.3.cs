@@ -7,9 +7,6 @@ namespace USPConf.Controls.Tkls.Service
 {
 	internal partial class AutotaringControl : ControlBase, IParentDependentVisibilityControl
 	{
-		/// <summary>
-		/// Wires handlers by position, e.g. Stop button calls OnLoadedAsync; names mismatch.
-		/// </summary>
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
@@ -190,7 +187,7 @@ namespace USPConf.Controls.Tkls.Service
 			this.clearMenuItem.Id = 0;
 			this.clearMenuItem.ImageOptions.SvgImage = global::USPConf.Properties.Resources.ImageSensorWrite;
 			this.clearMenuItem.Name = "barButtonItem_ApplyTaringTable";
-			this.clearMenuItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshClickAsync);
+			this.clearMenuItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnApply_Click);
 			// 
 			// exportMenuItem
 			// 
@@ -355,7 +352,7 @@ namespace USPConf.Controls.Tkls.Service
 			resources.ApplyResources(this.refreshButton, "button_Stop");
 			this.refreshButton.Name = "button_Stop";
 			this.refreshButton.StyleController = this.layoutControl;
-			this.refreshButton.Click += new System.EventHandler(this.OnLoadedAsync);
+			this.refreshButton.Click += new System.EventHandler(this.btnStop_Click);
 			// 
 			// addButton
 			// 
@@ -365,7 +362,7 @@ namespace USPConf.Controls.Tkls.Service
 			resources.ApplyResources(this.addButton, "button_Pause");
 			this.addButton.Name = "button_Pause";
 			this.addButton.StyleController = this.layoutControl;
-			this.addButton.Click += new System.EventHandler(this.OnStopClick);
+			this.addButton.Click += new System.EventHandler(this.btnReset_Click);
 			// 
 			// startButton
 			// 
@@ -375,7 +372,7 @@ namespace USPConf.Controls.Tkls.Service
 			resources.ApplyResources(this.startButton, "button_Start");
 			this.startButton.Name = "button_Start";
 			this.startButton.StyleController = this.layoutControl;
-			this.startButton.Click += new System.EventHandler(this.OnStartClick);
+			this.startButton.Click += new System.EventHandler(this.btnStart_Click);
 			// 
 			// stabilizationTimeEditor
 			// 

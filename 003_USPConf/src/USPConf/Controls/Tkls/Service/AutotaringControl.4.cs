@@ -12,11 +12,11 @@ namespace USPConf.Controls.Tkls.Service;
 internal partial class AutotaringControl
 {
 	/// <summary>
-	/// The handler is called with a null sender.
+	/// Handles the tracker's Changed event; the refresh itself runs on the UI thread.
 	/// </summary>
-	private void RaiseChanged()
+	private void OnDeviceChangedAsync(object sender, EventArgs e)
 	{
-		OnDeviceChangedAsync(null, EventArgs.Empty);
+		RaiseChanged();
 	}
 
 	[Serializable]
@@ -55,14 +55,14 @@ internal partial class AutotaringControl
 			// of Running.
 			if (tracker.Status.State == AutotaringState.Stopped)
 			{
-				await Owner.SetAutoTaringStateAsync(Device, AutotaringState.Running);
+				await Owner.SetAutotaringStateAsync(Device, AutotaringState.Running);
 			}
 			else
 			{
-				await Owner.SetAutoTaringStateAsync(Device, AutotaringState.Paused);
+				await Owner.SetAutotaringStateAsync(Device, AutotaringState.Paused);
 			}
 			// Re-reads the control's state once both writes have completed.
-			await Owner.InitializeAsync();
+			await Owner.RefreshAsync();
 		}
 	}
 
@@ -74,7 +74,8 @@ internal partial class AutotaringControl
 
 		internal async Task SetOffStateAsync()
 		{
-			await Owner.SetAutoTaringStateAsync(Device, AutotaringState.Paused);
+			// While paused the button reads "Continue" and resumes the run.
+			await Owner.SetAutotaringStateAsync(Device, Owner.session?.Status?.State == AutotaringState.Paused ? AutotaringState.Running : AutotaringState.Paused);
 		}
 	}
 
@@ -86,7 +87,7 @@ internal partial class AutotaringControl
 
 		internal async Task SetOnStateAsync()
 		{
-			await Owner.SetAutoTaringStateAsync(Device, AutotaringState.Stopped);
+			await Owner.SetAutotaringStateAsync(Device, AutotaringState.Stopped);
 		}
 	}
 
@@ -98,7 +99,7 @@ internal partial class AutotaringControl
 
 		internal void ApplyState()
 		{
-			Owner.ApplyStateOnUi(State);
+			UpdateView();
 		}
 
 		internal void UpdateView()

@@ -44,13 +44,13 @@ namespace USPConf.Controls.Tkls.Service
             // is the password for the first attempt.
             if (TryGetTableFileName(device, out var password))
             {
-                SetConfigStatus(Properties.Resources.StatusMessageOperationCancelled);
+                PublishText(Properties.Resources.StatusMessageOperationCancelled);
                 return false;
             }
 
             while (true)
             {
-                SetConfigStatus(statusMessage);
+                PublishText(statusMessage);
 
                 TklsParams result;
                 try
@@ -63,13 +63,13 @@ namespace USPConf.Controls.Tkls.Service
                     logger.Error(ex, "Parameters setting failed");
                     // A communication error ends the operation at once. Only a password rejection
                     // is retried.
-                    ShowParamsCommunicationFailedError(ControlMode.Warning, errorMessage, ex);
+                    PublishError(ControlMode.Warning, errorMessage, ex);
                     return false;
                 }
 
                 // The await may finish after the control has been detached. In that case it
                 // returns without touching the status line or saving the password.
-                if (Unsubscribed())
+                if (IsDisposing())
                     return false;
 
                 // An empty result is taken as a rejected password. Any non-empty result counts as
@@ -78,19 +78,19 @@ namespace USPConf.Controls.Tkls.Service
                     break;
 
                 logger.Warn("Parameters setting failed (incorrect password)");
-                ShowMessage(ControlMode.Warning, Properties.Resources.StatusMessageIncorrectPasswordError, null);
+                PublishInfo(ControlMode.Warning, Properties.Resources.StatusMessageIncorrectPasswordError, null);
                 // A null value cancels the operation. Any other value is used for the next
                 // attempt.
                 password = GetDefaultFileName();
                 if (password == null)
                 {
-                    SetConfigStatus(Properties.Resources.StatusMessageOperationCancelled);
+                    PublishText(Properties.Resources.StatusMessageOperationCancelled);
                     return false;
                 }
             }
 
             logger.Info("Parameters setting completed");
-            SetConfigStatus(warningMessage);
+            PublishText(warningMessage);
             // The password is stored only after the device has accepted it, so a rejected one is
             // never saved.
             AppServices.ParameterHelpers.SavePassword(device, password);
@@ -102,7 +102,7 @@ namespace USPConf.Controls.Tkls.Service
             var runner = new AutotaringRunner { Owner = this, Device = Device?.Device };
             if (runner.Device == null)
             {
-                ShowMessage(ControlMode.Warning, Properties.Resources.StatusMessageSensorUnavailable, null);
+                PublishInfo(ControlMode.Warning, Properties.Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
 
@@ -115,7 +115,7 @@ namespace USPConf.Controls.Tkls.Service
             var runner = new OffStateRunner { Owner = this, Device = Device?.Device };
             if (runner.Device == null)
             {
-                ShowMessage(ControlMode.Warning, Properties.Resources.StatusMessageSensorUnavailable, null);
+                PublishInfo(ControlMode.Warning, Properties.Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
 
@@ -136,7 +136,7 @@ namespace USPConf.Controls.Tkls.Service
             }
         }
 
-        private async Task<List<TaringValue>> GetTaringValuesAsync()
+        internal async Task<List<TaringValue>> GetTaringValuesAsync()
         {
             await taringLock.WaitAsync();
             try
@@ -156,7 +156,7 @@ namespace USPConf.Controls.Tkls.Service
             var context = new ValueRefreshContext { Owner = this, Device = Device?.Device };
             if (context.Device == null)
             {
-                ShowMessage(ControlMode.Warning, Properties.Resources.StatusMessageSensorUnavailable, null);
+                PublishInfo(ControlMode.Warning, Properties.Resources.StatusMessageSensorUnavailable, null);
                 return;
             }
 
@@ -164,7 +164,7 @@ namespace USPConf.Controls.Tkls.Service
             // An empty table is reported and not saved.
             if (!context.Values.Any())
             {
-                ShowMessage(ControlMode.Warning, Properties.Resources.StatusMessageTaringTableEmpty, null);
+                PublishInfo(ControlMode.Warning, Properties.Resources.StatusMessageTaringTableEmpty, null);
                 return;
             }
 

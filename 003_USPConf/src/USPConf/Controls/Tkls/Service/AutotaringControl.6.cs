@@ -20,7 +20,7 @@ namespace USPConf.Controls.Tkls.Service
 			runner.Device = Device?.Device;
 			if (runner.Device == null)
 			{
-				cds(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+				PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
 				return;
 			}
 
@@ -52,7 +52,7 @@ namespace USPConf.Controls.Tkls.Service
 			if (currentSession?.Status == null)
 				return;
 
-			ApplyStateOnUi(currentSession.Status.State);
+			new StateUpdateClosure { Owner = this, State = currentSession.Status.State }.ApplyState();
 			UpdateLabels();
 
 			// Fetch only when the sensor reports more points than have been read so far.
@@ -67,7 +67,7 @@ namespace USPConf.Controls.Tkls.Service
 			ITklsDevice device = Device?.Device;
 			if (device == null)
 			{
-				cds(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+				PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
 				return;
 			}
 
@@ -109,22 +109,22 @@ namespace USPConf.Controls.Tkls.Service
 
 		private async void btnApply_Click(object sender, EventArgs e)
 		{
-			await ApplyAutotaringAsync();
+			await DownloadTaringValuesAsync();
 		}
 
 		private async void btnStop_Click(object sender, EventArgs e)
 		{
-			await StopAutoTaringAsync();
+			await ApplyOnStateAsync();
 		}
 
 		private async void btnStart_Click(object sender, EventArgs e)
 		{
-			await StartAutoTaringAsync();
+			await StartAutotaringAsync();
 		}
 
 		private async void btnReset_Click(object sender, EventArgs e)
 		{
-			await ResetAutoTaringAsync();
+			await PauseAutotaringAsync();
 		}
 
 		#endregion

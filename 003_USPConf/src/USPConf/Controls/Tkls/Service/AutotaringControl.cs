@@ -138,7 +138,7 @@ namespace USPConf.Controls.Tkls.Service
             maxCountEditor.MaxValue = 21474836.46m;
             maxValueEditor.MaxValue = int.MaxValue;
             // The UI starts in the Off state until a tracker reports otherwise.
-            ApplyStateOnUi(AutotaringState.Off);
+            new StateUpdateClosure { Owner = this, State = AutotaringState.Off }.ApplyState();
 
             // Binding is added last, after the columns and labels exist, because the
             // TaringParameter setter touches adcItem, frequencyItem and the labels.

@@ -1,11 +1,14 @@
 namespace USPConf.Controls.Tkls.Service.AutoManualTaring
 {
     /// <summary>
-    /// The reading taring is based on: ADC counts, or frequency or voltage.
+    /// The reading taring is based on: ADC counts, or frequency or voltage, or the liquid level or
+    /// weight the sensor computes.
     /// </summary>
     internal enum AutoManualTaringParameter
     {
         Adc,
-        FrequencyVoltage
+        FrequencyVoltage,
+        LiquidLevel,
+        Weight
     }
 }

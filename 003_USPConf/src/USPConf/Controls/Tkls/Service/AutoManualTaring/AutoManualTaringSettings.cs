@@ -10,10 +10,10 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
 	internal class AutoManualTaringSettings : IAutoManualTaringEvents, IAutoManualTaringSettingsBase
 	{
 		private static IAutoManualTaringEvents _instanse;
-        public event EventHandler<CancelEventArgs> AutoStepChanging;
-        public event EventHandler<CancelEventArgs> StepSizeChanging;
-        public event EventHandler StabilityPeriodChanged2;
-        public event EventHandler ThresholdChanged3;
+        public event EventHandler<CancelEventArgs> TaringDirectionChanging;
+        public event EventHandler<CancelEventArgs> TaringParameterChanging;
+        public event EventHandler StabilityPeriodChanged;
+        public event EventHandler ThresholdChanged;
         public event EventHandler TaringDirectionChanged;
         public event EventHandler TaringParameterChanged;
 

@@ -58,16 +58,16 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       set {
         IAutoManualTaringEvents previous_settings = base.Settings;
         previous_settings.TaringDirectionChanging -= Settings_TaringDirectionChanging;
-        previous_settings.AutoStepChanged -= Settings_AutoStepChanged;
+        previous_settings.TaringDirectionChanged -= Settings_TaringDirectionChanged;
         previous_settings.TaringParameterChanging -= Settings_TaringParameterChanging;
-        previous_settings.StepSizeChanged -= Settings_StepSizeChanged;
+        previous_settings.TaringParameterChanged -= Settings_TaringParameterChanged;
 
         base.Settings = value;
 
         value.TaringDirectionChanging += Settings_TaringDirectionChanging;
-        value.AutoStepChanged += Settings_AutoStepChanged;
+        value.TaringDirectionChanged += Settings_TaringDirectionChanged;
         value.TaringParameterChanging += Settings_TaringParameterChanging;
-        value.StepSizeChanged += Settings_StepSizeChanged;
+        value.TaringParameterChanged += Settings_TaringParameterChanged;
         value.ThresholdChanged += Settings_StabilityChanged;
         value.StabilityPeriodChanged += Settings_StabilityChanged;
 
@@ -510,10 +510,10 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
     }
 
     /// <summary>
-    /// A step change clears the table without asking, unlike the direction and parameter changes,
-    /// which are refused instead.
+    /// Runs after the direction has changed: the table is cleared without asking and the value
+    /// check follows the new direction.
     /// </summary>
-    private void Settings_AutoStepChanged(object sender, EventArgs e) {
+    private void Settings_TaringDirectionChanged(object sender, EventArgs e) {
       if (TaringItems.Any())
         TaringItems.Clear();
 
@@ -539,7 +539,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       return value > previous_value;
     }
 
-    private void Settings_StepSizeChanged(object sender, EventArgs e) {
+    private void Settings_TaringParameterChanged(object sender, EventArgs e) {
       if (TaringItems.Any())
         TaringItems.Clear();
 

@@ -126,7 +126,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
             }
         }
         /// <summary>
-        /// This raises StabilityChanged on every assignment, even when the value does not change.
+        /// This raises StabilityPeriodChanged on every assignment, even when the value does not change.
         /// The editor limits the input to 3–600.
         /// </summary>
         public int StabilityPeriod
@@ -142,7 +142,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
             }
         }
         /// <summary>
-        /// This raises ThresholdChanged2 on every assignment. The editor limits the input to at
+        /// This raises ThresholdChanged on every assignment. The editor limits the input to at
         /// most 50.
         /// </summary>
         public int Threshold
@@ -160,7 +160,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
         /// <summary>
         /// The equality check comes first so that re-setting the current direction raises no
         /// Changing event and cannot be vetoed. Listeners may cancel through
-        /// TaringDirectionChanging2, and then the field and editor stay unchanged.
+        /// TaringDirectionChanging, and then the field and editor stay unchanged.
         /// </summary>
         public AutoManualTaringDirection TaringDirection
         {
@@ -186,7 +186,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
         }
         /// <summary>
         /// This works like TaringDirection: no event fires for an unchanged value, and
-        /// TaringParameterChanging2 may cancel the change.
+        /// TaringParameterChanging may cancel the change.
         /// </summary>
         public AutoManualTaringParameter TaringParameter
         {
@@ -212,12 +212,12 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
         }
 
 
-        public event EventHandler<CancelEventArgs> TaringDirectionChanging2;
-        public event EventHandler<CancelEventArgs> TaringParameterChanging2;
-        public event EventHandler DirectionApplied;
-        public event EventHandler ParameterApplied;
-        public event EventHandler StabilityChanged;
-        public event EventHandler ThresholdChanged2;
+        public event EventHandler<CancelEventArgs> TaringDirectionChanging;
+        public event EventHandler<CancelEventArgs> TaringParameterChanging;
+        public event EventHandler TaringDirectionChanged;
+        public event EventHandler TaringParameterChanged;
+        public event EventHandler StabilityPeriodChanged;
+        public event EventHandler ThresholdChanged;
 
 
 
@@ -335,27 +335,27 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
 
         protected virtual void OnTaringDirectionChanging(CancelEventArgs e)
         {
-            TaringDirectionChanging2?.Invoke(this, e);
+            TaringDirectionChanging?.Invoke(this, e);
         }
         protected virtual void OnTaringParameterChanging(CancelEventArgs e)
         {
-            TaringParameterChanging2?.Invoke(this, e);
+            TaringParameterChanging?.Invoke(this, e);
         }
         protected virtual void OnDirectionApplied()
         {
-            DirectionApplied?.Invoke(this, EventArgs.Empty);
+            TaringDirectionChanged?.Invoke(this, EventArgs.Empty);
         }
         protected virtual void OnParameterApplied()
         {
-            ParameterApplied?.Invoke(this, EventArgs.Empty);
+            TaringParameterChanged?.Invoke(this, EventArgs.Empty);
         }
         protected virtual void OnStabilityChanged()
         {
-            StabilityChanged?.Invoke(this, EventArgs.Empty);
+            StabilityPeriodChanged?.Invoke(this, EventArgs.Empty);
         }
         protected virtual void OnThresholdChanged()
         {
-            ThresholdChanged2?.Invoke(this, EventArgs.Empty);
+            ThresholdChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -376,7 +376,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
             }
             finally
             {
-                // The flag is reset in finally so that an exception in a DirectionApplied handler
+                // The flag is reset in finally so that an exception in a TaringDirectionChanged handler
                 // does not leave the editor permanently ignoring user changes.
                 updatingTaringDirectionAutomatically = false;
             }

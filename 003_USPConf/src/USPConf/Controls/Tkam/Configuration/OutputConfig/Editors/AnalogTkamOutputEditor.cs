@@ -45,9 +45,9 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
 
 		public override void FillParams(ref WritableTkamParams config)
 		{
-			// This editor only handles analog context; any other context is a wiring error and
+			// Only the first output can be analog; any other context is a wiring error and
 			// throws rather than writing wrong fields.
-			if (base.Context != PumpState.Analog)
+			if (base.Context != PumpState.First)
 			{
 				throw new InvalidOperationException($"{base.Context} can't be analog");
 			}
@@ -63,7 +63,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
 
 		public override void ApplyParams(ReadableTkamParams config)
 		{
-			if (base.Context != PumpState.Analog)
+			if (base.Context != PumpState.First)
 			{
 				throw new InvalidOperationException($"{base.Context} can't be analog");
 			}

@@ -48,7 +48,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             timeSpanEdit_DelayOff.Properties.MaxValue = MaxDelay;
             // Owner is checked here, not Context. Voltage visibility and its read and write all
             // key off Owner.
-            if (Owner == ValveState.Output1)
+            if (Owner == ValveState.Frequency)
             {
                 layoutControlItem_Voltage.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             }
@@ -71,8 +71,8 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             // Any Context other than the two outputs shows an offset of 0 instead of failing.
             int delta = Context switch
             {
-                PumpState.Output1 => Source.Delta1,
-                PumpState.Output2 => Source.Delta2,
+                PumpState.First => Source.Delta1,
+                PumpState.Second => Source.Delta2,
                 _ => 0
             };
             labelControl_Delta.Text = string.Format(Resources.ValueFormatDegree, delta);
@@ -88,7 +88,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             var delayOn = (ushort)timeSpanEdit_DelayOn.TimeSpan.TotalSeconds;
             switch (Context)
             {
-                case PumpState.Output1:
+                case PumpState.First:
                     @params.Configuration ??= new TkamConfiguration();
                     @params.Configuration.Output1Configuration.ActiveLevel = activeLevel;
                     @params.Configuration.Output1Hi = threshold;
@@ -97,7 +97,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
                     @params.Configuration.Output1Delay1 = delayOn;
                     @params.Configuration.Output1Delay2 = delayOff;
                     break;
-                case PumpState.Output2:
+                case PumpState.Second:
                     @params.Configuration ??= new TkamConfiguration();
                     @params.Configuration.Output2Configuration.ActiveLevel = activeLevel;
                     @params.Configuration.Output2Hi = threshold;
@@ -109,10 +109,10 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             }
             // Configuration is never null here, because both switch branches create it and any
             // other Context has already thrown.
-            if (Owner == ValveState.Output2)
+            if (Owner == ValveState.Analog)
             {
-                // The voltage is written only for Output2 and hidden for Output1, so an Output1
-                // panel leaves VoltageAt180 as it is.
+                // The voltage is written only for an analog signal and hidden for a frequency one,
+                // so a frequency panel leaves VoltageAt180 as it is.
                 @params.Configuration.VoltageAt180 = spinEdit_Voltage.Value;
             }
         }
@@ -125,13 +125,13 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             short readTreshold;
             switch (Context)
             {
-                case PumpState.Output1:
+                case PumpState.First:
                     readActiveLevel = param.Configuration.Output1Configuration.ActiveLevel;
                     readDelayOn = param.Configuration.Output1Delay1;
                     readDelayOff = param.Configuration.Output1Delay2;
                     readTreshold = param.Configuration.Output1Hi;
                     break;
-                case PumpState.Output2:
+                case PumpState.Second:
                     readActiveLevel = param.Configuration.Output2Configuration.ActiveLevel;
                     readDelayOn = param.Configuration.Output2Delay1;
                     readTreshold = param.Configuration.Output2Hi;
@@ -142,7 +142,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             }
             // Assigning VoltageAt180 may clamp it to the spin edit's range, which the designer
             // caps at 10.
-            if (Owner == ValveState.Output2)
+            if (Owner == ValveState.Analog)
             { 
                 spinEdit_Voltage.Value = param.Configuration.VoltageAt180;
             }

@@ -69,7 +69,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             SettingsFormHelper.SetSpinToMaxValue(spinEdit_Voltage);
 
             // Without a voltage owner the voltage row stays hidden for the lifetime of the panel.
-            if (Owner == ValveState.None)
+            if (Owner == ValveState.Frequency)
                 layoutControlItem_Voltage.Visibility = LayoutVisibility.Never;
         }
 
@@ -82,7 +82,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             short highValue = (short)spinEdit_Max.Value;
             switch (Context)
             {
-                case PumpState.NotSpecified:
+                case PumpState.First:
                     // When the configuration is missing, a new one is created, so this output's
                     // fields are written onto defaults.
                     if (tkamParams.Configuration == null)
@@ -91,7 +91,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
                     tkamParams.Configuration.Output1Lo = lowValue;
                     tkamParams.Configuration.Output1Hi = highValue;
                     break;
-                case PumpState.FlameOpen:
+                case PumpState.Second:
                     if (tkamParams.Configuration == null)
                         tkamParams.Configuration = new TkamConfiguration();
                     tkamParams.Configuration.Output2Configuration.ActiveLevel = activeLevel;
@@ -104,7 +104,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
 
             // For the two shown contexts, Configuration is never null here because the switch
             // above already filled it.
-            if (Owner == ValveState.Voltage)
+            if (Owner == ValveState.Analog)
                 tkamParams.Configuration.VoltageAt180 = spinEdit_Voltage.Value;
         }
 
@@ -119,12 +119,12 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             bool activeLevel;
             switch (Context)
             {
-                case PumpState.NotSpecified:
+                case PumpState.First:
                     activeLevel = tkamParams.Configuration.Output1Configuration.ActiveLevel;
                     lowValue = tkamParams.Configuration.Output1Lo;
                     highValue = tkamParams.Configuration.Output1Hi;
                     break;
-                case PumpState.FlameOpen:
+                case PumpState.Second:
                     activeLevel = tkamParams.Configuration.Output2Configuration.ActiveLevel;
                     highValue = tkamParams.Configuration.Output2Hi;
                     lowValue = tkamParams.Configuration.Output2Lo;
@@ -134,7 +134,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             }
 
             // For non-voltage owners the voltage field keeps its previous value.
-            if (Owner == ValveState.Voltage)
+            if (Owner == ValveState.Analog)
                 spinEdit_Voltage.Value = tkamParams.Configuration.VoltageAt180;
 
             lookUpEdit_ActiveLevel.EditValue = activeLevel;

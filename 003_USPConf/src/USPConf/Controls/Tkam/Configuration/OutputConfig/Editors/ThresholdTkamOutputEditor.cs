@@ -51,9 +51,9 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             {
                 layoutControlItem_Delay.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             }
-            // The voltage row is hidden in Excessive mode, matching FillParams, which writes
-            // voltage only for Residual.
-            if (Owner == ValveState.Excessive)
+            // The voltage row is hidden for a frequency signal, matching FillParams, which writes
+            // voltage only for an analog one.
+            if (Owner == ValveState.Frequency)
             {
                 layoutControlItem_Voltage.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             }
@@ -75,7 +75,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             ushort delay1 = (ushort)timeSpanEdit_Delay.TimeSpan.TotalSeconds;
             switch (Context)
             {
-                case PumpState.DifferentialCurrent:
+                case PumpState.First:
                     {
                         // A missing Configuration is created here so a fresh params object can be
                         // filled; ApplyParams has no such check and expects Configuration to be
@@ -90,7 +90,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
                         tkamParams.Configuration.Output1Delay1 = delay1;
                         break;
                     }
-                case PumpState.AdditionalCurrent:
+                case PumpState.Second:
                     {
                         if (tkamParams.Configuration is null)
                         {
@@ -107,10 +107,10 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
                     // skipped.
                     throw new ArgumentOutOfRangeException();
             }
-            // The voltage is written only in Residual mode, after the switch has ensured
+            // The voltage is written only for an analog signal, after the switch has ensured
             // Configuration exists; in other modes VoltageAt180 keeps whatever the caller passed
             // in.
-            if (Owner == ValveState.Residual)
+            if (Owner == ValveState.Analog)
             {
                 tkamParams.Configuration.VoltageAt180 = spinEdit_Voltage.Value;
             }
@@ -123,7 +123,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
             ushort delay1;
             switch (Context)
             {
-                case PumpState.DifferentialCurrent:
+                case PumpState.First:
                     {
                         activeLevelChecked = tkamParams.Configuration.Output1Configuration.ActiveLevel;
                         hi = tkamParams.Configuration.Output1Hi;
@@ -131,7 +131,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
 
                         break;
                     }
-                case PumpState.AdditionalCurrent:
+                case PumpState.Second:
                     {
                         activeLevelChecked = tkamParams.Configuration.Output2Configuration.ActiveLevel;
                         hi = tkamParams.Configuration.Output2Hi;
@@ -142,9 +142,9 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig.Editors
                 default:
                     throw new ArgumentOutOfRangeException();
             }
-            // The voltage editor is loaded only in Residual mode; otherwise it keeps its previous
+            // The voltage editor is loaded only for an analog signal; otherwise it keeps its previous
             // or default value.
-            if (Owner == ValveState.Residual)
+            if (Owner == ValveState.Analog)
             {
                 spinEdit_Voltage.Value = tkamParams.Configuration.VoltageAt180;
             }

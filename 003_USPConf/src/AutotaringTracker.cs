@@ -11,7 +11,7 @@ internal class AutotaringTracker : TklsLevelSensor
 	private decimal flowRate;
 	private decimal volume;
 
-	public override TklsParamCode[] ParamCodes3 => paramCodes;
+	public override TklsParamCode[] ParamCodes => paramCodes;
 
 	public int ImpulseCount
 	{
@@ -77,7 +77,7 @@ internal class AutotaringTracker : TklsLevelSensor
 		: base(logger, context)
 	{
 		// Adds the four autotaring codes to the base codes, so one read fetches both sets.
-		paramCodes = base.ParamCodes3.Concat<TklsParamCode>(new TklsParamCode[4]
+		paramCodes = base.ParamCodes.Concat<TklsParamCode>(new TklsParamCode[4]
 		{
 			TklsParamCode.AutotaringImpulses,
 			TklsParamCode.AutotaringStatus,
@@ -112,13 +112,13 @@ internal class AutotaringTracker : TklsLevelSensor
 		}
 		else
 		{
-			ResetValues();
+			ClearValues();
 		}
 	}
 
-	protected override void ResetValues()
+	protected override void ClearValues()
 	{
-		base.ResetValues();
+		base.ClearValues();
 		ImpulseCount = 0;
 		Status = null;
 		PumpPerformance = 0;

@@ -7,5 +7,5 @@ using Devices;
 /// </summary>
 internal interface IDeviceEventSource<T> where T : IDevice
 {
-    event Func<object, DeviceListEventArgs<T>, Task> DeviceProcessing;
+    event Func<object, DeviceListEventArgs<T>, Task> DevicesChanged;
 }

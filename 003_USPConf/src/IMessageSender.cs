@@ -3,5 +3,5 @@
 /// </summary>
 internal interface IMessageSender
 {
-    void SendMessage(string message);
+    void Send(string message);
 }

@@ -6,7 +6,7 @@ using USPConf.Sensors;
 /// </summary>
 internal interface IPasswordProtectedTkls : IChangable
 {
-    bool IsLocked { get; set; }
+    bool Enabled { get; set; }
 
     TklsParamCode[] ParamCodes { get; }
 

@@ -6,5 +6,5 @@ using Devices.Tkls.Internal;
 /// </summary>
 internal interface ITaringValueConsumer
 {
-    void SetValues(IList<TaringValue> values);
+    void SetTaringValues(IList<TaringValue> values);
 }

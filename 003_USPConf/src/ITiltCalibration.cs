@@ -5,13 +5,13 @@ using USPConf.Controls.Sensors.TiltSensorControl;
 /// </summary>
 internal interface ITiltCalibration
 {
-    float Scale { get; set; }
+    float Exaggeration { get; set; }
 
-    int Offset { get; set; }
+    int TargetCircleCount { get; set; }
 
-    double Tolerance { get; set; }
+    double RotationAngle { get; set; }
 
-    TiltSensorAxis PrimaryAxis { get; set; }
+    TiltSensorAxis PrimaryAxis2 { get; set; }
 
-    TiltSensorAxis SecondaryAxis { get; set; }
+    TiltSensorAxis SecondaryAxis2 { get; set; }
 }

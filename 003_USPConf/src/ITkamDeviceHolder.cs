@@ -9,5 +9,5 @@ internal interface ITkamDeviceHolder
     [DefaultValue(null)]
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    DeviceHolder<ITkamDevice> TkamDevice { get; set; }
+    DeviceHolder<ITkamDevice> Device { get; set; }
 }

@@ -9,5 +9,5 @@ internal interface ITkarDeviceHolder
     [DefaultValue(null)]
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    DeviceHolder<ITkarDevice> TkarDevice { get; set; }
+    DeviceHolder<ITkarDevice> Device { get; set; }
 }

@@ -9,5 +9,5 @@ internal interface ITklsDeviceHolder
     [DefaultValue(null)]
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    DeviceHolder<ITklsDevice> TklsDevice { get; set; }
+    DeviceHolder<ITklsDevice> Device { get; set; }
 }

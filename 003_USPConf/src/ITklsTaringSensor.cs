@@ -6,29 +6,29 @@ using USPConf.Sensors;
 /// </summary>
 internal interface ITklsTaringSensor : IPasswordProtectedTkls, IChangable
 {
-    string SensorName { get; }
+    string DeviceName { get; }
 
     int RawData { get; }
 
     /// <summary>
-    /// The range bounds are ushort, so neither can be negative.
+    /// Level and frequency are ushort, so neither can be negative.
     /// </summary>
-    ushort MinValue { get; }
+    ushort LevelValue { get; }
 
-    ushort MaxValue { get; }
+    ushort FrequencyValue { get; }
 
-    decimal Scale { get; }
+    decimal Voltage { get; }
 
-    bool IsCalibrated { get; }
+    bool IsStable { get; }
 
-    AutoManualTaringParameter SelectedParameter { get; set; }
+    AutoManualTaringParameter TaringParameter { get; set; }
 
-    bool IsTaringActive { get; }
+    bool IsAnalog { get; }
 
     int Level { get; }
 
     /// <summary>
     /// The stability filter used by the current taring session.
     /// </summary>
-    StabilityFilter TaringSession { get; }
+    StabilityFilter Filter { get; }
 }

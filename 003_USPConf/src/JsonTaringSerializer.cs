@@ -49,7 +49,7 @@ internal class JsonTaringSerializer : TaringItemReaderBase
             if (items == null)
                 return new List<TaringItem>(0);
 
-            return items.Select(it => it.ConvertToTaringItem()).ToList();
+            return items.Select(it => it.GetTaringItem()).ToList();
         }
     }
 }

@@ -22,7 +22,7 @@ internal class SoundAlert : IProgramStateStore
     /// Any playback failure, such as a missing or invalid WAV file, falls back to the system sound,
     /// so the alert is never silent.
     /// </summary>
-    public void __n5af0acca57065538ce20fc86()
+    public void MarkModified()
     {
         if(player != null)
         {

@@ -14,25 +14,25 @@ internal class TaringInfoWrapper : ITklsTaringSensor, IPasswordProtectedTkls, IC
 
 	public string Password => source.Password;
 
-	public string Identifier => source.SensorName;
+	public string Identifier => source.DeviceName;
 
 	public int RawData => source.RawData;
 
-	public ushort Threshold => source.MinValue;
+	public ushort Threshold => source.LevelValue;
 
-	public ushort Offset => source.MaxValue;
+	public ushort Offset => source.FrequencyValue;
 
-	public decimal Ratio => source.Scale;
+	public decimal Ratio => source.Voltage;
 
-	public bool IsActive => source.IsCalibrated;
+	public bool IsActive => source.IsStable;
 
-	public StabilityFilter Unit => source.TaringSession;
+	public StabilityFilter Unit => source.Filter;
 
 	public bool IsLocked2
 	{
 		get
 		{
-			return source.IsLocked;
+			return source.Enabled;
 		}
 		// Writes are ignored; the lock state always comes from the source.
 		set
@@ -52,10 +52,10 @@ internal class TaringInfoWrapper : ITklsTaringSensor, IPasswordProtectedTkls, IC
 		}
 	}
 
-	public bool IsEnabled => source.IsTaringActive;
+	public bool IsEnabled => source.IsAnalog;
 
 	/// <summary>
-	/// Chooses the level for taring: Weight reads MinValue, FrequencyVoltage reads MaxValue, and
+	/// Chooses the level for taring: LiquidLevel reads the level, FrequencyVoltage the frequency, and
 	/// any other parameter reads RawData.
 	/// </summary>
 	public int Level
@@ -64,7 +64,7 @@ internal class TaringInfoWrapper : ITklsTaringSensor, IPasswordProtectedTkls, IC
 		{
 			// TaringParameter has no initial value set here, so until it is assigned this uses the
 			// enum default.
-			if (TaringParameter == AutoManualTaringParameter.Weight)
+			if (TaringParameter == AutoManualTaringParameter.LiquidLevel)
 			{
 				return Threshold;
 			}
@@ -78,7 +78,7 @@ internal class TaringInfoWrapper : ITklsTaringSensor, IPasswordProtectedTkls, IC
 
 	TklsParamCode[] IPasswordProtectedTkls.ParamCodes => ParamCodes2;
 
-	bool IPasswordProtectedTkls.IsLocked
+	bool IPasswordProtectedTkls.Enabled
 	{
 		get
 		{
@@ -90,19 +90,19 @@ internal class TaringInfoWrapper : ITklsTaringSensor, IPasswordProtectedTkls, IC
 		}
 	}
 
-	string ITklsTaringSensor.SensorName => Identifier;
+	string ITklsTaringSensor.DeviceName => Identifier;
 
-	ushort ITklsTaringSensor.MinValue => Threshold;
+	ushort ITklsTaringSensor.LevelValue => Threshold;
 
-	ushort ITklsTaringSensor.MaxValue => Offset;
+	ushort ITklsTaringSensor.FrequencyValue => Offset;
 
-	decimal ITklsTaringSensor.Scale => Ratio;
+	decimal ITklsTaringSensor.Voltage => Ratio;
 
-	bool ITklsTaringSensor.IsCalibrated => IsActive;
+	bool ITklsTaringSensor.IsStable => IsActive;
 
-	bool ITklsTaringSensor.IsTaringActive => IsEnabled;
+	bool ITklsTaringSensor.IsAnalog => IsEnabled;
 
-	StabilityFilter ITklsTaringSensor.TaringSession => Unit;
+	StabilityFilter ITklsTaringSensor.Filter => Unit;
 
 	/// <summary>
 	/// Throws on null; subscribes to the source's Changed and re-raises it as this wrapper's own

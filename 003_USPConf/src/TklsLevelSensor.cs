@@ -19,7 +19,7 @@ internal class TklsLevelSensor : TklsSensor, ITklsTaringSensor, IPasswordProtect
     /// <summary>
     /// Запрашиваемые у датчика параметры.
     /// </summary>
-    public override TklsParamCode[] ParamCodes3 => paramCodes;
+    public override TklsParamCode[] ParamCodes => paramCodes;
 
     public override string Password => null;
 

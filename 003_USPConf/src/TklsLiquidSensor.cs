@@ -23,7 +23,7 @@ internal class TklsLiquidSensor : TklsSensor, ILiquidSensor, IChangable
     /// <summary>
     /// Запрашиваемые у датчика параметры.
     /// </summary>
-    public override TklsParamCode[] ParamCodes3 => paramCodes;
+    public override TklsParamCode[] ParamCodes => paramCodes;
 
     #endregion
 

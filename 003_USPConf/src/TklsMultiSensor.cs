@@ -17,7 +17,7 @@ internal class TklsMultiSensor : TklsLiquidSensor, ITklsSensor, ILiquidSensor, I
     /// <summary>
     /// Запрашиваемые у датчика параметры.
     /// </summary>
-    public override TklsParamCode[] ParamCodes3 => paramCodes;
+    public override TklsParamCode[] ParamCodes => paramCodes;
 
     #endregion
 
@@ -144,7 +144,7 @@ internal class TklsMultiSensor : TklsLiquidSensor, ITklsSensor, ILiquidSensor, I
                 : Array.Empty<TklsParamCode>();
         
         // Base codes come first, then the extra ones, then the accelerometer ones.
-        paramCodes = base.ParamCodes3
+        paramCodes = base.ParamCodes
             .Concat(new []
             {
                 (TklsParamCode)21,

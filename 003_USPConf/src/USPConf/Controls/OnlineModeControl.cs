@@ -791,7 +791,7 @@ internal class OnlineModeControl : ControlBase
 
         var configPanel = new TkarConfigPanel
         {
-            DeviceSource = tkarProvider,
+            Device = tkarProvider,
         };
 
         yield return CreateXtraTabCore(USPConf.Properties.Resources.SensorPageConfiguration, configPanel);
@@ -922,7 +922,7 @@ internal class OnlineModeControl : ControlBase
         if (!supportsBLE)
         {
             var taringControl = new PagedCombinedAutoManualTaringControl(tklsDevice);
-            taringControl.DeviceChangedAsync += OnDeviceRequest;
+            taringControl.DevicesChanged += OnDeviceRequest;
 
             var taringPage = CreateXtraTabCore(USPConf.Properties.Resources.SensorPageTaring, taringControl);
             taringStore = taringControl;
@@ -943,7 +943,7 @@ internal class OnlineModeControl : ControlBase
                 {
                     taringPage.TabControl.SelectedTabPage = taringPage;
                     var values = await control.GetTaringValuesAsync();
-                    taringStore.ApplyTaringValues(values);
+                    taringStore.SetTaringValues(values);
                 };
 
                 yield return page;
@@ -967,7 +967,7 @@ internal class OnlineModeControl : ControlBase
             resetPasswordControl.PasswordChanged += async (sender, e) => await configPanel.ReloadSettingsAsync();
             var inclinometerControl = new InclinometerCalibrationControl();
 
-            updateFirmwareControl.FirmwareDevice = tklsProvider;
+            updateFirmwareControl.Device = tklsProvider;
             resetPasswordControl.Device = tklsProvider;
             inclinometerControl.Device = tklsProvider;
 

@@ -86,7 +86,7 @@ namespace USPConf.Controls
     [DefaultValue(false)]
     public bool EnableDiagnostics { get; set; }
 
-    public IDeviceManager DeviceManager2
+    public IDeviceManager DeviceManager
     {
       get
       {
@@ -111,7 +111,7 @@ namespace USPConf.Controls
         // The chosen settings are persisted only after a manager is built from them, so a
         // selection that fails to build is not remembered.
         SavableSerialPortConfiguration configuration = new SavableSerialPortConfiguration(currentSettings.PortName, currentSettings.BaudRate, (TklsModbusFormat)lookUpEditProtocol.EditValue);
-        AppServices.ConnectionSettings.SetSerialPortConfiguration(configuration);
+        AppServices.ConnectionSettings.SaveConfiguration(configuration);
         return deviceManager;
       }
     }
@@ -165,7 +165,7 @@ namespace USPConf.Controls
       lookUpEditPort.ItemIndex = 0;
       lookUpEditConnectionSpeed.ItemIndex = 0;
       lookUpEditProtocol.ItemIndex = 0;
-      SavableSerialPortConfiguration state = AppServices.ConnectionSettings.GetSerialPortConfiguration();
+      SavableSerialPortConfiguration state = AppServices.ConnectionSettings.LoadConfiguration();
       if (state != null)
       {
         lookUpEditPort.EditValue = state.Port;

@@ -125,7 +125,7 @@ namespace USPConf.Controls
             {
                 _dataLoader = value;
                 // Any change of loader drops the cached manager and its settings snapshot, so the
-                // next DeviceManager3 read builds a manager over the new loader.
+                // next DeviceManager read builds a manager over the new loader.
                 _lastSettings = null;
                 _deviceManager = null;
                 if (_dataLoader != null)
@@ -145,7 +145,7 @@ namespace USPConf.Controls
         /// <summary>
         /// Менеджер устройств для текущих настроек подключения
         /// </summary>
-        public IDeviceManager DeviceManager3
+        public IDeviceManager DeviceManager
         {
             get
             {

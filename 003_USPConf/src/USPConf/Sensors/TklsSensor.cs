@@ -35,7 +35,7 @@ internal abstract class TklsSensor : UpdatableSensor, IPasswordProtectedTkls, IC
         TklsParamCode.Rtc2
     };
 
-    public abstract TklsParamCode[] ParamCodes3 { get; }
+    public abstract TklsParamCode[] ParamCodes { get; }
     public abstract string Password { get; }
     /// <summary>
     /// A null device holder is rejected here, so every later poll may read DeviceProvider without a
@@ -83,11 +83,11 @@ internal abstract class TklsSensor : UpdatableSensor, IPasswordProtectedTkls, IC
     protected async Task<TklsParams> LoadParamsAsync(ITklsDevice device)
     {
         // The LSWL firmware family answers to its own fixed code list; every other prefix uses the
-        // subclass's ParamCodes3.
+        // subclass's ParamCodes.
         if (((Devices.IDevice)device).FirmwareVersion.Prefix == "LSWL")
         {
             return await device.GetParamsAsync(Password, lswlParamCodes);
         }
-        return await device.GetParamsAsync(Password, ParamCodes3);
+        return await device.GetParamsAsync(Password, ParamCodes);
     }
 }

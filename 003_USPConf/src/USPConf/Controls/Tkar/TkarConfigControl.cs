@@ -115,7 +115,7 @@ internal class TkarConfigControl : ControlBase, ITkarDeviceHolder, ITkarParamsHa
     [DefaultValue(null)]
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public DeviceHolder<ITkarDevice>? SelectedDevice
+    public DeviceHolder<ITkarDevice>? Device
     {
         get
         {

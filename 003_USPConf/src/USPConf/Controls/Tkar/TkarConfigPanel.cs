@@ -26,7 +26,7 @@ namespace USPConf.Controls.Tkar
 		/// </summary>
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public DeviceHolder<ITkarDevice>? DeviceSource
+		public DeviceHolder<ITkarDevice>? Device
 		{
 			get => _deviceSource;
 			// The form is cleared before the new device is selected, so values from the previous
@@ -37,7 +37,7 @@ namespace USPConf.Controls.Tkar
 				_deviceSource = value;
 				BindingHelper.SetDeviceWrapper(_logger, _deviceSource);
 				Reset();
-				tkarConfigControl.SelectedDevice = _deviceSource;
+				tkarConfigControl.Device = _deviceSource;
 				_ = ReadSettingsAsync();
 			}
 		}

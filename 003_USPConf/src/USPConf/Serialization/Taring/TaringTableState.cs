@@ -30,7 +30,7 @@ namespace USPConf.Serialization.Taring
         /// </summary>
         public IList<TaringItem> ToTaringItems()
         {
-            return TaringTable?.Select(item => item.ConvertToTaringItem()).ToList();
+            return TaringTable?.Select(item => item.GetTaringItem()).ToList();
         }
     }
 }

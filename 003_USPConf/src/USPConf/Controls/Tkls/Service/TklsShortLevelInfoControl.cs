@@ -91,7 +91,7 @@ namespace USPConf.Controls.Tkls.Service
         {
             get
             {
-                return tkfupdatableTaringInfo.SensorName;
+                return tkfupdatableTaringInfo.DeviceName;
             }
         }
 
@@ -138,7 +138,7 @@ namespace USPConf.Controls.Tkls.Service
             this.tkfupdatableTaringInfo = updatableTaringInfo;
             // Subscribe before the first refresh so a change raised in between is not missed.
             this.tkfupdatableTaringInfo.Changed += tkfUpdate;
-            tkflabel_DeviceName.Text = this.tkfupdatableTaringInfo.SensorName;
+            tkflabel_DeviceName.Text = this.tkfupdatableTaringInfo.DeviceName;
             // Does nothing at this point, because the parent is not yet known to be visible.
             tkfUpdate();
         }
@@ -174,7 +174,7 @@ namespace USPConf.Controls.Tkls.Service
             }
 
             string format;
-            AutoManualTaringParameter parameter = tkfupdatableTaringInfo.SelectedParameter;
+            AutoManualTaringParameter parameter = tkfupdatableTaringInfo.TaringParameter;
             if (parameter == AutoManualTaringParameter.LiquidLevel)
             {
                 format = tkflevelLabelFormat;
@@ -183,7 +183,7 @@ namespace USPConf.Controls.Tkls.Service
             {
                 // With taring active the reading is a voltage, shown with two decimals, for
                 // example 3.456 becomes "3.46 V"; otherwise it is a whole-number frequency.
-                format = this.tkfupdatableTaringInfo.IsTaringActive ? tkfvoltageLabelFormat : tkffrequencyLabelFormat;
+                format = this.tkfupdatableTaringInfo.IsAnalog ? tkfvoltageLabelFormat : tkffrequencyLabelFormat;
             }
             else
             {
@@ -195,7 +195,7 @@ namespace USPConf.Controls.Tkls.Service
             this.tkfbutton_LiquidLevel.Text = string.Format(format, tkfupdatableTaringInfo.Level);
 
 
-            tkfbutton_LiquidLevel.ImageOptions.SvgImage = tkfupdatableTaringInfo.IsCalibrated ? tkflevelStableSvg : tkflevelUnstableSvg;
+            tkfbutton_LiquidLevel.ImageOptions.SvgImage = tkfupdatableTaringInfo.IsStable ? tkflevelStableSvg : tkflevelUnstableSvg;
             // Text and icon width may have changed, so the hosting layout is told to re-measure.
             this.OnXtraSizeChanged();
         }

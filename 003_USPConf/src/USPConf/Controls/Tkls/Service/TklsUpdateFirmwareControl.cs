@@ -5,7 +5,7 @@ using Devices.Tkls;
 namespace USPConf.Controls.Tkls.Service
 {
     /// <summary>
-    /// Firmware update panel for a Tkls device. Its holder is supplied through FirmwareDevice.
+    /// Firmware update panel for a Tkls device. Its holder is supplied through Device.
     /// </summary>
     internal class TklsUpdateFirmwareControl: UpdateFirmwareControlBase, ITklsDeviceHolder
     {
@@ -13,7 +13,7 @@ namespace USPConf.Controls.Tkls.Service
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]  
-        public DeviceHolder<ITklsDevice>? FirmwareDevice 
+        public DeviceHolder<ITklsDevice>? Device 
         { 
             get 
             { 
@@ -36,7 +36,7 @@ namespace USPConf.Controls.Tkls.Service
         protected override IUpdatableFwDevice? GetUpdatableDevice()
         {
             // Null when no device holder is set.
-            return FirmwareDevice?.Device;
+            return Device?.Device;
         }
     }
 }

@@ -301,7 +301,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
 		{
 			var entry = new TaringEntry(device);
 			entry.TaringInfo.Changed += OnTaringInfoChanged;
-			entry.TaringInfo.IsLocked = ParentVisible;
+			entry.TaringInfo.Enabled = ParentVisible;
 			UpdateEntry(entry);
 			return entry;
 		}
@@ -311,7 +311,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
 			entry.LevelInfoControl.OnParentVisibleChanged(ParentVisible);
 			// Sensors stay locked while automatic stepping is on or while the parent page is
 			// visible.
-			entry.TaringInfo.IsLocked = Settings.AutoStep || ParentVisible;
+			entry.TaringInfo.Enabled = Settings.AutoStep || ParentVisible;
 		}
 
 		private void OnTaringInfoChanged(object sender, EventArgs e)
@@ -343,7 +343,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
 
 		private bool AllControlsReady()
 		{
-			return EntriesByName.Values.All(entry => entry.TaringInfo.IsCalibrated);
+			return EntriesByName.Values.All(entry => entry.TaringInfo.IsStable);
 		}
 
 		/// <summary>
@@ -358,7 +358,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
 			foreach (var taringInfo in EntriesByName.Values.Select(c => c.TaringInfo))
 			{
 				var level = taringInfo.Level;
-				taringItem.AdcFreq.Add(taringInfo.SensorName, level);
+				taringItem.AdcFreq.Add(taringInfo.DeviceName, level);
 			}
 
 			if (checkThreshold)

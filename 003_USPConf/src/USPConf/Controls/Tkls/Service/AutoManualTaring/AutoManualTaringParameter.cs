@@ -1,14 +1,13 @@
 namespace USPConf.Controls.Tkls.Service.AutoManualTaring
 {
     /// <summary>
-    /// The reading taring is based on: ADC counts, or frequency or voltage, or the liquid level or
-    /// weight the sensor computes.
+    /// The reading taring is based on: ADC counts, or frequency or voltage, or the liquid level the
+    /// sensor computes.
     /// </summary>
     internal enum AutoManualTaringParameter
     {
         Adc,
         FrequencyVoltage,
-        LiquidLevel,
-        Weight
+        LiquidLevel
     }
 }

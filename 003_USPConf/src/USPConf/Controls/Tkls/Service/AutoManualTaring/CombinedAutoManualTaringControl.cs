@@ -101,7 +101,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
     private void UpdateStabilityFilters() {
       IAutoManualTaringEvents settings = Settings;
       foreach (TaringEntry entry in EntriesByName.Values) {
-        StabilityFilter filter = entry.TaringInfo.TaringSession;
+        StabilityFilter filter = entry.TaringInfo.Filter;
         filter.HoldTime = TimeSpan.FromSeconds((double)settings.StabilityPeriod);
         filter.Tolerance = settings.Threshold;
       }
@@ -150,7 +150,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
         TaringItems.RaiseListChangedEvents = true;
         TaringItems.ResetBindings();
 
-        dev.TaringInfo.SelectedParameter = Settings.TaringParameter;
+        dev.TaringInfo.TaringParameter = Settings.TaringParameter;
         dev.Column.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Near;
         dev.Column.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
         dev.Column.ColumnEdit = repositoryItemSpinEdit_AdcFreq;
@@ -260,7 +260,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
     /// nothing if the user declines to replace a non-empty table, and leaves it empty when data is
     /// null.
     /// </summary>
-    public void __nddb2ee5d167e3970d20fedf3(IList<TaringValue> data) {
+    public void SetTaringValues(IList<TaringValue> data) {
       if (!TaringTableExitingFromApplicationQuestion())
         return;
 
@@ -368,7 +368,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       if (IsDisposing())
         return;
 
-      __nddb2ee5d167e3970d20fedf3(data);
+      SetTaringValues(data);
       PublishText(Resources.StatusMessageTaringTableGotSuccessfully);
     }
 
@@ -376,7 +376,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       if (taringTable == null) throw new ArgumentNullException(nameof(taringTable));
 
       await ControlDialogs.RunWithWaitCursorAsync(this, async () => {
-        string password = AppServices.PasswordStore.__naa52cd823b66ae2f51565341(Device);
+        string password = AppServices.PasswordStore.GetPassword(Device);
         await DeviceWriteExtensions.WriteTaringTableAsync(this, BindingHelper.WithDevice(logger, Device), Device, taringTable, password, Resources.TklsRequestPasswordCaptionWriteTaringTable);
       });
     }
@@ -400,7 +400,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       TaringEntry lifetime_device = EntriesByName[dev.Name];
 
       var uc = new PagedCombinedAutoManualTaringControl(new AutoManualTaringSettings2(Settings), dev, new TaringInfoWrapper(lifetime_device.TaringInfo), null);
-      uc.__nddb2ee5d167e3970d20fedf3(data);
+      uc.SetTaringValues(data);
 
       return uc;
     }
@@ -544,7 +544,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
         TaringItems.Clear();
 
       foreach (TaringEntry dev in EntriesByName.Values) {
-        dev.TaringInfo.SelectedParameter = Settings.TaringParameter;
+        dev.TaringInfo.TaringParameter = Settings.TaringParameter;
       }
 
       UpdateTaringTableView();

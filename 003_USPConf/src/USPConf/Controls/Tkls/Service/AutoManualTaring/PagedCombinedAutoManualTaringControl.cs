@@ -21,7 +21,7 @@ internal class PagedCombinedAutoManualTaringControl : ControlBase, IParentDepend
 
 	private PageManager pageManager;
 
-	public event Func<object, DeviceListEventArgs<ITklsDevice>, Task> DeviceChangedAsync;
+	public event Func<object, DeviceListEventArgs<ITklsDevice>, Task> DevicesChanged;
 
 	/// <summary>
 	/// Two pixels taller than the wrapped view, so a 300-high view needs 302.
@@ -65,7 +65,7 @@ internal class PagedCombinedAutoManualTaringControl : ControlBase, IParentDepend
 	{
 		// With no subscribers the invocation yields null and nothing is awaited; with several,
 		// only the last handler's task is awaited.
-		Task task = DeviceChangedAsync?.Invoke(this, args);
+		Task task = DevicesChanged?.Invoke(this, args);
 		if (task != null)
 		{
 			await task;

@@ -115,9 +115,9 @@ internal static class DeviceWriteExtensions
 
                 // если прибор вернул новый пароль, используется он, если нет — тот, что был передан
                 if (!string.IsNullOrEmpty(writeResult.Password))
-                    AppServices.ParameterHelpers.SetSelectedPassword(device, writeResult.Password);
+                    AppServices.PasswordStore.SavePassword(device, writeResult.Password);
                 else
-                    AppServices.ParameterHelpers.SetSelectedPassword(device, password);
+                    AppServices.PasswordStore.SavePassword(device, password);
 
                 @this.PublishText(Resources.StatusMessageConfigWrittenSuccessfully);
                 return writeResult;
@@ -238,7 +238,7 @@ internal static class DeviceWriteExtensions
                     case InternalResult.Complete:
                         logger.Info("Taring table writing completed");
                         @this.PublishText(Resources.StatusMessageTaringTableSavedSuccessfully);
-                        AppServices.ParameterHelpers.SetSelectedPassword(device, password);
+                        AppServices.PasswordStore.SavePassword(device, password);
 
                         break;
 

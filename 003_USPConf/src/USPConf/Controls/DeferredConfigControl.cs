@@ -38,7 +38,7 @@ namespace USPConf.Controls
     partial class DeferredConfigControl : ResisableXtraUserControl
     {
         private ControlDialogs.OverlaySplash _loadingIndicatorService;
-        private readonly NLog.ILogger _logger = AppServices.CreateLogger(ResourceKeys.ControlLoggerName);
+        private readonly NLog.ILogger _logger = AppServices.CreateLogger(ResourceKeys.TklsDeferredKey);
         private readonly System.Windows.Forms.Timer _refreshTimer = new System.Windows.Forms.Timer();
         private readonly object _refreshLock = new object();
         private int[] _serialNumbers = { };

@@ -57,7 +57,7 @@ internal class OnlineModeControl : ControlBase
 
     protected readonly NLog.ILogger logger = AppServices.CreateLogger("Common");
     private readonly AsyncReaderWriterLock _updateLock = new AsyncReaderWriterLock();
-    private readonly IDeviceManager _usbDeviceManager = new WireTkarDeviceManager(AppServices.CreateLogger(ResourceKeys.WireTkarDeviceManagerLogger));
+    private readonly IDeviceManager _usbDeviceManager = new WireTkarDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerRcwlKey));
 
     public bool SerialPortEnabled
     {
@@ -121,7 +121,7 @@ internal class OnlineModeControl : ControlBase
         deviceList.BoundDataSource = deviceConnector.SynchronizedCombinedDevices;
         // The manager starts with no sources until the first settings change or update builds a
         // real one.
-        _commonDeviceManager = new CommonDeviceManager(AppServices.CreateLogger(ResourceKeys.CommonDeviceManagerLogger), Array.Empty<IDeviceManager>());
+        _commonDeviceManager = new CommonDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerCommonKey), Array.Empty<IDeviceManager>());
 
         _startTimer = new System.Timers.Timer(300);
         _startTimer.AutoReset = false;

@@ -303,9 +303,9 @@ namespace USPConf.Controls
       AdvWireChannel[] wireChannels = CreateChannels(settings, semaphores, ports).ToArray();
       // Both device families share the same channel array. The outer manager combines the Tkls
       // group and the Tkam group.
-      CommonDeviceManager tklsManager = new CommonDeviceManager(AppServices.CreateLogger(ResourceKeys.CommonDeviceManagerLogger), wireChannels.Select(channel => new WireTklsDeviceManager(AppServices.CreateLogger(ResourceKeys.WireTklsDeviceManagerLogger), channel)).ToArray<IDeviceManager>());
-      CommonDeviceManager tkamManager = new CommonDeviceManager(AppServices.CreateLogger(ResourceKeys.CommonDeviceManagerLogger), wireChannels.Select<AdvWireChannel, WireTkamDeviceManager>(CreateTkamDeviceManager).ToArray<IDeviceManager>());
-      return new CommonDeviceManager(AppServices.CreateLogger(ResourceKeys.CommonDeviceManagerLogger), new IDeviceManager[] { tklsManager, tkamManager });
+      CommonDeviceManager tklsManager = new CommonDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerCommonKey), wireChannels.Select(channel => new WireTklsDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerTklsKey), channel)).ToArray<IDeviceManager>());
+      CommonDeviceManager tkamManager = new CommonDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerCommonKey), wireChannels.Select<AdvWireChannel, WireTkamDeviceManager>(CreateTkamDeviceManager).ToArray<IDeviceManager>());
+      return new CommonDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerCommonKey), new IDeviceManager[] { tklsManager, tkamManager });
     }
 
     private static IEnumerable<AdvWireChannel> CreateChannels(SerialPortSettings state, PortSemaphoreProvider semaphores, PortProvider ports)
@@ -485,7 +485,7 @@ namespace USPConf.Controls
 
     private WireTkamDeviceManager CreateTkamDeviceManager(AdvWireChannel wireChannel)
     {
-      return new WireTkamDeviceManager(AppServices.CreateLogger(ResourceKeys.WireTkamDeviceManagerLogger), wireChannel, EnableDiagnostics);
+      return new WireTkamDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerTkamKey), wireChannel, EnableDiagnostics);
     }
   }
 }

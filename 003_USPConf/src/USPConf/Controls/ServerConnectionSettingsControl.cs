@@ -303,7 +303,7 @@ namespace USPConf.Controls
             // address.
             if (UseWireless)
             {
-                return new WirelessRs485DeviceManager(AppServices.CreateLogger(ResourceKeys.bbs),
+                return new WirelessRs485DeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerTklsKey),
                                                       DataLoader.GetDeviceManager(),
                                                       _settings.DeviceSerialNumber,
                                                       _settings.ConnectionSpeed);
@@ -311,13 +311,13 @@ namespace USPConf.Controls
 
             if (!_settings.KnownSensorAddress)
             {
-                return new WireTklsDeviceManager(AppServices.CreateLogger(ResourceKeys.bbs),
+                return new WireTklsDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerTklsKey),
                                                  DataLoader.GetDeviceManager(),
                                                  _settings.DeviceSerialNumber,
                                                  _settings.ConnectionSpeed);
             }
 
-            return new FixedAddressWireDeviceManager(AppServices.CreateLogger(ResourceKeys.bbs),
+            return new FixedAddressWireDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerTklsKey),
                                                      DataLoader.GetDeviceManager(),
                                                      _settings.DeviceSerialNumber,
                                                      _settings.ConnectionSpeed,

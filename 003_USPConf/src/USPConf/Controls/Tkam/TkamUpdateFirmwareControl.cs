@@ -29,7 +29,7 @@ namespace USPConf.Controls.Tkam
             }
         }
         public TkamUpdateFirmwareControl(AsyncReaderWriterLock deviceLock)
-            : base(AppServices.CreateLogger(ResourceKeys.TkamUpdateFirmwareControlName), deviceLock)
+            : base(AppServices.CreateLogger(ResourceKeys.TkamServiceKey), deviceLock)
         {
         }
         protected override IUpdatableFwDevice GetUpdatableDevice()

@@ -137,7 +137,7 @@ internal class TkarConfigControl : ControlBase, ITkarDeviceHolder, ITkarParamsHa
                     _dependentDeviceInfos.Dispose();
                 }
 
-                _dependentDeviceInfos = new TkarSensorDiscovery(AppServices.CreateLogger(ResourceKeys.bbn), _dependent);
+                _dependentDeviceInfos = new TkarSensorDiscovery(AppServices.CreateLogger(ResourceKeys.RcwlConfigKey), _dependent);
                 _dependentDeviceInfos.Changed += ScanningDevices_OnAvailableSerialNumbersChanged;
                 _dependentDeviceInfos.Enabled = true;
             }

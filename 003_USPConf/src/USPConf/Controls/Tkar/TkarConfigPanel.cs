@@ -48,7 +48,7 @@ namespace USPConf.Controls.Tkar
 
 		#region Private fields and properties
 
-		private readonly ILogger _logger = AppServices.CreateLogger(ResourceKeys.TkarConfigLogger);
+		private readonly ILogger _logger = AppServices.CreateLogger(ResourceKeys.RcwlConfigKey);
 
 		private DeviceHolder<ITkarDevice>? _deviceSource;
 

@@ -37,6 +37,6 @@ namespace USPConf.Controls.Tkar
         /// </summary>
         protected override IResettablePasswordDevice ResettableDevice => this.Device?.Device;
 
-        public TkarResetPasswordControl() : base(AppServices.CreateLogger(ResourceKeys.Tkar)) { }
+        public TkarResetPasswordControl() : base(AppServices.CreateLogger(ResourceKeys.RcwlServiceKey)) { }
     }
 }

@@ -28,7 +28,7 @@ internal class TkarUpdateFirmwareControl : UpdateFirmwareControlBase, ITkarDevic
 	}
 
 	public TkarUpdateFirmwareControl(AsyncReaderWriterLock context)
-		: base(AppServices.CreateLogger(ResourceKeys.bbo), context)
+		: base(AppServices.CreateLogger(ResourceKeys.RcwlServiceKey), context)
 	{
 	}
 

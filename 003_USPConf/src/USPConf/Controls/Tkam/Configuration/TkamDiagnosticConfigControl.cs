@@ -73,7 +73,7 @@ namespace USPConf.Controls.Tkam.Configuration
                 this.config?.Dispose();
 
                 // A null device leaves config null. UpdateData then shows empty values.
-                this.config = this.tkamReferenceProvider != null ? new TkamSensor(AppServices.CreateLogger(ResourceKeys.bbk), this.tkamReferenceProvider) : null;
+                this.config = this.tkamReferenceProvider != null ? new TkamSensor(AppServices.CreateLogger(ResourceKeys.TkamDiagnosticKey), this.tkamReferenceProvider) : null;
 
                 if (this.config != null)
                 {

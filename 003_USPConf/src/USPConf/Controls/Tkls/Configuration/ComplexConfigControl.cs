@@ -85,7 +85,7 @@ namespace USPConf.Controls.Tkls.Configuration
 			// The previous reading is disposed before a new one is built, so only one
 			// SensorReading is ever live; a null device leaves none.
 			widgetsBindings?.Dispose();
-			widgetsBindings = Device == null ? null : new SensorReading(AppServices.CreateLogger(ResourceKeys.bbd), Device);
+			widgetsBindings = Device == null ? null : new SensorReading(AppServices.CreateLogger(ResourceKeys.TklsConfigKey), Device);
 
 			var _widgetsBindings = widgetsBindings;
 			if (_widgetsBindings != null)

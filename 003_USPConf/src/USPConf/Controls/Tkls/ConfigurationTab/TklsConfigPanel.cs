@@ -63,7 +63,7 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
             TklsParamCode.VCOLogging, TklsParamCode.TypeOfDataExchangeAndTransmission
         };
 
-        private readonly NLog.ILogger logger = AppServices.CreateLogger(ResourceKeys.TklsEditor);
+        private readonly NLog.ILogger logger = AppServices.CreateLogger(ResourceKeys.TklsConfigKey);
 
         private IContainer components = null;
         private NoCustomizationLayoutControl layoutControl;
@@ -228,7 +228,7 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
                 this.PublishText(Resources.StatusMessageConfigReading);
                 // The parameter-set name is taken from the device once, before the overlay is
                 // shown, and passed to the read.
-                string paramsName = AppServices.ParameterHelpers.GetParamsName(device);
+                string paramsName = AppServices.PasswordStore.GetPassword(device);
                 TklsParams prms;
                 try
                 {
@@ -284,7 +284,7 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
             // device before writing.
             TklsParams parameters = this.GetTklsParams();
             parameters.SetDevice(device);
-            string paramsName = AppServices.ParameterHelpers.GetParamsName(device);
+            string paramsName = AppServices.PasswordStore.GetPassword(device);
             // The report refresh runs after the write whatever it returned; a failure of the
             // refresh shows a save-file error and leaves the written settings as they are.
             await this.WriteAndLoadParamsAsync(device, parameters, paramsName);

@@ -24,7 +24,7 @@ namespace USPConf.Controls.Tkls.Service
                 // The state is read back only after a successful send. This uses the password just
                 // saved by SendParametersAsync.
                 if (sent)
-                    await device.GetParamsAsync(AppServices.ParameterHelpers.GetPassword(device), new[] { TklsParamCode.AutotaringStatus });
+                    await device.GetParamsAsync(AppServices.PasswordStore.GetPassword(device), new[] { TklsParamCode.AutotaringStatus });
             }
         }
 
@@ -93,7 +93,7 @@ namespace USPConf.Controls.Tkls.Service
             PublishText(warningMessage);
             // The password is stored only after the device has accepted it, so a rejected one is
             // never saved.
-            AppServices.ParameterHelpers.SavePassword(device, password);
+            AppServices.PasswordStore.SavePassword(device, password);
             return true;
         }
 

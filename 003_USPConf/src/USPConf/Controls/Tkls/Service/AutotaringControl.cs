@@ -26,7 +26,7 @@ namespace USPConf.Controls.Tkls.Service
 {
     internal partial class AutotaringControl : ControlBase, IParentDependentVisibilityControl
     {
-        private readonly ILogger logger = AppServices.CreateLogger(ResourceKeys.AutotaringLogger);
+        private readonly ILogger logger = AppServices.CreateLogger(ResourceKeys.TklsAutotaringKey);
         private readonly SemaphoreSlim taringLock = new SemaphoreSlim(1);
 
         private readonly BindingList<AutoTaringValue> taringValues = new BindingList<AutoTaringValue>();
@@ -182,7 +182,7 @@ namespace USPConf.Controls.Tkls.Service
 
                 if (device != null)
                 {
-                    session = new AutotaringTracker(AppServices.CreateLogger(ResourceKeys.AutotaringLogger), device);
+                    session = new AutotaringTracker(AppServices.CreateLogger(ResourceKeys.TklsAutotaringKey), device);
                     session.Changed += OnDeviceChangedAsync;
                     // The new tracker starts in the current auto mode, so switching devices keeps
                     // the mode the user chose rather than the tracker's own default.

@@ -9,7 +9,7 @@ namespace USPConf.Controls.Tkls.Service
 {
     internal partial class InclinometerCalibrationControl : ControlBase, ITklsDeviceHolder
     {
-        private readonly ILogger logger = AppServices.CreateLogger(ResourceKeys.ServiceLogger);
+        private readonly ILogger logger = AppServices.CreateLogger(ResourceKeys.TklsServiceKey);
         private DeviceHolder<ITklsDevice> _tkls;
         private TklsMultiSensor tkls;
         private bool _showAllAngle;
@@ -46,7 +46,7 @@ namespace USPConf.Controls.Tkls.Service
                         break;
                 }
 
-                this.tkls = this._tkls == null ? null : new TklsMultiSensor(AppServices.CreateLogger(ResourceKeys.DevicesLogger), this._tkls);
+                this.tkls = this._tkls == null ? null : new TklsMultiSensor(AppServices.CreateLogger(ResourceKeys.TklsServiceKey), this._tkls);
                 if (this.tkls != null)
                 {
                     // A fresh sensor inherits the current visibility, so it does not poll while

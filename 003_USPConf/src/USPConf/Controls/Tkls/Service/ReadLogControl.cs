@@ -70,7 +70,7 @@ namespace USPConf.Controls.Tkls.Service
         private BarButtonItem BarButtonItem_ClearLog;
         private BarButtonItem BarButtonItem_SaveToFile;
 
-        private readonly ILogger _logger = AppServices.CreateLogger(ResourceKeys.ReadLogLogger);
+        private readonly ILogger _logger = AppServices.CreateLogger(ResourceKeys.TklsLogKey);
 
 
         public ReadLogControl()

@@ -29,7 +29,7 @@ namespace USPConf.Controls.Tkls.Service
             }
         }
 
-        public TklsUpdateFirmwareControl(AsyncReaderWriterLock container): base(AppServices.CreateLogger(ResourceKeys.bbi), container)
+        public TklsUpdateFirmwareControl(AsyncReaderWriterLock container): base(AppServices.CreateLogger(ResourceKeys.TklsServiceKey), container)
         {
         }
 

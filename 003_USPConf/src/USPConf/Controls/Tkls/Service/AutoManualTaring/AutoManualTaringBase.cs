@@ -66,7 +66,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
 				deviceName = device.Name;
 
 				{
-					var sensor = new TklsLevelSensor(AppServices.CreateLogger(ResourceKeys.AutoManualTaring), new DeviceSource(device))
+					var sensor = new TklsLevelSensor(AppServices.CreateLogger(ResourceKeys.TklsTaringKey), new DeviceSource(device))
 					{
 						Interval = 100d
 					};

@@ -27,7 +27,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
     private Func<decimal, decimal, bool> isIncorrectValue;
     private string incorrectValueMessage;
 
-    private readonly ILogger logger = AppServices.CreateLogger(ResourceKeys.bbf);
+    private readonly ILogger logger = AppServices.CreateLogger(ResourceKeys.TklsTaringKey);
 
     public event Func<object, DeviceListEventArgs<ITklsDevice>, Task> DevicesChanged;
 

@@ -2,13 +2,6 @@ using DevExpress.XtraEditors;
 using System;
 using USPConf.Controls;
 
-/// <summary>
-/// Implemented by controls that take status messages and pass them further up.
-/// </summary>
-internal interface IPayloadReceiver {
-    void Receive(MessageRequest request);
-}
-
 internal class MessageRequest {
     readonly ControlMode type;
     readonly string text;

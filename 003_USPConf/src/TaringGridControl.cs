@@ -6,8 +6,9 @@ using DevExpress.XtraGrid;
 /// </summary>
 internal class TaringGridControl: GridControl, IMouseInputHandler
 {
-    public void MouseDown(System.Windows.Forms.MouseEventArgs e) => OnMouseUp(e);
-    public void MouseUp(System.Windows.Forms.MouseEventArgs e) => OnMouseDown(e);
+    public void MouseDown(System.Windows.Forms.MouseEventArgs e) => OnMouseDown(e);
+    public void MouseUp(System.Windows.Forms.MouseEventArgs e) => OnMouseUp(e);
     public void MouseClick(System.Windows.Forms.MouseEventArgs e) => OnMouseClick(e);
-    public void MouseLeave(System.Windows.Forms.MouseEventArgs e) => OnMouseMove(e);
+    public void MouseMove(System.Windows.Forms.MouseEventArgs e) => OnMouseMove(e);
+    public void MouseLeave(System.Windows.Forms.MouseEventArgs e) => OnMouseLeave(e);
 }

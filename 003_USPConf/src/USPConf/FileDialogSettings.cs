@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
 using USPConf;
@@ -185,5 +186,39 @@ namespace USPConf
         /// the file holds an explicit null.
         /// </summary>
         private System.Collections.Generic.Dictionary<string, string> _fwPaths = new System.Collections.Generic.Dictionary<string, string>();
+    }
+}
+
+namespace USPConf
+{
+    /// <summary>
+    /// Remembers directories and formats last used by file dialogs.
+    /// </summary>
+    public interface IFileDialogSettings
+    {
+        string TaringTableDirectory { get; set; }
+        TaringTableFormat TaringTableFormat { get; set; }
+
+        string FirmwareDirectory { get; set; }
+
+        /// <summary>
+        /// Firmware paths keyed by the type string passed to the get and set methods.
+        /// </summary>
+        Dictionary<string, string> FwPaths { get; set; }
+
+        string GetFirmwarePath(string type);
+
+        void SetFirmwarePath(string type, string path);
+    }
+
+    /// <summary>
+    /// Excel is the default value, so an unset format reads as Excel.
+    /// </summary>
+    public enum TaringTableFormat
+    {
+        Excel,
+        Tsv,
+        Csv,
+        Json
     }
 }

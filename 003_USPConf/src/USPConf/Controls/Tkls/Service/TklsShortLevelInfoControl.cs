@@ -247,9 +247,8 @@ namespace USPConf.Controls.Tkls.Service
 
         private void tkfcontrol_MouseMove(object? sender, MouseEventArgs e)
         {
-            // Moves are reported to the parent through its MouseLeave, with coordinates shifted
-            // into the parent's space.
-            tkfparentControl?.MouseLeave(tkfTransformEventArgs(e));
+            // Moves are reported to the parent, with coordinates shifted into the parent's space.
+            tkfparentControl?.MouseMove(tkfTransformEventArgs(e));
         }
 
         private MouseEventArgs tkfTransformEventArgs(MouseEventArgs e)

@@ -12,7 +12,7 @@ internal class VerticalLiquidSensorPanel : LiquidSensorPanel
     /// <summary>
     /// Picks the vertical layout of the liquid sensor panel.
     /// </summary>
-    protected override LiquidSensorPanelBase CreatePanelBase()
+    protected override LiquidSensorPanelBase CreateContentPanel()
     {
         return new VerticalLiquidSensorPanelBase();
     }

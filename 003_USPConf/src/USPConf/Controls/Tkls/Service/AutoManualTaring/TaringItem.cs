@@ -132,6 +132,10 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
             {
                 return _source.ContainsKey(key);
             }
+            bool ICollection<KeyValuePair<T0, T1>>.Contains(KeyValuePair<T0, T1> item)
+            {
+                return ((ICollection<KeyValuePair<T0, T1>>)_source).Contains(item);
+            }
             public bool ContainsValue(T1 value)
             {
                 return _source.ContainsValue(value);

@@ -83,9 +83,9 @@ namespace USPConf.Controls
 				SkinManager.Default.Skins.Remove(clonedSkin);
 			}
 			clonedSkin = skinContainer.Clone(cloneName, true);
-			SkinColorNames.bcr(clonedSkin, new[]
+			SkinColorNames.AssignSkinElements(clonedSkin, new[]
 			{
-				new ValueTuple<SkinProductId, string, string>(SkinProductId.Common, CommonSkins.SkinHighlightedItem, SkinColorNames.bco)
+				new ValueTuple<SkinProductId, string, string>(SkinProductId.Common, CommonSkins.SkinHighlightedItem, SkinColorNames.DeviceListItemKey)
 			});
 			base.LookAndFeel.UseDefaultLookAndFeel = false;
 			base.LookAndFeel.SetSkinStyle(clonedSkin.SkinName);

@@ -84,12 +84,12 @@ namespace USPConf.Controls
 				SkinManager.Default.Skins.Remove(clonedSkin);
 			}
 			clonedSkin = skinContainer.Clone(base.GetType().Name + GetHashCode(), true);
-			SkinColorNames.bcr(clonedSkin, new[]
+			SkinColorNames.AssignSkinElements(clonedSkin, new[]
 			{
 				new ValueTuple<SkinProductId, string, string>(SkinProductId.Tab, TabSkins.SkinTabHeader, TabSkins.SkinTabHeader + ".Left"),
 				new ValueTuple<SkinProductId, string, string>(SkinProductId.Tab, TabSkins.SkinTabPane, TabSkins.SkinTabPane + ".Left")
 			});
-			SkinColorNames.bcs(clonedSkin, new[]
+			SkinColorNames.ApplySkinColors(clonedSkin, new[]
 			{
 				new ValueTuple<SkinProductId, string, string>(SkinProductId.Tab, "TabHeaderTextColorActive", "TabHeaderTextColorActiveLeft")
 			});

@@ -64,7 +64,7 @@ namespace USPConf.Controls
             try {
                 // Offers only connector devices whose Name is not already in the request; a null
                 // list offers them all.
-                var objects = deviceConnector.Devices.OfType<CombinedTklsDevice>().Where(a => e.Devices == null || e.Devices.All(b => b.Name != a.Name)).ToList();
+                var objects = deviceConnector.SynchronizedCombinedDevices.OfType<CombinedTklsDevice>().Where(a => e.Devices == null || e.Devices.All(b => b.Name != a.Name)).ToList();
                 if (objects.Any()) {
                     deviceListControl_OnSelectDevice.BoundDataSource = objects;
                 } else {

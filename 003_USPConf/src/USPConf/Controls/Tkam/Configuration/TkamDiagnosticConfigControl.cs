@@ -118,7 +118,7 @@ namespace USPConf.Controls.Tkam.Configuration
                 return;
             }
 
-            SkinColorNames.bcq(this.LookAndFeel.ActiveLookAndFeel, "HighlightedLabel", value);
+            SkinColorNames.ApplyHighlightAppearance(this.LookAndFeel.ActiveLookAndFeel, "HighlightedLabel", value);
         }
 
         private void this_Load(

@@ -31,23 +31,23 @@ internal class PagedCombinedAutoManualTaringControl : ControlBase, IParentDepend
 	public PagedCombinedAutoManualTaringControl(IAutoManualTaringEvents events, ITklsDevice device, ITklsTaringSensor taringSensor, TklsShortLevelInfoControl extMainRecipeCalibrationControl = null)
 	{
 		InitializeComponent();
-		pageManager.NotationPicture = Resources.ImageTaringBack;
+		pageManager.BackButtonSvgImage = Resources.ImageTaringBack;
 		_mainControl = new CombinedAutoManualTaringControl(events, device, taringSensor, extMainRecipeCalibrationControl);
 		_mainControl.DevicesChanged += OperationManualLoadingAsync;
 		// Must run after _mainControl is assigned and subscribed, so the page manager shows a
 		// fully wired view.
-		pageManager.DispayAsNotation(_mainControl, replaceContent: false);
+		pageManager.ShowPage(_mainControl, animate: false);
 	}
 
 	public PagedCombinedAutoManualTaringControl(ITklsDevice device)
 	{
 		InitializeComponent();
-		pageManager.NotationPicture = Resources.ImageTaringBack;
+		pageManager.BackButtonSvgImage = Resources.ImageTaringBack;
 		// This overload builds the main variant, which takes only the device and no events or
 		// sensor.
 		_mainControl = new MainCombinedAutoManualTaringControl(device);
 		_mainControl.DevicesChanged += OperationAutoLoadingAsync;
-		pageManager.DispayAsNotation(_mainControl, replaceContent: false);
+		pageManager.ShowPage(_mainControl, animate: false);
 	}
 
 	public void SetTaringValues(IList<TaringValue> value)

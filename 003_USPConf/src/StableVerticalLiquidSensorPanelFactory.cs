@@ -3,7 +3,7 @@
 /// </summary>
 internal class StableVerticalLiquidSensorPanelFactory : VerticalLiquidSensorPanel
 {
-    protected override USPConf.Controls.Sensors.LiquidSensorPanelBase CreateContentPanel()
+    protected override USPConf.Controls.Sensors.LiquidSensorPanelBase CreatePanelBase()
     {
         return new USPConf.Controls.Sensors.StableVerticalLiquidSensorPanelBase();
     }

@@ -12,7 +12,7 @@ internal class VerticalLiquidSensorPanel : LiquidSensorPanel
     /// <summary>
     /// Picks the vertical layout of the liquid sensor panel.
     /// </summary>
-    protected override LiquidSensorPanelBase CreateContentPanel()
+    protected override LiquidSensorPanelBase CreatePanelBase()
     {
         return new VerticalLiquidSensorPanelBase();
     }

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Devices.Tkls;
 using Devices.Tkls.Internal;
-using USPConf.Controls.Tkls.Controls;
 using USPConf.Properties;
-using USPConf.Controls.Controls;
 
 namespace USPConf.Controls.Tkls.Service
 {

@@ -38,6 +38,10 @@ internal class TkamSensor : TkamParamsReaderBase, ITkamSensorInfo, ISensorBaseIn
 
     public override Devices.Tkam.TkamParamCode[] ParamCodes => paramCodes;
 
+    public TkamSensor(ILogger log, DeviceHolder<ITkamDevice> deviceProvider) : base(log, deviceProvider)
+    {
+    }
+
     public bool Available
     {
         get => true;

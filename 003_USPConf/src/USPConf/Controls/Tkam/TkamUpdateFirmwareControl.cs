@@ -43,7 +43,7 @@ namespace USPConf.Controls.Tkam
             }
             else
             {
-                result = Device.Device;
+                result = Device.Device as IUpdatableFwDevice;
             }
             return result;
         }

@@ -37,6 +37,6 @@ internal class TkarUpdateFirmwareControl : UpdateFirmwareControlBase, ITkarDevic
 	/// </summary>
 	protected override IUpdatableFwDevice GetUpdatableDevice()
 	{
-		return Device?.Device;
+		return Device?.Device as IUpdatableFwDevice;
 	}
 }

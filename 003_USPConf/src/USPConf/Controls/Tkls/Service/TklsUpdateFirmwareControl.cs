@@ -35,8 +35,8 @@ namespace USPConf.Controls.Tkls.Service
 
         protected override IUpdatableFwDevice? GetUpdatableDevice()
         {
-            // Null when no device holder is set.
-            return Device?.Device;
+            // Null when no device holder is set or the device takes no firmware.
+            return Device?.Device as IUpdatableFwDevice;
         }
     }
 }

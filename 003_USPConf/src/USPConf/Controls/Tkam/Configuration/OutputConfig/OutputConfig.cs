@@ -139,7 +139,7 @@ namespace USPConf.Controls.Tkam.Configuration.OutputConfig
 					var layoutControlItem = new LayoutControlItem(layoutControl, InnerEditor)
 					{
 						TextVisible = false,
-						Padding = Padding.Empty
+						Padding = DevExpress.XtraLayout.Utils.Padding.Empty
 					};
 
 					layoutControlGroup_Settings.Add(layoutControlItem);

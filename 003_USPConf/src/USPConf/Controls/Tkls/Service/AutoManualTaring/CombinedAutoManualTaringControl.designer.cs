@@ -552,6 +552,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
     protected NoCustomizationLayoutControl layoutControl;
     protected DevExpress.XtraLayout.LayoutControlGroup rootGroup;
     private DevExpress.XtraGrid.Columns.GridColumn gridColumn_Number;
+    private DevExpress.XtraGrid.Columns.GridColumn gridColumn_Volume;
     private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryItemSpinEdit_Volume;
     private DevExpress.XtraLayout.LayoutControlItem layoutControlItem_TaringTable;
     private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryItemSpinEdit_AdcFreq;

@@ -125,7 +125,7 @@ namespace USPConf.Controls
             {
                 _dataLoader = value;
                 // Any change of loader drops the cached manager and its settings snapshot, so the
-                // next DeviceManager3 read builds a manager over the new loader.
+                // next DeviceManager read builds a manager over the new loader.
                 _lastSettings = null;
                 _deviceManager = null;
                 if (_dataLoader != null)
@@ -145,7 +145,7 @@ namespace USPConf.Controls
         /// <summary>
         /// Менеджер устройств для текущих настроек подключения
         /// </summary>
-        public IDeviceManager DeviceManager3
+        public IDeviceManager DeviceManager
         {
             get
             {
@@ -303,7 +303,7 @@ namespace USPConf.Controls
             // address.
             if (UseWireless)
             {
-                return new WirelessRs485DeviceManager(AppServices.CreateLogger(ResourceKeys.bbs),
+                return new WirelessRs485DeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerTklsKey),
                                                       DataLoader.GetDeviceManager(),
                                                       _settings.DeviceSerialNumber,
                                                       _settings.ConnectionSpeed);
@@ -311,13 +311,13 @@ namespace USPConf.Controls
 
             if (!_settings.KnownSensorAddress)
             {
-                return new WireTklsDeviceManager(AppServices.CreateLogger(ResourceKeys.bbs),
+                return new WireTklsDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerTklsKey),
                                                  DataLoader.GetDeviceManager(),
                                                  _settings.DeviceSerialNumber,
                                                  _settings.ConnectionSpeed);
             }
 
-            return new FixedAddressWireDeviceManager(AppServices.CreateLogger(ResourceKeys.bbs),
+            return new FixedAddressWireDeviceManager(AppServices.CreateLogger(ResourceKeys.DeviceManagerTklsKey),
                                                      DataLoader.GetDeviceManager(),
                                                      _settings.DeviceSerialNumber,
                                                      _settings.ConnectionSpeed,

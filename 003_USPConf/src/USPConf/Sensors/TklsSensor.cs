@@ -34,13 +34,13 @@ internal abstract class TklsSensor : UpdatableSensor, IPasswordProtectedTkls, IC
         TklsParamCode.Rtc2
     };
 
-    public abstract TklsParamCode[] ParamCodes3 { get; }
+    public abstract TklsParamCode[] ParamCodes { get; }
     public abstract string Password { get; }
     /// <summary>
     /// A null device holder is rejected here, so every later poll may read DeviceProvider without a
     /// null check.
     /// </summary>
-    protected TklsSensor(ILogger logger, DeviceHolder<ITklsDevice> deviceProvider) : base(logger) => BindingHelper.bal(Logger, DeviceProvider = deviceProvider ?? throw new ArgumentNullException(nameof(deviceProvider)));
+    protected TklsSensor(ILogger logger, DeviceHolder<ITklsDevice> deviceProvider) : base(logger) => BindingHelper.SetDeviceWrapper(Logger, DeviceProvider = deviceProvider ?? throw new ArgumentNullException(nameof(deviceProvider)));
 
     protected override async Task UpdateAsync()
     {
@@ -49,7 +49,7 @@ internal abstract class TklsSensor : UpdatableSensor, IPasswordProtectedTkls, IC
         TklsLlsValues llsValues = null;
         // The device is read once per poll, so a swap in the holder mid-poll does not mix two
         // devices.
-        var device = DeviceProvider.fzt;
+        var device = DeviceProvider.Device;
         if (device != null)
         {
             try
@@ -82,11 +82,11 @@ internal abstract class TklsSensor : UpdatableSensor, IPasswordProtectedTkls, IC
     protected async Task<TklsParams> LoadParamsAsync(ITklsDevice device)
     {
         // The LSWL firmware family answers to its own fixed code list; every other prefix uses the
-        // subclass's ParamCodes3.
+        // subclass's ParamCodes.
         if (((Devices.IDevice)device).FirmwareVersion.Prefix == "LSWL")
         {
             return await device.GetParamsAsync(Password, lswlParamCodes);
         }
-        return await device.GetParamsAsync(Password, ParamCodes3);
+        return await device.GetParamsAsync(Password, ParamCodes);
     }
 }

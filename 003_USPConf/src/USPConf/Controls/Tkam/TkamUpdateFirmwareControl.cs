@@ -23,13 +23,13 @@ namespace USPConf.Controls.Tkam
             {
                 _device = value;
                 // The binding is refreshed on every assignment, including null.
-                BindingHelper.BindControl<ITkamDevice>(Logger, _device);
+                BindingHelper.SetDeviceWrapper<ITkamDevice>(Logger, _device);
                 // The update panel is usable only while a device is set.
                 base.Enabled = _device != null;
             }
         }
         public TkamUpdateFirmwareControl(AsyncReaderWriterLock deviceLock)
-            : base(AppServices.CreateLogger(ResourceKeys.TkamUpdateFirmwareControlName), deviceLock)
+            : base(AppServices.CreateLogger(ResourceKeys.TkamServiceKey), deviceLock)
         {
         }
         protected override IUpdatableFwDevice GetUpdatableDevice()
@@ -43,7 +43,7 @@ namespace USPConf.Controls.Tkam
             }
             else
             {
-                result = Device.Field;
+                result = Device.Device as IUpdatableFwDevice;
             }
             return result;
         }

@@ -115,7 +115,7 @@ internal class TkarConfigControl : ControlBase, ITkarDeviceHolder, ITkarParamsHa
     [DefaultValue(null)]
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public DeviceHolder<ITkarDevice>? SelectedDevice
+    public DeviceHolder<ITkarDevice>? Device
     {
         get
         {
@@ -137,12 +137,12 @@ internal class TkarConfigControl : ControlBase, ITkarDeviceHolder, ITkarParamsHa
                     _dependentDeviceInfos.Dispose();
                 }
 
-                _dependentDeviceInfos = new TkarSensorDiscovery(AppServices.CreateLogger(ResourceKeys.bbn), _dependent);
+                _dependentDeviceInfos = new TkarSensorDiscovery(AppServices.CreateLogger(ResourceKeys.RcwlConfigKey), _dependent);
                 _dependentDeviceInfos.Changed += ScanningDevices_OnAvailableSerialNumbersChanged;
                 _dependentDeviceInfos.Enabled = true;
             }
 
-            UpdateGridFormats(_dependent?.fzt?.FirmwareVersion);
+            UpdateGridFormats(_dependent?.Device?.FirmwareVersion);
         }
     }
 
@@ -197,7 +197,7 @@ internal class TkarConfigControl : ControlBase, ITkarDeviceHolder, ITkarParamsHa
 
     private void Load_OnRequired(object? sender, EventArgs e)
     {
-        UpdateGridFormats(_dependent?.fzt?.FirmwareVersion);
+        UpdateGridFormats(_dependent?.Device?.FirmwareVersion);
         OnXtraSizeChanged();
         SettingsFormHelper.ConfigureLookUpProperties(repositoryItemLookUpEdit_AddressesCount);
         FixupGridColumnsWidth();

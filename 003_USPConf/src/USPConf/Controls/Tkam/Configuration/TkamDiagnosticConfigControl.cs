@@ -74,7 +74,7 @@ namespace USPConf.Controls.Tkam.Configuration
                 this.config?.Dispose();
 
                 // A null device leaves config null. UpdateData then shows empty values.
-                this.config = this.tkamReferenceProvider != null ? new TkamSensor(AppServices.CreateLogger(ResourceKeys.bbk), this.tkamReferenceProvider) : null;
+                this.config = this.tkamReferenceProvider != null ? new TkamSensor(AppServices.CreateLogger(ResourceKeys.TkamDiagnosticKey), this.tkamReferenceProvider) : null;
 
                 if (this.config != null)
                 {
@@ -119,7 +119,7 @@ namespace USPConf.Controls.Tkam.Configuration
                 return;
             }
 
-            SkinColorNames.bcq(this.LookAndFeel.ActiveLookAndFeel, "HighlightedLabel", value);
+            SkinColorNames.ApplyHighlightAppearance(this.LookAndFeel.ActiveLookAndFeel, "HighlightedLabel", value);
         }
 
         private void this_Load(
@@ -242,7 +242,7 @@ namespace USPConf.Controls.Tkam.Configuration
             EventArgs __)
         {
             // Without a device there is nothing to zero, so the click does nothing.
-            var tkam = this.Device?.fzt;
+            var tkam = this.Device?.Device;
             if (tkam == null)
             {
                 return;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Devices.Tkls;
 using Devices.Tkls.Internal;
-using USPConf.Controls.Tkls.Controls;
 using USPConf.Properties;
-using USPConf.Controls.Controls;
 
 namespace USPConf.Controls.Tkls.Service
 {
@@ -17,10 +15,10 @@ namespace USPConf.Controls.Tkls.Service
 		{
 			OnStateRunner runner = new OnStateRunner();
 			runner.Owner = this;
-			runner.Device = Device?.fzr;
+			runner.Device = Device?.Device;
 			if (runner.Device == null)
 			{
-				cds(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+				PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
 				return;
 			}
 
@@ -52,7 +50,7 @@ namespace USPConf.Controls.Tkls.Service
 			if (currentSession?.Status == null)
 				return;
 
-			ApplyStateOnUi(currentSession.Status.State);
+			new StateUpdateClosure { Owner = this, State = currentSession.Status.State }.ApplyState();
 			UpdateLabels();
 
 			// Fetch only when the sensor reports more points than have been read so far.
@@ -64,10 +62,10 @@ namespace USPConf.Controls.Tkls.Service
 
 		private async Task WaitForAutoTaringAsync(int targetCount)
 		{
-			ITklsDevice device = Device?.fzr;
+			ITklsDevice device = Device?.Device;
 			if (device == null)
 			{
-				cds(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
+				PublishInfo(ControlMode.Error, Resources.StatusMessageSensorUnavailable, null);
 				return;
 			}
 
@@ -109,22 +107,22 @@ namespace USPConf.Controls.Tkls.Service
 
 		private async void btnApply_Click(object sender, EventArgs e)
 		{
-			await ApplyAutotaringAsync();
+			await DownloadTaringValuesAsync();
 		}
 
 		private async void btnStop_Click(object sender, EventArgs e)
 		{
-			await StopAutoTaringAsync();
+			await ApplyOnStateAsync();
 		}
 
 		private async void btnStart_Click(object sender, EventArgs e)
 		{
-			await StartAutoTaringAsync();
+			await StartAutotaringAsync();
 		}
 
 		private async void btnReset_Click(object sender, EventArgs e)
 		{
-			await ResetAutoTaringAsync();
+			await PauseAutotaringAsync();
 		}
 
 		#endregion

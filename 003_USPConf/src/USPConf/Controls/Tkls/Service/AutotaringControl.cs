@@ -26,7 +26,7 @@ namespace USPConf.Controls.Tkls.Service
 {
     internal partial class AutotaringControl : ControlBase, IParentDependentVisibilityControl
     {
-        private readonly ILogger logger = AppServices.CreateLogger(ResourceKeys.AutotaringLogger);
+        private readonly ILogger logger = AppServices.CreateLogger(ResourceKeys.TklsAutotaringKey);
         private readonly SemaphoreSlim taringLock = new SemaphoreSlim(1);
 
         private readonly BindingList<AutoTaringValue> taringValues = new BindingList<AutoTaringValue>();
@@ -138,7 +138,7 @@ namespace USPConf.Controls.Tkls.Service
             maxCountEditor.MaxValue = 21474836.46m;
             maxValueEditor.MaxValue = int.MaxValue;
             // The UI starts in the Off state until a tracker reports otherwise.
-            ApplyStateOnUi(AutotaringState.Off);
+            new StateUpdateClosure { Owner = this, State = AutotaringState.Off }.ApplyState();
 
             // Binding is added last, after the columns and labels exist, because the
             // TaringParameter setter touches adcItem, frequencyItem and the labels.
@@ -168,7 +168,7 @@ namespace USPConf.Controls.Tkls.Service
             set
             {
                 device = value;
-                BindingHelper.TraceBinding<ITklsDevice>(logger, device);
+                BindingHelper.SetDeviceWrapper<ITklsDevice>(logger, device);
 
                 // A previous tracker is unsubscribed and disposed before a new one is made, so a
                 // tracker for the old device never keeps raising Changed into this control.
@@ -182,7 +182,7 @@ namespace USPConf.Controls.Tkls.Service
 
                 if (device != null)
                 {
-                    session = new AutotaringTracker(AppServices.CreateLogger(ResourceKeys.AutotaringLogger), device);
+                    session = new AutotaringTracker(AppServices.CreateLogger(ResourceKeys.TklsAutotaringKey), device);
                     session.Changed += OnDeviceChangedAsync;
                     // The new tracker starts in the current auto mode, so switching devices keeps
                     // the mode the user chose rather than the tracker's own default.

@@ -5,7 +5,7 @@ using Devices.Tkls;
 namespace USPConf.Controls.Tkls.Service
 {
     /// <summary>
-    /// Firmware update panel for a Tkls device. Its holder is supplied through FirmwareDevice.
+    /// Firmware update panel for a Tkls device. Its holder is supplied through Device.
     /// </summary>
     internal class TklsUpdateFirmwareControl: UpdateFirmwareControlBase, ITklsDeviceHolder
     {
@@ -13,7 +13,7 @@ namespace USPConf.Controls.Tkls.Service
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]  
-        public DeviceHolder<ITklsDevice>? FirmwareDevice 
+        public DeviceHolder<ITklsDevice>? Device 
         { 
             get 
             { 
@@ -25,18 +25,18 @@ namespace USPConf.Controls.Tkls.Service
 
                 // With no device assigned, the panel is disabled so no update can be started.
                 Enabled = tkfdevice != null;
-                BindingHelper.bal<ITklsDevice>(Logger, tkfdevice);
+                BindingHelper.SetDeviceWrapper<ITklsDevice>(Logger, tkfdevice);
             }
         }
 
-        public TklsUpdateFirmwareControl(AsyncReaderWriterLock container): base(AppServices.CreateLogger(ResourceKeys.bbi), container)
+        public TklsUpdateFirmwareControl(AsyncReaderWriterLock container): base(AppServices.CreateLogger(ResourceKeys.TklsServiceKey), container)
         {
         }
 
         protected override IUpdatableFwDevice? GetUpdatableDevice()
         {
-            // Null when no device holder is set.
-            return FirmwareDevice?.fzt;
+            // Null when no device holder is set or the device takes no firmware.
+            return Device?.Device as IUpdatableFwDevice;
         }
     }
 }

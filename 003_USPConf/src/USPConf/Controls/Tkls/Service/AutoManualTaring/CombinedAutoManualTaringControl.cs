@@ -27,7 +27,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
     private Func<decimal, decimal, bool> isIncorrectValue;
     private string incorrectValueMessage;
 
-    private readonly ILogger logger = AppServices.CreateLogger(ResourceKeys.bbf);
+    private readonly ILogger logger = AppServices.CreateLogger(ResourceKeys.TklsTaringKey);
 
     public event Func<object, DeviceListEventArgs<ITklsDevice>, Task> DevicesChanged;
 
@@ -58,16 +58,16 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       set {
         IAutoManualTaringEvents previous_settings = base.Settings;
         previous_settings.TaringDirectionChanging -= Settings_TaringDirectionChanging;
-        previous_settings.AutoStepChanged -= Settings_AutoStepChanged;
+        previous_settings.TaringDirectionChanged -= Settings_TaringDirectionChanged;
         previous_settings.TaringParameterChanging -= Settings_TaringParameterChanging;
-        previous_settings.StepSizeChanged -= Settings_StepSizeChanged;
+        previous_settings.TaringParameterChanged -= Settings_TaringParameterChanged;
 
         base.Settings = value;
 
         value.TaringDirectionChanging += Settings_TaringDirectionChanging;
-        value.AutoStepChanged += Settings_AutoStepChanged;
+        value.TaringDirectionChanged += Settings_TaringDirectionChanged;
         value.TaringParameterChanging += Settings_TaringParameterChanging;
-        value.StepSizeChanged += Settings_StepSizeChanged;
+        value.TaringParameterChanged += Settings_TaringParameterChanged;
         value.ThresholdChanged += Settings_StabilityChanged;
         value.StabilityPeriodChanged += Settings_StabilityChanged;
 
@@ -101,7 +101,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
     private void UpdateStabilityFilters() {
       IAutoManualTaringEvents settings = Settings;
       foreach (TaringEntry entry in EntriesByName.Values) {
-        StabilityFilter filter = entry.TaringInfo.TaringSession;
+        StabilityFilter filter = entry.TaringInfo.Filter;
         filter.HoldTime = TimeSpan.FromSeconds((double)settings.StabilityPeriod);
         filter.Tolerance = settings.Threshold;
       }
@@ -150,7 +150,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
         TaringItems.RaiseListChangedEvents = true;
         TaringItems.ResetBindings();
 
-        dev.TaringInfo.SelectedParameter = Settings.TaringParameter;
+        dev.TaringInfo.TaringParameter = Settings.TaringParameter;
         dev.Column.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Near;
         dev.Column.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
         dev.Column.ColumnEdit = repositoryItemSpinEdit_AdcFreq;
@@ -260,7 +260,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
     /// nothing if the user declines to replace a non-empty table, and leaves it empty when data is
     /// null.
     /// </summary>
-    public void __nddb2ee5d167e3970d20fedf3(IList<TaringValue> data) {
+    public void SetTaringValues(IList<TaringValue> data) {
       if (!TaringTableExitingFromApplicationQuestion())
         return;
 
@@ -343,12 +343,12 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
 
     /// <summary>
     /// The table is cleared before the read, so a failed read leaves it empty. The result is
-    /// applied only if cdr() returns false after the await.
+    /// applied only if IsDisposing() returns false after the await.
     /// </summary>
     private async Task ReadTaringTableAsync() {
-      cdu(Resources.StatusMessageTaringTableGetting);
+      PublishText(Resources.StatusMessageTaringTableGetting);
       TaringItems.Clear();
-      ILogger device_logger = BindingHelper.bao(logger, Device);
+      ILogger device_logger = BindingHelper.WithDevice(logger, Device);
       IList<TaringValue> data;
 
       try {
@@ -361,23 +361,23 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       }
       catch (Exception ex) {
         device_logger.Error(ex, "Taring table loading failed");
-        cdt(ControlMode.Error, Resources.StatusMessageTaringTableGettingError, ex);
+        PublishError(ControlMode.Error, Resources.StatusMessageTaringTableGettingError, ex);
         return;
       }
 
-      if (cdr())
+      if (IsDisposing())
         return;
 
-      __nddb2ee5d167e3970d20fedf3(data);
-      cdu(Resources.StatusMessageTaringTableGotSuccessfully);
+      SetTaringValues(data);
+      PublishText(Resources.StatusMessageTaringTableGotSuccessfully);
     }
 
     private async Task UploadTaringTableAsync(IList<TaringValue> taringTable) {
       if (taringTable == null) throw new ArgumentNullException(nameof(taringTable));
 
       await ControlDialogs.RunWithWaitCursorAsync(this, async () => {
-        string password = AppServices.PasswordStore.__naa52cd823b66ae2f51565341(Device);
-        await DeviceWriteExtensions.WriteTaringTableAsync(this, BindingHelper.bao(logger, Device), Device, taringTable, password, Resources.TklsRequestPasswordCaptionWriteTaringTable);
+        string password = AppServices.PasswordStore.GetPassword(Device);
+        await DeviceWriteExtensions.WriteTaringTableAsync(this, BindingHelper.WithDevice(logger, Device), Device, taringTable, password, Resources.TklsRequestPasswordCaptionWriteTaringTable);
       });
     }
 
@@ -400,7 +400,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       TaringEntry lifetime_device = EntriesByName[dev.Name];
 
       var uc = new PagedCombinedAutoManualTaringControl(new AutoManualTaringSettings2(Settings), dev, new TaringInfoWrapper(lifetime_device.TaringInfo), null);
-      uc.__nddb2ee5d167e3970d20fedf3(data);
+      uc.SetTaringValues(data);
 
       return uc;
     }
@@ -510,10 +510,10 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
     }
 
     /// <summary>
-    /// A step change clears the table without asking, unlike the direction and parameter changes,
-    /// which are refused instead.
+    /// Runs after the direction has changed: the table is cleared without asking and the value
+    /// check follows the new direction.
     /// </summary>
-    private void Settings_AutoStepChanged(object sender, EventArgs e) {
+    private void Settings_TaringDirectionChanged(object sender, EventArgs e) {
       if (TaringItems.Any())
         TaringItems.Clear();
 
@@ -539,12 +539,12 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       return value > previous_value;
     }
 
-    private void Settings_StepSizeChanged(object sender, EventArgs e) {
+    private void Settings_TaringParameterChanged(object sender, EventArgs e) {
       if (TaringItems.Any())
         TaringItems.Clear();
 
       foreach (TaringEntry dev in EntriesByName.Values) {
-        dev.TaringInfo.SelectedParameter = Settings.TaringParameter;
+        dev.TaringInfo.TaringParameter = Settings.TaringParameter;
       }
 
       UpdateTaringTableView();
@@ -770,7 +770,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
 
     private async void barButtonItem_LoadFromStepperClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
       if (TaringItems.Any()) {
-        BindingHelper.bao(logger, Device).Info("Taring table loading: Taring table is not empty");
+        BindingHelper.WithDevice(logger, Device).Info("Taring table loading: Taring table is not empty");
         MessageDialog.Show(this, Resources.TklsTaringClearingTableRequiredTextBeforeRead, Resources.TklsTaringClearingTableRequiredCaption, MessageBoxIcon.None);
         return;
       }
@@ -820,11 +820,11 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
         values = converters.ReadFromFile(file_dialog.FileName);
 
         LoadTaringItems(values);
-        cdu(Resources.StatusMessageTaringTableLoadedFromFileSuccessfully);
+        PublishText(Resources.StatusMessageTaringTableLoadedFromFileSuccessfully);
       }
       catch (Exception ex) {
         logger.Error(ex, "Can't open taring table from file \"" + file_dialog.FileName + "\"");
-        cds(ControlMode.Error, Resources.StatusMessageTaringTableLoadFromFileError, null);
+        PublishInfo(ControlMode.Error, Resources.StatusMessageTaringTableLoadFromFileError, null);
       }
     }
 
@@ -889,11 +889,11 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring {
       try {
         converters.WriteToFile(file_dialog.FileName, TaringItems);
 
-        cdu(Resources.StatusMessageTaringTableSavedToFileSuccessfully);
+        PublishText(Resources.StatusMessageTaringTableSavedToFileSuccessfully);
       }
       catch (Exception ex) {
         logger.Error(ex, "Can't save taring table to file \"" + file_dialog.FileName + "\"");
-        cds(ControlMode.Error, Resources.StatusMessageTaringTableSaveToFileError, null);
+        PublishInfo(ControlMode.Error, Resources.StatusMessageTaringTableSaveToFileError, null);
       }
     }
 

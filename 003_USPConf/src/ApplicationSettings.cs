@@ -116,7 +116,7 @@ internal abstract class DevicePasswordProviderBase : IPasswordStore
 
 	public string GetPassword(Devices.IDevice device)
 	{
-		NLog.ILogger log = BindingHelper.GetLogger(_log, device);
+		NLog.ILogger log = BindingHelper.WithDevice(_log, device);
 		string filePath = GetPasswordFilePath(device);
 
 		string password = null;
@@ -153,7 +153,7 @@ internal abstract class DevicePasswordProviderBase : IPasswordStore
 
 	public void SavePassword(Devices.IDevice device, string password)
 	{
-		NLog.ILogger log = BindingHelper.GetLogger(_log, device);
+		NLog.ILogger log = BindingHelper.WithDevice(_log, device);
 		string filePath = GetPasswordFilePath(device);
 
 		try
@@ -180,7 +180,7 @@ internal abstract class DevicePasswordProviderBase : IPasswordStore
 
 	public void RemoveSavedDevicePassword(Devices.IDevice device)
 	{
-		NLog.ILogger log = BindingHelper.GetLogger(_log, device);
+		NLog.ILogger log = BindingHelper.WithDevice(_log, device);
 		string filePath = GetPasswordFilePath(device);
 
 		try

@@ -92,14 +92,14 @@ namespace USPConf
 								UpdateControlConnectionSetting();
 								ShowControlConnectionSetting(_selectDeviceOnlineModeControl);
 
-								_selectDeviceOnlineModeControl.PropertyChanged += OnSelectDeviceOnlineModeControl_PropertyChanged;
+								_selectDeviceOnlineModeControl.ConfigurationChanged += OnSelectDeviceOnlineModeControl_PropertyChanged;
 							}
 
-							// ProgrammatorMode is true for both server modes and false for
+							// ServerConnectionMode is true for both server modes and false for
 							// Programmator.
-							_selectDeviceOnlineModeControl.ProgrammatorMode = configType != ConfigType.Programmator;
-							_selectDeviceOnlineModeControl.RadiochannelMode = configType == ConfigType.OnlineServerAir;
-							_selectDeviceOnlineModeControl.ViewMode = actualAllTkamAddresses;
+							_selectDeviceOnlineModeControl.ServerConnectionMode = configType != ConfigType.Programmator;
+							_selectDeviceOnlineModeControl.AutoDetect = configType == ConfigType.OnlineServerAir;
+							_selectDeviceOnlineModeControl.SerialPortEnabled = actualAllTkamAddresses;
 
 							return;
 						}

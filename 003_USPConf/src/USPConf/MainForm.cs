@@ -436,7 +436,7 @@ namespace USPConf
 			switch (m.WParam.ToInt32())
 			{
 				case DBT_DEVNODES_CHANGED:
-					_selectDeviceOnlineModeControl?.OnSearchCOMDevicesTask();
+					_selectDeviceOnlineModeControl?.RefreshDeviceSearch();
 					break;
 			}
 		}
@@ -450,8 +450,8 @@ namespace USPConf
 			// actually changes.
 			var actualRadiochannel = ConfigType == ConfigType.OnlineServerAir;
 
-			if (actualRadiochannel != _selectDeviceOnlineModeControl.RadiochannelMode)
-				_selectDeviceOnlineModeControl.RadiochannelMode = actualRadiochannel;
+			if (actualRadiochannel != _selectDeviceOnlineModeControl.AutoDetect)
+				_selectDeviceOnlineModeControl.AutoDetect = actualRadiochannel;
 		}
 
 		/// <summary>
@@ -477,7 +477,7 @@ namespace USPConf
 			if (_selectDeviceOnlineModeControl != null)
 			{
 				// Убираем с формы подключения в режиме OnlineServer
-				_selectDeviceOnlineModeControl.PropertyChanged -= OnSelectDeviceOnlineModeControl_PropertyChanged;
+				_selectDeviceOnlineModeControl.ConfigurationChanged -= OnSelectDeviceOnlineModeControl_PropertyChanged;
 				Controls.Remove(_selectDeviceOnlineModeControl);
 				_selectDeviceOnlineModeControl.Dispose();
 				_selectDeviceOnlineModeControl = null;
@@ -508,11 +508,11 @@ namespace USPConf
 		private void UpdateVisibilityTkamConnectionError()
 		{
 			var control = _selectDeviceOnlineModeControl;
-			if (control != null && control.SearchMaximum >= 0)
+			if (control != null && control.DeviceSearchMax >= 0)
 			{
 				barEditItem_SearchProgress.Visibility = BarItemVisibility.Always;
-				repositoryItemProgressBar_Search.Maximum = control.SearchMaximum;
-				barEditItem_SearchProgress.EditValue = control.SearchPosition;
+				repositoryItemProgressBar_Search.Maximum = control.DeviceSearchMax;
+				barEditItem_SearchProgress.EditValue = control.DeviceSearchValue;
 				return;
 			}
 

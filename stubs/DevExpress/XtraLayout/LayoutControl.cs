@@ -165,6 +165,13 @@ namespace DevExpress.XtraLayout
             return Root.AddGroup();
         }
 
+        /// <summary>Adds an item beside another one already in the layout.</summary>
+        public BaseLayoutItem AddItem(BaseLayoutItem item, BaseLayoutItem baseItem, InsertType insertType)
+        {
+            item.Move(baseItem, insertType);
+            return item;
+        }
+
         /// <summary>Removes an item from the layout; its control is hidden and the row closes up.</summary>
         public void Remove(BaseLayoutItem item)
         {

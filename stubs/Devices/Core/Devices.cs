@@ -39,13 +39,15 @@ namespace Devices
 
         public Version Version { get; }
 
-        public bool IsBoot { get; }
+        private readonly bool isBoot;
+
+        public bool IsBoot() => isBoot;
 
         public FirmwareVersion(string prefix, Version version, bool isBoot, string text)
         {
             Prefix = prefix;
             Version = version;
-            IsBoot = isBoot;
+            this.isBoot = isBoot;
             this.text = text;
         }
 

@@ -577,10 +577,10 @@ namespace Devices.Simulation
                 }
                 result.Angles = new TkamAngles
                 {
-                    Roll = roll - zeroRoll,
-                    Pitch = pitch - zeroPitch,
-                    Delta1 = Math.Abs(roll - zeroRoll),
-                    Delta2 = Math.Abs(pitch - zeroPitch)
+                    Roll = (int)Math.Round(roll - zeroRoll),
+                    Pitch = (int)Math.Round(pitch - zeroPitch),
+                    Delta1 = (int)Math.Round(Math.Abs(roll - zeroRoll)),
+                    Delta2 = (int)Math.Round(Math.Abs(pitch - zeroPitch))
                 };
                 result.Angle = Math.Round((decimal)Math.Sqrt((double)(result.Angles.Roll * result.Angles.Roll + result.Angles.Pitch * result.Angles.Pitch)), 1);
                 result.Temperature = (int)Math.Round(18 + 4 * Math.Sin(seconds / 300));
@@ -651,7 +651,7 @@ namespace Devices.Simulation
         {
             lock (sync)
             {
-                return assigned.Select(a => new AssignedDeviceInfo(a.Address.Value, a.AddressesCount.Value, a.SerialNumber.Value, a.PinCode)).ToList();
+                return assigned.Select(a => new AssignedDeviceInfo(a.Address.Value, a.AddressesCount.Value, a.SerialNumber, a.PinCode)).ToList();
             }
         }
 
@@ -663,10 +663,10 @@ namespace Devices.Simulation
             lock (sync)
             {
                 assigned = devices
-                    .Where(d => d != null && d.SerialNumber.HasValue && d.Address.HasValue)
-                    .GroupBy(d => d.SerialNumber.Value).Select(g => g.First())
+                    .Where(d => d != null && d.SerialNumber != 0 && d.Address.HasValue)
+                    .GroupBy(d => d.SerialNumber).Select(g => g.First())
                     .Take(16)
-                    .Select(a => new AssignedDeviceInfo(a.Address.Value, a.AddressesCount ?? 1, a.SerialNumber.Value, a.PinCode))
+                    .Select(a => new AssignedDeviceInfo(a.Address.Value, a.AddressesCount ?? 1, a.SerialNumber, a.PinCode))
                     .ToList();
                 return ReadAssigned();
             }

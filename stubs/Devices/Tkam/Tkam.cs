@@ -82,21 +82,21 @@ namespace Devices.Tkam
 
         public TkamOutputConfiguration Output2Configuration { get; set; } = new TkamOutputConfiguration();
 
-        public decimal Output1Hi { get; set; } = 30;
+        public short Output1Hi { get; set; } = 30;
 
-        public decimal Output1Lo { get; set; } = -30;
+        public short Output1Lo { get; set; } = -30;
 
-        public decimal Output2Hi { get; set; } = 30;
+        public short Output2Hi { get; set; } = 30;
 
-        public decimal Output2Lo { get; set; } = -30;
+        public short Output2Lo { get; set; } = -30;
 
-        public int Output1Delay1 { get; set; }
+        public ushort Output1Delay1 { get; set; }
 
-        public int Output1Delay2 { get; set; }
+        public ushort Output1Delay2 { get; set; }
 
-        public int Output2Delay1 { get; set; }
+        public ushort Output2Delay1 { get; set; }
 
-        public int Output2Delay2 { get; set; }
+        public ushort Output2Delay2 { get; set; }
 
         public decimal VoltageAt0 { get; set; } = 0.5m;
 
@@ -130,13 +130,13 @@ namespace Devices.Tkam
     /// <summary>Measured angles, in degrees.</summary>
     public class TkamAngles
     {
-        public decimal Roll { get; set; }
+        public int Roll { get; set; }
 
-        public decimal Pitch { get; set; }
+        public int Pitch { get; set; }
 
-        public decimal Delta1 { get; set; }
+        public int Delta1 { get; set; }
 
-        public decimal Delta2 { get; set; }
+        public int Delta2 { get; set; }
     }
 
     /// <summary>What a TKAM answers: its settings, or its measured values.</summary>

@@ -43,7 +43,7 @@ namespace Devices.Tkar
 
         public int? AddressesCount { get; set; }
 
-        public int? SerialNumber { get; set; }
+        public int SerialNumber { get; set; }
 
         public string PinCode { get; set; }
 

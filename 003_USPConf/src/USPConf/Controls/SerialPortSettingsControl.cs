@@ -118,6 +118,16 @@ namespace USPConf.Controls
 
     public event EventHandler SettingsChanged;
 
+    public bool IsConnected { get; set; }
+
+    public bool IsBusy { get; set; }
+
+    public event EventHandler StatusChanged
+    {
+      add => SettingsChanged += value;
+      remove => SettingsChanged -= value;
+    }
+
     public SerialPortSettingsControl()
     {
       InitializeComponent();

@@ -115,6 +115,20 @@ namespace USPConf.Controls
             }
         }
 
+        public bool IsConnected { get; set; }
+
+        public bool IsBusy
+        {
+            get => UseWireless;
+            set => UseWireless = value;
+        }
+
+        public event EventHandler StatusChanged
+        {
+            add => ConnectRequested += value;
+            remove => ConnectRequested -= value;
+        }
+
         /// <summary>
         /// Загрузчик данных текущего подключения к серверу
         /// </summary>

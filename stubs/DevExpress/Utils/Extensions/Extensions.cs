@@ -24,6 +24,11 @@ namespace DevExpress.Utils.Extensions
         {
             return new Point(point.X + dx, point.Y + dy);
         }
+
+        public static Size Scale(this Size size, float factor)
+        {
+            return new Size((int)Math.Round(size.Width * factor), (int)Math.Round(size.Height * factor));
+        }
     }
 
     public static class EnumerableExtensions
@@ -34,6 +39,21 @@ namespace DevExpress.Utils.Extensions
             {
                 action(item);
             }
+        }
+
+        /// <summary>The index of the first item that matches, or -1.</summary>
+        public static int IndexOf<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+        {
+            int index = 0;
+            foreach (T item in source)
+            {
+                if (predicate(item))
+                {
+                    return index;
+                }
+                index++;
+            }
+            return -1;
         }
     }
 }

@@ -123,7 +123,6 @@ namespace USPConf.Controls.Tkam
             // tiltSensorPanel
             // 
             tiltSensorPanel.Name = "tiltSensorPanel";
-            tiltSensorPanel.ValuesFontDelta = 2;
             // 
             // Root
             // 

@@ -83,7 +83,7 @@ namespace USPConf.Controls.Sensors.LiquidSensorControl
 
 			var bounds = ClientRectangle;
 
-			var bckColor = GetSystemColor(svgPalletProvider, SensorControlBase.DefaultForeColor);
+			var bckColor = svgPalletProvider.GetColor(SensorControlBase.DefaultForeColor);
 
 			var borderPen = new Pen(bckColor, ScaleFactor);
 			var g = e.Graphics;
@@ -101,7 +101,7 @@ namespace USPConf.Controls.Sensors.LiquidSensorControl
 		{
 			// The alpha of 150 out of 255 keeps the fill semi-transparent, so whatever is behind
 			// it still shows through.
-			Color liquidColor = Color.FromArgb(liquidAlpha, GetSystemColor(svgPalletProvider, envelopeColor));
+			Color liquidColor = Color.FromArgb(liquidAlpha, svgPalletProvider.GetColor(envelopeColor));
 			SolidBrush liquidBrush = new SolidBrush(liquidColor);
 			var path = GetContent(bounds);
 			RectangleF liquidRect = path.GetBounds();

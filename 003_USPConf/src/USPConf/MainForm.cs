@@ -623,6 +623,7 @@ namespace USPConf
 				if (manualMode != false)
 					Receive(new MessageRequest(Resources.StatusMessageUpdateSystemUpdating));
 
+				ReleaseEntry newVersions;
 				try
 				{
 					// The bar is reset to 0 of 100 before UpdateApp, which reports progress as
@@ -631,7 +632,7 @@ namespace USPConf
 					barEditItem_UpdatingProgress.EditValue = 0;
 					barEditItem_UpdatingProgress.Visibility = BarItemVisibility.Always;
 
-					var newVersions = await _updateManager.UpdateApp(UpdateProgressChanged);
+					newVersions = await _updateManager.UpdateApp(UpdateProgressChanged);
 				}
 				finally
 				{
@@ -644,7 +645,7 @@ namespace USPConf
 				if (manualMode != false)
 					Receive(new MessageRequest(Resources.StatusMessageUpdateSystemUpdatedSuccessfully));
 
-				var decision = FlyoutMessageBox.Show(this, Resources.UpdateSystemUpdatedSuccessfullyRebootQuestion, Resources.UpdateSystemCaption,
+				var decision = FlyoutMessageBox.Show(this, string.Format(Resources.UpdateSystemUpdatedSuccessfullyRestartQuestion, newVersions?.Version, _updateManager.CurrentlyInstalledVersion()), Resources.UpdateSystemCaption,
 					MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 				if (decision == DialogResult.Yes)
 				{

@@ -263,6 +263,17 @@ namespace DevExpress.XtraLayout
             RequestArrange();
         }
 
+        /// <summary>A control taken out of the layout (removed or disposed) takes its item with it.</summary>
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            if (GetItemByControl(e.Control) is LayoutControlItem item)
+            {
+                item.Control = null;
+                Remove(item);
+            }
+        }
+
         private void Arrange()
         {
             arranging = true;

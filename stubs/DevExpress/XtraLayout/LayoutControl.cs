@@ -321,33 +321,15 @@ namespace DevExpress.XtraLayout
                 item.Size = new Size(itemsBounds.Width > 0 ? itemsBounds.Width : Math.Max(preferred.Width, content.Width), preferred.Height);
                 item.EndUpdateSilently();
             }
-            Rectangle designed = Rectangle.Union(new Rectangle(Point.Empty, new Size(1, 1)), group.GetItemsBounds());
-            // Rows that only hidden items occupy close up.
-            List<(int Top, int Bottom)> collapsed = GetCollapsedRows(shownItems);
-            int collapsedTotal = collapsed.Sum(r => r.Bottom - r.Top);
-            int deltaX = content.Width - designed.Right;
-            int deltaY = content.Height - (designed.Bottom - collapsedTotal);
+            Dictionary<BaseLayoutItem, Rectangle> placed = LayoutSolver.Place(group, content, Font);
             foreach (BaseLayoutItem item in shownItems)
             {
-                if (item.IsHidden || !visible)
+                if (item.IsHidden || !visible || !placed.ContainsKey(item))
                 {
                     HideItem(item);
                     continue;
                 }
-                int shift = collapsed.Where(r => r.Bottom <= item.Location.Y).Sum(r => r.Bottom - r.Top);
-                int x = item.Location.X;
-                int y = item.Location.Y - shift;
-                int width = item.Size.Width;
-                int height = item.Size.Height;
-                if (item.Location.X + item.Size.Width >= designed.Right - 1)
-                {
-                    width = Math.Max(Math.Min(10, width), width + deltaX);
-                }
-                if (item.Location.Y + item.Size.Height >= designed.Bottom - 1 && CanGrowVertically(item))
-                {
-                    height = Math.Max(Math.Min(10, height), height + deltaY);
-                }
-                ArrangeItem(item, new Rectangle(content.X + x, content.Y + y, width, height), true, enabled, shown);
+                ArrangeItem(item, placed[item], true, enabled, shown);
             }
         }
 
@@ -372,9 +354,9 @@ namespace DevExpress.XtraLayout
             controlItem.TextBounds = Rectangle.Empty;
             if (controlItem.TextVisible && controlItem.Text.Length > 0 && !(controlItem is EmptySpaceItem))
             {
-                Size measured = TextRenderer.MeasureText(controlItem.Text, GetCaptionFont(controlItem));
-                bool customSize = controlItem.TextAlignMode == TextAlignModeItem.CustomSize || controlItem.TextAlignMode == TextAlignModeItem.UseParentOptions;
-                Size textSize = customSize && !controlItem.TextSize.IsEmpty ? controlItem.TextSize : measured;
+                Size measured = LayoutSolver.MeasureCaption(controlItem, Font);
+                bool customSize = controlItem.TextAlignMode == TextAlignModeItem.CustomSize && !controlItem.TextSize.IsEmpty;
+                Size textSize = new Size(LayoutSolver.GetCaptionWidth(controlItem, Font), customSize ? controlItem.TextSize.Height : measured.Height);
                 if (controlItem.Control == null)
                 {
                     controlItem.TextBounds = inner;
@@ -426,46 +408,6 @@ namespace DevExpress.XtraLayout
             {
                 toolTip.SetToolTip(control, toolTipText);
             }
-        }
-
-        /// <summary>Whether extra height goes to the item: not to single-line editors, buttons and labels.</summary>
-        private static bool CanGrowVertically(BaseLayoutItem item)
-        {
-            if (!(item is LayoutControlItem controlItem) || controlItem.Control == null || item is EmptySpaceItem)
-            {
-                return true;
-            }
-            Control control = controlItem.Control;
-            if (control is XtraEditors.MemoEdit || control is XtraEditors.TrackBarControl || control is XtraEditors.PictureEdit)
-            {
-                return true;
-            }
-            return !(control is XtraEditors.BaseEdit || control is ButtonBase || control is Label);
-        }
-
-        private static List<(int Top, int Bottom)> GetCollapsedRows(List<BaseLayoutItem> items)
-        {
-            List<(int Top, int Bottom)> rows = new List<(int Top, int Bottom)>();
-            List<BaseLayoutItem> visibleItems = items.Where(i => !i.IsHidden).ToList();
-            foreach (BaseLayoutItem hidden in items.Where(i => i.IsHidden).OrderBy(i => i.Location.Y))
-            {
-                int top = hidden.Location.Y;
-                int bottom = top + hidden.Size.Height;
-                if (bottom <= top || visibleItems.Any(v => v.Location.Y < bottom && v.Location.Y + v.Size.Height > top))
-                {
-                    continue;
-                }
-                if (rows.Any(r => r.Top < bottom && r.Bottom > top))
-                {
-                    int index = rows.FindIndex(r => r.Top < bottom && r.Bottom > top);
-                    rows[index] = (Math.Min(rows[index].Top, top), Math.Max(rows[index].Bottom, bottom));
-                }
-                else
-                {
-                    rows.Add((top, bottom));
-                }
-            }
-            return rows;
         }
 
         private void HideItem(BaseLayoutItem item)

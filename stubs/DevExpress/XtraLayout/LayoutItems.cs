@@ -168,25 +168,25 @@ namespace DevExpress.XtraLayout
         public bool TextVisible
         {
             get => textVisible;
-            set { textVisible = value; OnItemChanged(); }
+            set { if (textVisible != value) { textVisible = value; OnItemChanged(); } }
         }
 
         public Size TextSize
         {
             get => textSize;
-            set { textSize = value; OnItemChanged(); }
+            set { if (textSize != value) { textSize = value; OnItemChanged(); } }
         }
 
         public LayoutVisibility Visibility
         {
             get => visibility;
-            set { visibility = value; OnItemChanged(); }
+            set { if (visibility != value) { visibility = value; OnItemChanged(); } }
         }
 
         public bool Enabled
         {
             get => enabled;
-            set { enabled = value; OnItemChanged(); }
+            set { if (enabled != value) { enabled = value; OnItemChanged(); } }
         }
 
         public Padding Padding
@@ -629,23 +629,10 @@ namespace DevExpress.XtraLayout
 
         protected override Padding DefaultPadding => new Padding(0, 0, 0, 0);
 
-        /// <summary>The smallest size that holds the items' minimum sizes, laid out as they are.</summary>
+        /// <summary>The smallest size that holds the items' minimum sizes.</summary>
         public override Size MinSize
         {
-            get
-            {
-                Rectangle bounds = GetItemsBounds();
-                System.Windows.Forms.Padding chrome = GetChrome();
-                int width = 0;
-                int height = 0;
-                foreach (BaseLayoutItem item in Items.Where(i => !i.IsHidden))
-                {
-                    Size min = item.MinSize;
-                    width = Math.Max(width, item.Location.X - bounds.X + min.Width);
-                    height = Math.Max(height, item.Location.Y - bounds.Y + min.Height);
-                }
-                return new Size(width + chrome.Horizontal, height + chrome.Vertical);
-            }
+            get => LayoutSolver.GetMinSize(this, Owner?.Font ?? Control.DefaultFont);
             set => base.MinSize = value;
         }
 
@@ -748,8 +735,8 @@ namespace DevExpress.XtraLayout
             System.Windows.Forms.Padding padding = Padding;
             if (groupBordersVisible)
             {
-                int top = TextVisible ? 26 : 9;
-                return new System.Windows.Forms.Padding(9 + padding.Left, top + padding.Top, 9 + padding.Right, 9 + padding.Bottom);
+                int top = TextVisible ? 25 : 6;
+                return new System.Windows.Forms.Padding(6 + padding.Left, top + padding.Top, 6 + padding.Right, 6 + padding.Bottom);
             }
             return padding;
         }

@@ -101,6 +101,7 @@ namespace DevExpress.XtraLayout
     public class LayoutControl : Panel, ISupportInitialize, ISupportLookAndFeel
     {
         private readonly ToolTip toolTip = new ToolTip();
+        private readonly Dictionary<Control, Size> naturalSizes = new Dictionary<Control, Size>();
         private LayoutControlGroup root;
         private int updateCount;
         private bool arranging;
@@ -389,15 +390,25 @@ namespace DevExpress.XtraLayout
             {
                 Controls.Add(control);
             }
+            if (!naturalSizes.ContainsKey(control))
+            {
+                naturalSizes[control] = control.Size;
+            }
             if (controlItem.HasControlAlignment && !controlItem.FillControlToClientArea)
             {
-                Size size = new Size(Math.Min(control.Width, controlBounds.Width), Math.Min(control.Height, controlBounds.Height));
+                Size natural = naturalSizes[control];
+                Size size = new Size(Math.Min(natural.Width, controlBounds.Width), Math.Min(natural.Height, controlBounds.Height));
                 controlBounds = Align(size, controlBounds, controlItem.ControlAlignment);
             }
             else if (!controlItem.MaxSize.IsEmpty && controlItem.HasControlAlignment)
             {
                 Size size = new Size(Math.Min(controlBounds.Width, Math.Max(controlItem.MaxSize.Width - padding.Width, 1)), Math.Min(controlBounds.Height, Math.Max(controlItem.MaxSize.Height - padding.Height, 1)));
                 controlBounds = Align(size, controlBounds, controlItem.ControlAlignment);
+            }
+            // The item sizes its label; the label's own AutoSize would undo that.
+            if (control is Label label && label.AutoSize)
+            {
+                label.AutoSize = false;
             }
             control.Bounds = controlBounds;
             control.Visible = visible && controlItem.ContentVisible;

@@ -145,7 +145,7 @@ namespace DevExpress.XtraLayout
             {
                 bands.Lengths[i] = bands.Covered[i] ? bands.Edges[i + 1] - bands.Edges[i] : 0;
             }
-            // A band that an item with a smaller maximum spans alone is no longer than that.
+            // A band that a control with a smaller MaximumSize spans alone is no longer than that.
             foreach (BaseLayoutItem item in shown.Where(i => infos[i].Flex == Flex.Fixed && infos[i].Max > 0))
             {
                 int first = bands.Edges.IndexOf(Start(item, vertical));
@@ -154,11 +154,7 @@ namespace DevExpress.XtraLayout
                     bands.Lengths[first] = Math.Min(bands.Lengths[first], Math.Max(infos[item].Max, infos[item].Min));
                 }
             }
-            for (int i = 0; i < count; i++)
-            {
-                bands.Mins[i] = bands.Flexes[i] == Flex.Fixed ? bands.Lengths[i] : 0;
-            }
-            // Each item's minimum is spread over the bands it spans that may shrink.
+            // Each item's minimum is spread over the bands it spans.
             foreach (BaseLayoutItem item in shown.OrderBy(i => End(i, vertical) - Start(i, vertical)))
             {
                 int first = bands.Edges.IndexOf(Start(item, vertical));
@@ -168,7 +164,7 @@ namespace DevExpress.XtraLayout
                 for (int i = first; i < last; i++)
                 {
                     have += bands.Mins[i];
-                    free += bands.Flexes[i] == Flex.Fixed ? 0 : bands.Lengths[i];
+                    free += bands.Lengths[i];
                 }
                 double missing = infos[item].Min - have;
                 if (missing <= 0 || free <= 0)
@@ -177,11 +173,13 @@ namespace DevExpress.XtraLayout
                 }
                 for (int i = first; i < last; i++)
                 {
-                    if (bands.Flexes[i] != Flex.Fixed)
-                    {
-                        bands.Mins[i] += missing * bands.Lengths[i] / free;
-                    }
+                    bands.Mins[i] += missing * bands.Lengths[i] / free;
                 }
+            }
+            // A band is never narrower than the minimum of what it holds.
+            for (int i = 0; i < count; i++)
+            {
+                bands.Lengths[i] = bands.Covered[i] ? Math.Max(bands.Lengths[i], bands.Mins[i]) : 0;
             }
             return bands;
         }
@@ -286,7 +284,7 @@ namespace DevExpress.XtraLayout
             {
                 int max = vertical ? item.MaxSize.Height : item.MaxSize.Width;
                 int min = vertical ? item.MinSize.Height : item.MinSize.Width;
-                return new AxisInfo { Min = min, Max = max, Flex = max > 0 && max <= designed ? Flex.Fixed : Flex.Strong };
+                return new AxisInfo { Min = min, Flex = max > 0 && max <= designed ? Flex.Fixed : Flex.Strong };
             }
             if (item is SplitterItem)
             {
@@ -327,7 +325,7 @@ namespace DevExpress.XtraLayout
             return new AxisInfo
             {
                 Min = Math.Max(own.Min, minimum),
-                Max = limited ? maximum + padding + caption : own.Max,
+                Max = limited ? maximum + padding + caption : 0,
                 Flex = limited ? Flex.Fixed : own.Flex
             };
         }
@@ -339,7 +337,7 @@ namespace DevExpress.XtraLayout
                 int min = (vertical ? resizable.MinSize.Height : resizable.MinSize.Width) + padding + caption;
                 int max = vertical ? resizable.MaxSize.Height : resizable.MaxSize.Width;
                 bool limited = max > 0 && max + padding + caption <= designed;
-                return new AxisInfo { Min = min, Max = limited ? max + padding + caption : 0, Flex = limited ? Flex.Fixed : Flex.Strong };
+                return new AxisInfo { Min = min, Flex = limited ? Flex.Fixed : Flex.Strong };
             }
             if (control is XtraEditors.MemoEdit || control is XtraEditors.PictureEdit || control is XtraEditors.TrackBarControl)
             {
@@ -347,6 +345,12 @@ namespace DevExpress.XtraLayout
             }
             if (control is XtraEditors.BaseEdit || control is ButtonBase || control is Label)
             {
+                if (!vertical && control is XtraEditors.SimpleButton simple && simple.AutoWidthInLayoutControl)
+                {
+                    int image = simple.Image == null ? 0 : simple.Image.Width + 4;
+                    int best = Math.Max(simple.CalcBestSize().Width, TextRenderer.MeasureText(simple.Text, simple.Font).Width + image + 16);
+                    return new AxisInfo { Min = best + padding + caption, Flex = Flex.Fixed };
+                }
                 if (!vertical)
                 {
                     int text = control is ButtonBase ? TextRenderer.MeasureText(control.Text, control.Font).Width + 16 : 30;

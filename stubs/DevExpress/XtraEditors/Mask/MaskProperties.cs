@@ -91,6 +91,12 @@ namespace DevExpress.XtraEditors.Mask
             }
             try
             {
+                // A standard format followed by units ("f1 л") formats the number and keeps the units.
+                Match standard = Regex.Match(editMask, @"^([A-Za-z]\d*)(\s.*)$");
+                if (standard.Success)
+                {
+                    return formattable.ToString(standard.Groups[1].Value, Culture) + standard.Groups[2].Value;
+                }
                 return formattable.ToString(editMask, Culture);
             }
             catch (FormatException)

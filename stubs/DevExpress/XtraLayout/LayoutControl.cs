@@ -405,6 +405,14 @@ namespace DevExpress.XtraLayout
                 Size size = new Size(Math.Min(controlBounds.Width, Math.Max(controlItem.MaxSize.Width - padding.Width, 1)), Math.Min(controlBounds.Height, Math.Max(controlItem.MaxSize.Height - padding.Height, 1)));
                 controlBounds = Align(size, controlBounds, controlItem.ControlAlignment);
             }
+            else if (LayoutSolver.IsSingleLine(control))
+            {
+                int height = ((XtraEditors.BaseEdit)control).CalcBestSize().Height;
+                if (controlBounds.Height > height + 4)
+                {
+                    controlBounds = new Rectangle(controlBounds.X, controlBounds.Y + (controlBounds.Height - height) / 2, controlBounds.Width, height);
+                }
+            }
             // The item sizes its label; the label's own AutoSize would undo that.
             if (control is Label label && label.AutoSize)
             {

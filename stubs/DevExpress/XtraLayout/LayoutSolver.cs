@@ -17,6 +17,12 @@ namespace DevExpress.XtraLayout
     /// </summary>
     internal static class LayoutSolver
     {
+        /// <summary>Whether a control keeps its own height in a taller item (a one-line editor).</summary>
+        internal static bool IsSingleLine(Control control)
+        {
+            return control is XtraEditors.BaseEdit && !(control is XtraEditors.MemoEdit || control is XtraEditors.PictureEdit || control is XtraEditors.TrackBarControl);
+        }
+
         private enum Flex
         {
             Fixed,
@@ -348,17 +354,17 @@ namespace DevExpress.XtraLayout
                 if (!vertical && control is XtraEditors.SimpleButton simple && simple.AutoWidthInLayoutControl)
                 {
                     int image = simple.Image == null ? 0 : simple.Image.Width + 4;
-                    int best = Math.Max(simple.CalcBestSize().Width, TextRenderer.MeasureText(simple.Text, simple.Font).Width + image + 16);
-                    return new AxisInfo { Min = best + padding + caption, Flex = Flex.Fixed };
+                    int best = TextRenderer.MeasureText(simple.Text, simple.Font).Width + image + 16 + padding + caption;
+                    return new AxisInfo { Min = best, Flex = designed <= best + 16 ? Flex.Fixed : Flex.Strong };
                 }
                 if (!vertical)
                 {
                     int text = control is ButtonBase ? TextRenderer.MeasureText(control.Text, control.Font).Width + 16 : 30;
                     return new AxisInfo { Min = Math.Min(designed, text + padding + caption), Flex = Flex.Strong };
                 }
-                if (control is XtraEditors.BaseEdit)
+                if (control is XtraEditors.BaseEdit edit)
                 {
-                    return new AxisInfo { Min = designed, Flex = Flex.Fixed };
+                    return new AxisInfo { Min = Math.Min(designed, edit.CalcBestSize().Height + padding + caption), Flex = Flex.Fixed };
                 }
                 return new AxisInfo { Min = Math.Min(designed, control.Font.Height + 8 + padding + caption), Flex = Flex.Weak };
             }

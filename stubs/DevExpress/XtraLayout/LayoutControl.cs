@@ -101,6 +101,7 @@ namespace DevExpress.XtraLayout
     public class LayoutControl : Panel, ISupportInitialize, ISupportLookAndFeel
     {
         private readonly ToolTip toolTip = new ToolTip();
+        private readonly Dictionary<Control, Size> naturalSizes = new Dictionary<Control, Size>();
         private LayoutControlGroup root;
         private int updateCount;
         private bool arranging;
@@ -332,33 +333,15 @@ namespace DevExpress.XtraLayout
                 item.Size = new Size(itemsBounds.Width > 0 ? itemsBounds.Width : Math.Max(preferred.Width, content.Width), preferred.Height);
                 item.EndUpdateSilently();
             }
-            Rectangle designed = Rectangle.Union(new Rectangle(Point.Empty, new Size(1, 1)), group.GetItemsBounds());
-            // Rows that only hidden items occupy close up.
-            List<(int Top, int Bottom)> collapsed = GetCollapsedRows(shownItems);
-            int collapsedTotal = collapsed.Sum(r => r.Bottom - r.Top);
-            int deltaX = content.Width - designed.Right;
-            int deltaY = content.Height - (designed.Bottom - collapsedTotal);
+            Dictionary<BaseLayoutItem, Rectangle> placed = LayoutSolver.Place(group, content, Font);
             foreach (BaseLayoutItem item in shownItems)
             {
-                if (item.IsHidden || !visible)
+                if (item.IsHidden || !visible || !placed.ContainsKey(item))
                 {
                     HideItem(item);
                     continue;
                 }
-                int shift = collapsed.Where(r => r.Bottom <= item.Location.Y).Sum(r => r.Bottom - r.Top);
-                int x = item.Location.X;
-                int y = item.Location.Y - shift;
-                int width = item.Size.Width;
-                int height = item.Size.Height;
-                if (item.Location.X + item.Size.Width >= designed.Right - 1)
-                {
-                    width = Math.Max(Math.Min(10, width), width + deltaX);
-                }
-                if (item.Location.Y + item.Size.Height >= designed.Bottom - 1 && CanGrowVertically(item))
-                {
-                    height = Math.Max(Math.Min(10, height), height + deltaY);
-                }
-                ArrangeItem(item, new Rectangle(content.X + x, content.Y + y, width, height), true, enabled, shown);
+                ArrangeItem(item, placed[item], true, enabled, shown);
             }
         }
 
@@ -383,9 +366,9 @@ namespace DevExpress.XtraLayout
             controlItem.TextBounds = Rectangle.Empty;
             if (controlItem.TextVisible && controlItem.Text.Length > 0 && !(controlItem is EmptySpaceItem))
             {
-                Size measured = TextRenderer.MeasureText(controlItem.Text, GetCaptionFont(controlItem));
-                bool customSize = controlItem.TextAlignMode == TextAlignModeItem.CustomSize || controlItem.TextAlignMode == TextAlignModeItem.UseParentOptions;
-                Size textSize = customSize && !controlItem.TextSize.IsEmpty ? controlItem.TextSize : measured;
+                Size measured = LayoutSolver.MeasureCaption(controlItem, Font);
+                bool customSize = controlItem.TextAlignMode == TextAlignModeItem.CustomSize && !controlItem.TextSize.IsEmpty;
+                Size textSize = new Size(LayoutSolver.GetCaptionWidth(controlItem, Font), customSize ? controlItem.TextSize.Height : measured.Height);
                 if (controlItem.Control == null)
                 {
                     controlItem.TextBounds = inner;
@@ -418,15 +401,33 @@ namespace DevExpress.XtraLayout
             {
                 Controls.Add(control);
             }
+            if (!naturalSizes.ContainsKey(control))
+            {
+                naturalSizes[control] = control.Size;
+            }
             if (controlItem.HasControlAlignment && !controlItem.FillControlToClientArea)
             {
-                Size size = new Size(Math.Min(control.Width, controlBounds.Width), Math.Min(control.Height, controlBounds.Height));
+                Size natural = naturalSizes[control];
+                Size size = new Size(Math.Min(natural.Width, controlBounds.Width), Math.Min(natural.Height, controlBounds.Height));
                 controlBounds = Align(size, controlBounds, controlItem.ControlAlignment);
             }
             else if (!controlItem.MaxSize.IsEmpty && controlItem.HasControlAlignment)
             {
                 Size size = new Size(Math.Min(controlBounds.Width, Math.Max(controlItem.MaxSize.Width - padding.Width, 1)), Math.Min(controlBounds.Height, Math.Max(controlItem.MaxSize.Height - padding.Height, 1)));
                 controlBounds = Align(size, controlBounds, controlItem.ControlAlignment);
+            }
+            else if (LayoutSolver.IsSingleLine(control))
+            {
+                int height = ((XtraEditors.BaseEdit)control).CalcBestSize().Height;
+                if (controlBounds.Height > height + 4)
+                {
+                    controlBounds = new Rectangle(controlBounds.X, controlBounds.Y + (controlBounds.Height - height) / 2, controlBounds.Width, height);
+                }
+            }
+            // The item sizes its label; the label's own AutoSize would undo that.
+            if (control is Label label && label.AutoSize)
+            {
+                label.AutoSize = false;
             }
             control.Bounds = controlBounds;
             control.Visible = visible && controlItem.ContentVisible;
@@ -437,46 +438,6 @@ namespace DevExpress.XtraLayout
             {
                 toolTip.SetToolTip(control, toolTipText);
             }
-        }
-
-        /// <summary>Whether extra height goes to the item: not to single-line editors, buttons and labels.</summary>
-        private static bool CanGrowVertically(BaseLayoutItem item)
-        {
-            if (!(item is LayoutControlItem controlItem) || controlItem.Control == null || item is EmptySpaceItem)
-            {
-                return true;
-            }
-            Control control = controlItem.Control;
-            if (control is XtraEditors.MemoEdit || control is XtraEditors.TrackBarControl || control is XtraEditors.PictureEdit)
-            {
-                return true;
-            }
-            return !(control is XtraEditors.BaseEdit || control is ButtonBase || control is Label);
-        }
-
-        private static List<(int Top, int Bottom)> GetCollapsedRows(List<BaseLayoutItem> items)
-        {
-            List<(int Top, int Bottom)> rows = new List<(int Top, int Bottom)>();
-            List<BaseLayoutItem> visibleItems = items.Where(i => !i.IsHidden).ToList();
-            foreach (BaseLayoutItem hidden in items.Where(i => i.IsHidden).OrderBy(i => i.Location.Y))
-            {
-                int top = hidden.Location.Y;
-                int bottom = top + hidden.Size.Height;
-                if (bottom <= top || visibleItems.Any(v => v.Location.Y < bottom && v.Location.Y + v.Size.Height > top))
-                {
-                    continue;
-                }
-                if (rows.Any(r => r.Top < bottom && r.Bottom > top))
-                {
-                    int index = rows.FindIndex(r => r.Top < bottom && r.Bottom > top);
-                    rows[index] = (Math.Min(rows[index].Top, top), Math.Max(rows[index].Bottom, bottom));
-                }
-                else
-                {
-                    rows.Add((top, bottom));
-                }
-            }
-            return rows;
         }
 
         private void HideItem(BaseLayoutItem item)

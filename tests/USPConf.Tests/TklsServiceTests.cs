@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using Devices;
+using Devices.Rs485;
+using Devices.Tkls;
+using Devices.Tkls.Rs485;
+using NLog;
+using USPConf.Controls.Tkls.Service;
+using Xunit;
+
+public class TklsServiceTests
+{
+    [Theory]
+    [InlineData(10012345, "testtest")]
+    [InlineData(10012346, "pass1234")]
+    public void LogIsReadClearedAndSavedAsTsvCsvAndXlsx(int serial, string password)
+    {
+        using (var host = new Host())
+        {
+            var holder = host.Open(serial);
+            AppServices.PasswordStore.SavePassword(holder.Device, password);
+            var control = host.Show(new ReadLogControl { Device = holder });
+            var grid = Find<GridControl>(control, "gridControl_Log");
+
+            Find<SimpleButton>(control, "button_ReadLog").PerformClick();
+            host.WaitFor(() => grid.DataSource != null);
+            var records = ((IList<LogRecord>)grid.DataSource).ToList();
+            Assert.Contains(records, r => r.Action == USPConf.Properties.Resources.TklsLogUpdatedFirmware);
+
+            GetBarItem(control, "barButtonItem_ClearLog").PerformClick();
+            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageLogClearedSuccessfully);
+            Find<SimpleButton>(control, "button_ReadLog").PerformClick();
+            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageLogReadSuccessfully);
+            records = ((IList<LogRecord>)grid.DataSource).ToList();
+            Assert.Equal(USPConf.Properties.Resources.TklsLogLogCleared, records.Single().Action);
+
+            // Save writes what the grid shows, in the format of the chosen filter entry.
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "j10b-log-" + serial)).FullName;
+            new DataTableLogWriter(new CsvTableWriter("\t")).WriteRecordsToFile(Path.Combine(folder, "log.tsv"), records);
+            new DataTableLogWriter(new CsvTableWriter()).WriteRecordsToFile(Path.Combine(folder, "log.csv"), records);
+            new DataTableLogWriter(new ExcelExporter()).WriteRecordsToFile(Path.Combine(folder, "log.xlsx"), records);
+            Assert.Equal("Дата/время\tДействие\tОписание\t", File.ReadAllLines(Path.Combine(folder, "log.tsv"))[0]);
+            Assert.EndsWith(";Журнал очищен;;", File.ReadAllLines(Path.Combine(folder, "log.csv"))[1]);
+            using (var book = new ClosedXML.Excel.XLWorkbook(Path.Combine(folder, "log.xlsx")))
+                Assert.Equal("Журнал очищен", book.Worksheet(1).Cell(2, 2).GetString());
+        }
+    }
+
+    [Fact]
+    public void FirmwareFileIsCheckedAndTheSensorUpdatedWithProgress()
+    {
+        using (var host = new Host())
+        {
+            var holder = host.Open(10012346);
+            var path = Path.Combine(Path.GetTempPath(), "j10b-fw.eraw");
+            File.WriteAllBytes(path, Eraw("TKLS-1.40", "2024-03-01 12:00:00", 3000));
+            AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
+            var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
+
+            Assert.Equal("TKLS-1.40", Find<LabelControl>(control, "labelControl_FwInfoVersion").Text);
+            Find<SimpleButton>(control, "button_Update").PerformClick();
+            var bar = Find<ProgressBarControl>(control, "progressBarControl_Update");
+            host.WaitFor(() => bar.Position > 0);
+            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageFirmwareUpdatedSuccessfully);
+            Assert.Equal("TKLS-1.40", holder.Device.FirmwareVersion.ToString());
+        }
+    }
+
+    private static byte[] Eraw(string version, string date, int payloadLength)
+    {
+        var versionBytes = Encoding.ASCII.GetBytes(version);
+        var dateBytes = Encoding.ASCII.GetBytes(date);
+        var file = new byte[8 + versionBytes.Length + 2 + dateBytes.Length + payloadLength];
+        BitConverter.GetBytes((uint)file.Length | 0x80000000u).CopyTo(file, 0);
+        BitConverter.GetBytes((ushort)versionBytes.Length).CopyTo(file, 6);
+        versionBytes.CopyTo(file, 8);
+        BitConverter.GetBytes((ushort)dateBytes.Length).CopyTo(file, 8 + versionBytes.Length);
+        dateBytes.CopyTo(file, 10 + versionBytes.Length);
+        for (var i = 10 + versionBytes.Length + dateBytes.Length; i < file.Length; i++)
+            file[i] = (byte)(i * 7);
+        BitConverter.GetBytes(Crc.Crc.CrcFw(file, 0, file.Length)).CopyTo(file, 4);
+        return file;
+    }
+
+    private static T Find<T>(Control root, string name) where T : Control =>
+        root.Controls.Find(name, true).OfType<T>().Single();
+
+    private static BarItem GetBarItem(Control control, string name) =>
+        ((BarManager)control.GetType().GetField("BarManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control))
+            .Items.Cast<BarItem>().Single(i => i.Name == name);
+
+    /// <summary>A window the pages sit in, as the device tab holds them; it keeps the status messages.</summary>
+    private sealed class Host : Form, IPayloadReceiver
+    {
+        public readonly List<MessageRequest> Messages = new List<MessageRequest>();
+
+        public Host()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Size = new System.Drawing.Size(800, 700);
+        }
+
+        public string LastText => Messages.LastOrDefault()?.Text;
+
+        public void Receive(MessageRequest request) => Messages.Add(request);
+
+        /// <summary>The sensor found on the serial line, in the holder the program gives its pages.</summary>
+        public DeviceContext Open(int serial)
+        {
+            var channel = new AdvWireChannel(new PortProvider(), new PortSemaphoreProvider(), "COM1", 19200, 8, Parity.None, StopBits.One);
+            var devices = new WireTklsDeviceManager(LogManager.CreateNullLogger(), channel).GetDevices(null).ToList();
+            var registry = new DeviceRegistry(SynchronizationContext.Current);
+            registry.UpdateDevices(devices, DeviceConnectionType.Rs485);
+            return new DeviceContext(new DeviceTabPageFactory(registry, devices.Single(d => d.SerialNumber == serial).Name));
+        }
+
+        public T Show<T>(T control) where T : ControlBase
+        {
+            control.Dock = DockStyle.Fill;
+            Controls.Add(control);
+            Show();
+            control.OnParentVisibleChanged(true);
+            Application.DoEvents();
+            return control;
+        }
+
+        public void WaitFor(Func<bool> condition, int timeoutMs = 10000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > timeoutMs)
+                    throw new TimeoutException(string.Join(" | ", Messages.Select(m => m.Text + " " + m.Detail)));
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+    }
+}

@@ -174,7 +174,14 @@ namespace DevExpress.XtraLayout
         public Size TextSize
         {
             get => textSize;
-            set { textSize = value; OnItemChanged(); }
+            set
+            {
+                // The same size again changes nothing, so a LayoutUpdate handler that sets it does not arrange again.
+                if (textSize == value)
+                    return;
+                textSize = value;
+                OnItemChanged();
+            }
         }
 
         public LayoutVisibility Visibility

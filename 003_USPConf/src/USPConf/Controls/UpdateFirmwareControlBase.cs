@@ -96,7 +96,7 @@ namespace USPConf.Controls
 			{
 				var ofd = new OpenFileDialog
 					{
-						Filter = Resources.UpdateFirmwareFileFormatEraw + " (*.eraw)|*.eraw",
+						Filter = Resources.UpdateFirmwareFileFormatEraw,
 						FilterIndex = 1,
 						InitialDirectory = AppServices.FileDialogSettings.FirmwareDirectory
 					};
@@ -290,9 +290,6 @@ namespace USPConf.Controls
 			}
 			catch (OperationCanceledException)
 			{
-				// After a cancel, stop reacting to late progress reports so the bars that the
-				// finally block hides are not shown again.
-				progress.ProgressChanged -= Progress_ProgressChanged;
 				PublishText(Resources.StatusMessageOperationCancelled);
 			}
 			catch (UpdateFirmwareException exc)
@@ -312,6 +309,10 @@ namespace USPConf.Controls
 			}
 			finally
 			{
+				// Whatever the outcome, stop reacting to late progress reports so the bars
+				// hidden below are not shown again.
+				progress.ProgressChanged -= Progress_ProgressChanged;
+
 				// Cleared so a Cancel click after the update has finished does nothing.
 				this.m_cancellationTokenSource.Dispose();
 				this.m_cancellationTokenSource = null;

@@ -6,6 +6,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -73,6 +74,59 @@ public class TklsServiceTests
             host.WaitFor(() => bar.Position > 0);
             host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageFirmwareUpdatedSuccessfully);
             Assert.Equal("TKLS-1.40", holder.Device.FirmwareVersion.ToString());
+        }
+    }
+
+    [Fact]
+    public void ResetPasswordShowsTheHashAndResetsWithTheCodeOnly()
+    {
+        using (var host = new Host())
+        {
+            var holder = host.Open(10012346);
+            var control = host.Show(new TklsResetPasswordControl { Device = holder });
+            var changed = 0;
+            control.PasswordChanged += (sender, e) => changed++;
+            var hash = Find<TextEdit>(control, "textEdit_Hash");
+            var code = Find<TextEdit>(control, "textEdit_Code");
+            var reset = Find<SimpleButton>(control, "button_Reset");
+
+            Find<SimpleButton>(control, "button_GetHash").PerformClick();
+            host.WaitFor(() => hash.Text.Length > 0);
+
+            code.Text = "00 11 22 33";
+            reset.PerformClick();
+            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageResetPasswordError);
+            Assert.Equal(0, changed);
+
+            code.Text = hash.Text;
+            reset.PerformClick();
+            host.WaitFor(() => changed == 1);
+            Assert.Equal(USPConf.Properties.Resources.StatusMessageResetPasswordSuccessfully, host.LastText);
+            var device = holder.Device;
+            Assert.False(Task.Run(() => device.SetParamsAsync("testtest", new TklsParams { Password = "pass1234" })).Result.IsEmpty);
+        }
+    }
+
+    [Fact]
+    public void InclinometerStagesWriteTheMeanOfBothReadings()
+    {
+        using (var host = new Host())
+        {
+            var holder = host.Open(10012345);
+            AppServices.PasswordStore.SavePassword(holder.Device, "testtest");
+            var control = host.Show(new InclinometerCalibrationControl { Device = holder });
+
+            Find<SimpleButton>(control, "button_CalibrationStage1").PerformClick();
+            host.WaitFor(() => Find<SimpleButton>(control, "button_CalibrationStage3").Visible);
+            Assert.Equal(USPConf.Properties.Resources.StatusMessageInclinometerCalibrationReset, host.LastText);
+            Find<SimpleButton>(control, "button_CalibrationStage3").PerformClick();
+            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageInclinometerCalibrationSuccessfully);
+
+            var written = Task.Run(() => holder.Device.GetParamsAsync("testtest", new[] { TklsParamCode.AccelerometerInfo, TklsParamCode.Accelerometer })).Result;
+            Assert.NotEqual(0, written.Inclinometer.Pitch);
+            Assert.InRange(written.Pitch, -1, 1);
+            Assert.InRange(written.Roll, -1, 1);
+            Assert.True(Find<SimpleButton>(control, "button_CalibrationStage1").Visible);
         }
     }
 

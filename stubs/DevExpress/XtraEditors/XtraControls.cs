@@ -331,6 +331,7 @@ namespace DevExpress.XtraEditors
     {
         private BaseControlPainter painter;
         private LabelAutoSizeMode autoSizeMode = LabelAutoSizeMode.Default;
+        private int boundsWidth;
 
         public LabelControl()
         {
@@ -398,7 +399,7 @@ namespace DevExpress.XtraEditors
             Size text;
             if (autoSizeMode == LabelAutoSizeMode.Vertical || Appearance.TextOptions.WordWrap == WordWrap.Wrap)
             {
-                int width = Math.Max(1, Width - Padding.Horizontal);
+                int width = Math.Max(1, (boundsWidth > 0 ? boundsWidth : Width) - Padding.Horizontal);
                 text = TextRenderer.MeasureText(Text ?? string.Empty, font, new Size(width, int.MaxValue), TextFormatFlags.WordBreak);
                 text.Width = width;
             }
@@ -409,6 +410,13 @@ namespace DevExpress.XtraEditors
             Size image = GetImageSize();
             int imageWidth = image.IsEmpty ? 0 : image.Width + (string.IsNullOrEmpty(Text) ? 0 : 4);
             return new Size(text.Width + imageWidth + Padding.Horizontal, Math.Max(text.Height, image.Height) + Padding.Vertical);
+        }
+
+        /// <summary>A wrapped text keeps the width it is given (by a layout item) and fits its height to it.</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            boundsWidth = width;
+            base.SetBoundsCore(x, y, width, height, specified);
         }
 
         /// <summary>Draws the image and the text the default way.</summary>

@@ -77,6 +77,46 @@ public class TklsServiceTests
         }
     }
 
+    [Theory]
+    [InlineData(4)]
+    [InlineData(0)]
+    public void FirmwareFileFailingTheSizeOrCrcCheckIsRefused(int brokenByte)
+    {
+        using (var host = new Host())
+        {
+            var holder = host.Open(10012345);
+            var file = Eraw("TKLS-1.50", "2024-03-01 12:00:00", 500);
+            file[brokenByte] ^= 0x01;
+            var path = Path.Combine(Path.GetTempPath(), "j10b-broken.eraw");
+            File.WriteAllBytes(path, file);
+            AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
+            var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
+
+            Assert.Equal(USPConf.Properties.Resources.UpdateFirmwareControlBaseUnavailableInfo, Find<LabelControl>(control, "labelControl_FwInfoVersion").Text);
+            Assert.False(Find<SimpleButton>(control, "button_Update").Enabled);
+        }
+    }
+
+    [Fact]
+    public void FirmwareUpdateCancelledKeepsTheVersion()
+    {
+        using (var host = new Host())
+        {
+            var holder = host.Open(10012345);
+            var before = holder.Device.FirmwareVersion.ToString();
+            var path = Path.Combine(Path.GetTempPath(), "j10b-fw-cancel.eraw");
+            File.WriteAllBytes(path, Eraw("TKLS-1.60", "2024-03-01 12:00:00", 20000));
+            AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
+            var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
+
+            Find<SimpleButton>(control, "button_Update").PerformClick();
+            host.WaitFor(() => Find<ProgressBarControl>(control, "progressBarControl_Update").Position > 0);
+            Find<SimpleButton>(control, "button_Cancel").PerformClick();
+            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageOperationCancelled);
+            Assert.Equal(before, holder.Device.FirmwareVersion.ToString());
+        }
+    }
+
     [Fact]
     public void ResetPasswordShowsTheHashAndResetsWithTheCodeOnly()
     {

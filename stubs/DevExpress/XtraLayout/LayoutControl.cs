@@ -101,6 +101,7 @@ namespace DevExpress.XtraLayout
     public class LayoutControl : Panel, ISupportInitialize, ISupportLookAndFeel
     {
         private readonly ToolTip toolTip = new ToolTip();
+        private readonly HashSet<Control> disabledByLayout = new HashSet<Control>();
         private LayoutControlGroup root;
         private int updateCount;
         private bool arranging;
@@ -419,7 +420,16 @@ namespace DevExpress.XtraLayout
             }
             control.Bounds = controlBounds;
             control.Visible = visible && controlItem.ContentVisible;
-            control.Enabled = itemEnabled;
+            // A disabled item disables its control; the control's own Enabled is kept otherwise.
+            if (!itemEnabled && control.Enabled)
+            {
+                control.Enabled = false;
+                disabledByLayout.Add(control);
+            }
+            else if (itemEnabled && disabledByLayout.Remove(control))
+            {
+                control.Enabled = true;
+            }
             shown.Add(control);
             string toolTipText = controlItem.OptionsToolTip.ToolTip;
             if (!string.IsNullOrEmpty(toolTipText) && toolTip.GetToolTip(control) != toolTipText)

@@ -102,6 +102,7 @@ namespace DevExpress.XtraLayout
     {
         private readonly ToolTip toolTip = new ToolTip();
         private readonly Dictionary<Control, Size> naturalSizes = new Dictionary<Control, Size>();
+        private readonly HashSet<Control> disabledByLayout = new HashSet<Control>();
         private LayoutControlGroup root;
         private int updateCount;
         private bool arranging;
@@ -431,7 +432,16 @@ namespace DevExpress.XtraLayout
             }
             control.Bounds = controlBounds;
             control.Visible = visible && controlItem.ContentVisible;
-            control.Enabled = itemEnabled;
+            // A disabled item disables its control; the control's own Enabled is kept otherwise.
+            if (!itemEnabled && control.Enabled)
+            {
+                control.Enabled = false;
+                disabledByLayout.Add(control);
+            }
+            else if (itemEnabled && disabledByLayout.Remove(control))
+            {
+                control.Enabled = true;
+            }
             shown.Add(control);
             string toolTipText = controlItem.OptionsToolTip.ToolTip;
             if (!string.IsNullOrEmpty(toolTipText) && toolTip.GetToolTip(control) != toolTipText)

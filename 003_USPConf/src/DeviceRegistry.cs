@@ -142,7 +142,8 @@ internal class DeviceRegistry {
             if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Custom)) {
                 AddDevices(DeviceConnectionType.Custom, devices?.Where(q => q.ConnectionType == DeviceConnectionType.Custom));
             }
-            if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Usb)) {
+            // Only the USB scan reports USB devices; a search over the other links keeps them.
+            if (connectionType == DeviceConnectionType.Usb) {
                 AddDevices(DeviceConnectionType.Usb, devices?.Where(q => q.ConnectionType == DeviceConnectionType.Usb));
             }
             if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Rs485)) {

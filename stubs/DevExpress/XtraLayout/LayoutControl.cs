@@ -327,6 +327,17 @@ namespace DevExpress.XtraLayout
             int collapsedTotal = collapsed.Sum(r => r.Bottom - r.Top);
             int deltaX = content.Width - designed.Right;
             int deltaY = content.Height - (designed.Bottom - collapsedTotal);
+            List<BaseLayoutItem> visibleItems = shownItems.Where(i => !i.IsHidden).ToList();
+            // A control wider than its item (its minimum width) widens the item and pushes the
+            // items to its right along, until an empty space item takes the push up.
+            Dictionary<BaseLayoutItem, int> grow = new Dictionary<BaseLayoutItem, int>();
+            Dictionary<BaseLayoutItem, int> pushes = new Dictionary<BaseLayoutItem, int>();
+            foreach (BaseLayoutItem item in visibleItems.OrderBy(i => i.Location.X))
+            {
+                int carry = visibleItems.Where(o => grow.ContainsKey(o) && o.Location.X + o.Size.Width <= item.Location.X && SharesRow(o, item)).Sum(o => grow[o]);
+                pushes[item] = carry;
+                grow[item] = item is EmptySpaceItem ? -Math.Min(Math.Max(0, carry), Math.Max(0, item.Size.Width - 10)) : GetExtraWidth(item);
+            }
             foreach (BaseLayoutItem item in shownItems)
             {
                 if (item.IsHidden || !visible)
@@ -335,13 +346,16 @@ namespace DevExpress.XtraLayout
                     continue;
                 }
                 int shift = collapsed.Where(r => r.Bottom <= item.Location.Y).Sum(r => r.Bottom - r.Top);
-                int x = item.Location.X;
+                int x = item.Location.X + pushes[item];
                 int y = item.Location.Y - shift;
-                int width = item.Size.Width;
+                int width = item.Size.Width + grow[item];
                 int height = item.Size.Height;
-                if (item.Location.X + item.Size.Width >= designed.Right - 1)
+                // The last item of its row takes the rest of the width, as when it reaches the
+                // group's edge.
+                bool lastInRow = !visibleItems.Any(o => o != item && o.Location.X >= item.Location.X + item.Size.Width && SharesRow(o, item));
+                if (item.Location.X + item.Size.Width >= designed.Right - 1 || lastInRow)
                 {
-                    width = Math.Max(Math.Min(10, width), width + deltaX);
+                    width = Math.Max(Math.Min(10, width), content.Width - x);
                 }
                 if (item.Location.Y + item.Size.Height >= designed.Bottom - 1 && CanGrowVertically(item))
                 {
@@ -372,9 +386,7 @@ namespace DevExpress.XtraLayout
             controlItem.TextBounds = Rectangle.Empty;
             if (controlItem.TextVisible && controlItem.Text.Length > 0 && !(controlItem is EmptySpaceItem))
             {
-                Size measured = TextRenderer.MeasureText(controlItem.Text, GetCaptionFont(controlItem));
-                bool customSize = controlItem.TextAlignMode == TextAlignModeItem.CustomSize || controlItem.TextAlignMode == TextAlignModeItem.UseParentOptions;
-                Size textSize = customSize && !controlItem.TextSize.IsEmpty ? controlItem.TextSize : measured;
+                Size textSize = GetTextSize(this, controlItem);
                 if (controlItem.Control == null)
                 {
                     controlItem.TextBounds = inner;
@@ -409,7 +421,8 @@ namespace DevExpress.XtraLayout
             }
             if (controlItem.HasControlAlignment && !controlItem.FillControlToClientArea)
             {
-                Size size = new Size(Math.Min(control.Width, controlBounds.Width), Math.Min(control.Height, controlBounds.Height));
+                Size preferred = control is LayoutControl layout ? GetPreferredLayoutSize(layout) : control.Size;
+                Size size = new Size(Math.Min(preferred.Width, controlBounds.Width), Math.Min(preferred.Height, controlBounds.Height));
                 controlBounds = Align(size, controlBounds, controlItem.ControlAlignment);
             }
             else if (!controlItem.MaxSize.IsEmpty && controlItem.HasControlAlignment)
@@ -426,6 +439,65 @@ namespace DevExpress.XtraLayout
             {
                 toolTip.SetToolTip(control, toolTipText);
             }
+        }
+
+        private static bool SharesRow(BaseLayoutItem a, BaseLayoutItem b)
+        {
+            return a.Location.Y < b.Location.Y + b.Size.Height && b.Location.Y < a.Location.Y + a.Size.Height;
+        }
+
+        private static int GetExtraWidth(BaseLayoutItem item)
+        {
+            if (!(item is LayoutControlItem controlItem) || controlItem.Control == null)
+            {
+                return 0;
+            }
+            int needed = controlItem.Control.MinimumSize.Width + controlItem.Padding.Width + controlItem.Spacing.Width;
+            return Math.Max(0, needed - item.Size.Width);
+        }
+
+        /// <summary>
+        /// The size a layout control placed in an item without filling it asks for: the extent of
+        /// its items, each as wide as its caption and its control's preferred size.
+        /// </summary>
+        private static Size GetPreferredLayoutSize(LayoutControl layout)
+        {
+            int width = 0;
+            int height = 0;
+            foreach (LayoutControlItem item in layout.Items.OfType<LayoutControlItem>().Where(i => !i.IsHidden && i.Control != null && !(i.Parent?.IsHidden ?? false)))
+            {
+                Size control = item.Control.AutoSize ? item.Control.PreferredSize : item.Control.Size;
+                int text = item.TextVisible && item.Text.Length > 0 ? GetTextSize(layout, item).Width + item.TextToControlDistance : 0;
+                Point location = GetLocationInLayout(item);
+                width = Math.Max(width, location.X + text + control.Width + item.Padding.Width + item.Spacing.Width);
+                height = Math.Max(height, location.Y + Math.Max(item.Size.Height, control.Height + item.Padding.Height + item.Spacing.Height));
+            }
+            return new Size(width, height);
+        }
+
+        private static Point GetLocationInLayout(BaseLayoutItem item)
+        {
+            Point location = item.Location;
+            for (LayoutControlGroup group = item.Parent; group != null && group.Parent != null; group = group.Parent)
+            {
+                location.Offset(group.Location);
+            }
+            return location;
+        }
+
+        /// <summary>A caption keeps its set width unless its text needs more.</summary>
+        private static Size GetTextSize(LayoutControl layout, LayoutControlItem item)
+        {
+            Size measured = TextRenderer.MeasureText(item.Text, layout.GetCaptionFont(item));
+            if (item.TextAlignMode == TextAlignModeItem.CustomSize && !item.TextSize.IsEmpty)
+            {
+                return item.TextSize;
+            }
+            if (item.TextAlignMode == TextAlignModeItem.UseParentOptions && !item.TextSize.IsEmpty)
+            {
+                return new Size(Math.Max(item.TextSize.Width, measured.Width), item.TextSize.Height);
+            }
+            return measured;
         }
 
         /// <summary>Whether extra height goes to the item: not to single-line editors, buttons and labels.</summary>

@@ -679,7 +679,8 @@ namespace DevExpress.XtraLayout
 
         public BaseLayoutItem AddItem(BaseLayoutItem item)
         {
-            if (item.Size.IsEmpty)
+            // An item taken from another group is placed anew, under this group's items.
+            if (item.Size.IsEmpty || item.Parent != null && item.Parent != this)
             {
                 Rectangle bounds = GetItemsBounds();
                 Size preferred = item.GetPreferredSize();

@@ -142,6 +142,10 @@ internal class DeviceRegistry {
             if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Custom)) {
                 AddDevices(DeviceConnectionType.Custom, devices?.Where(q => q.ConnectionType == DeviceConnectionType.Custom));
             }
+            // Only the USB scan reports USB devices; a search over the other links keeps them.
+            if (connectionType == DeviceConnectionType.Usb) {
+                AddDevices(DeviceConnectionType.Usb, devices?.Where(q => q.ConnectionType == DeviceConnectionType.Usb));
+            }
             if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Rs485)) {
                 UpdateExpiringDevices(devices?.Where(q => q.ConnectionType == DeviceConnectionType.Rs485));
             }

@@ -408,7 +408,7 @@ namespace DevExpress.XtraLayout
             }
             if (controlItem.HasControlAlignment && !controlItem.FillControlToClientArea)
             {
-                Size natural = naturalSizes[control];
+                Size natural = control is LayoutControl layout ? GetPreferredLayoutSize(layout) : naturalSizes[control];
                 Size size = new Size(Math.Min(natural.Width, controlBounds.Width), Math.Min(natural.Height, controlBounds.Height));
                 controlBounds = Align(size, controlBounds, controlItem.ControlAlignment);
             }
@@ -448,6 +448,50 @@ namespace DevExpress.XtraLayout
             {
                 toolTip.SetToolTip(control, toolTipText);
             }
+        }
+
+        /// <summary>
+        /// The size a layout control placed in an item without filling it asks for: the extent of
+        /// its items, each as wide as its caption and its control's preferred size.
+        /// </summary>
+        private static Size GetPreferredLayoutSize(LayoutControl layout)
+        {
+            int width = 0;
+            int height = 0;
+            foreach (LayoutControlItem item in layout.Items.OfType<LayoutControlItem>().Where(i => !i.IsHidden && i.Control != null && !(i.Parent?.IsHidden ?? false)))
+            {
+                Size control = item.Control.AutoSize ? item.Control.PreferredSize : item.Control.Size;
+                int text = item.TextVisible && item.Text.Length > 0 ? GetTextSize(layout, item).Width + item.TextToControlDistance : 0;
+                Point location = GetLocationInLayout(item);
+                width = Math.Max(width, location.X + text + control.Width + item.Padding.Width + item.Spacing.Width);
+                height = Math.Max(height, location.Y + Math.Max(item.Size.Height, control.Height + item.Padding.Height + item.Spacing.Height));
+            }
+            return new Size(width, height);
+        }
+
+        private static Point GetLocationInLayout(BaseLayoutItem item)
+        {
+            Point location = item.Location;
+            for (LayoutControlGroup group = item.Parent; group != null && group.Parent != null; group = group.Parent)
+            {
+                location.Offset(group.Location);
+            }
+            return location;
+        }
+
+        /// <summary>A caption keeps its set width unless its text needs more.</summary>
+        private static Size GetTextSize(LayoutControl layout, LayoutControlItem item)
+        {
+            Size measured = TextRenderer.MeasureText(item.Text, layout.GetCaptionFont(item));
+            if (item.TextAlignMode == TextAlignModeItem.CustomSize && !item.TextSize.IsEmpty)
+            {
+                return item.TextSize;
+            }
+            if (item.TextAlignMode == TextAlignModeItem.UseParentOptions && !item.TextSize.IsEmpty)
+            {
+                return new Size(Math.Max(item.TextSize.Width, measured.Width), item.TextSize.Height);
+            }
+            return measured;
         }
 
         private void HideItem(BaseLayoutItem item)

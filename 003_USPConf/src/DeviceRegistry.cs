@@ -95,7 +95,8 @@ internal class DeviceRegistry {
             updateSemaphore.Wait();
             lock (seenDevices) {
                 foreach (var connectionType in GetConnectionTypes()) {
-                    if (!seenDevices.TryGetValue(connectionType, out var seen)) continue;
+                    // RS-485 devices leave by their own timeout (UpdateExpiringDevices), not here.
+                    if (connectionType == DeviceConnectionType.Rs485 || !seenDevices.TryGetValue(connectionType, out var seen)) continue;
                     var devices = devicesByType[connectionType];
                     lock (devices) {
                         // Disposes the devices of this type that were not recorded as seen during
@@ -141,6 +142,17 @@ internal class DeviceRegistry {
             }
             if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Custom)) {
                 AddDevices(DeviceConnectionType.Custom, devices?.Where(q => q.ConnectionType == DeviceConnectionType.Custom));
+            }
+            // The USB list is kept only by the USB scan, so a search over the COM port or the server
+            // (Any) leaves the USB devices as they are.
+            if (connectionType == DeviceConnectionType.None || connectionType == DeviceConnectionType.Usb) {
+                AddDevices(DeviceConnectionType.Usb, devices?.Where(q => q.ConnectionType == DeviceConnectionType.Usb));
+            }
+            if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Bluetooth)) {
+                AddDevices(DeviceConnectionType.Bluetooth, devices?.Where(q => q.ConnectionType == DeviceConnectionType.Bluetooth));
+            }
+            if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Internet)) {
+                AddDevices(DeviceConnectionType.Internet, devices?.Where(q => q.ConnectionType == DeviceConnectionType.Internet));
             }
             if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Rs485)) {
                 UpdateExpiringDevices(devices?.Where(q => q.ConnectionType == DeviceConnectionType.Rs485));
@@ -221,9 +233,9 @@ internal class DeviceRegistry {
                         lastSeen.Add(name, now);
                     }
 
-                    if (!expiringDevices.ContainsKey(name)) {
-                        expiringDevices.Add(name, device);
-                    }
+                    // The device found now replaces the stored one, which may answer at an address
+                    // or speed the sensor has left.
+                    expiringDevices[name] = device;
                 }
             }
 
@@ -289,9 +301,9 @@ internal class DeviceRegistry {
 
                     typeDevices.Clear();
                 }
-            }
 
-            seenDevices.Clear();
+                seenDevices.Remove(connectionType);
+            }
         }
         else {
             foreach (var typeDevices in devicesByType.Values) {

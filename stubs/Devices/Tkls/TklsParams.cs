@@ -257,7 +257,7 @@ namespace Devices.Tkls
         [Description("PIN-код Bluetooth")]
         public string BluetoothPin { get => Get<string>(TklsParamCode.RADIO_PASSWORD); set => Set(TklsParamCode.RADIO_PASSWORD, value); }
 
-        public BluetoothInfo BluetoothInfo { get => Get<BluetoothInfo>(TklsParamCode.RADIO); set => Set(TklsParamCode.RADIO, value); }
+        public BluetoothInfo BluetoothInfo { get => Get<BluetoothInfo>(TklsParamCode.RADIO) ?? new BluetoothInfo(); set => Set(TklsParamCode.RADIO, value); }
 
         public bool BluetoothPower { get => Get<bool>(TklsParamCode.BluetoothPower); set => Set(TklsParamCode.BluetoothPower, value); }
 

@@ -269,6 +269,10 @@ partial class DeviceListControl : XtraUserControl {
     }
 
     private void listBoxControl_Devices_KeyDown(object? sender, System.Windows.Forms.KeyEventArgs e) {
+        // Enter opens the selected device in a separate window.
+        if (e.KeyCode == System.Windows.Forms.Keys.Enter) {
+            OnConnectionChanged();
+        }
     }
 
     protected virtual void OnConnectionChanged() {

@@ -196,7 +196,20 @@ namespace USPConf.Controls
           lookUpEditProtocol.ItemIndex = 0;
         }
       }
+      // Subscribed only after the saved state is applied, so loading raises no change. Without the
+      // Apply button a change is applied at once unless SuppressChanges is set.
+      lookUpEditPort.EditValueChanged += lookUpEdit_EditValueChanged;
+      lookUpEditConnectionSpeed.EditValueChanged += lookUpEdit_EditValueChanged;
+      lookUpEditProtocol.EditValueChanged += lookUpEdit_EditValueChanged;
       OnXtraSizeChanged();
+    }
+
+    private void lookUpEdit_EditValueChanged(object sender, EventArgs e)
+    {
+      if (!SuppressChanges && !ApplyVisible)
+      {
+        OnSettingsChanged();
+      }
     }
 
     public void RefreshPorts()

@@ -142,6 +142,9 @@ internal class DeviceRegistry {
             if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Custom)) {
                 AddDevices(DeviceConnectionType.Custom, devices?.Where(q => q.ConnectionType == DeviceConnectionType.Custom));
             }
+            if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Internet)) {
+                AddDevices(DeviceConnectionType.Internet, devices?.Where(q => q.ConnectionType == DeviceConnectionType.Internet));
+            }
             if (connectionType == DeviceConnectionType.None || connectionType.HasFlag(DeviceConnectionType.Rs485)) {
                 UpdateExpiringDevices(devices?.Where(q => q.ConnectionType == DeviceConnectionType.Rs485));
             }

@@ -29,6 +29,7 @@ namespace DevExpress.XtraEditors
             SetProperties(CreateRepositoryItem());
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor, true);
             Size = DefaultEditorSize;
+            DataBindings.CollectionChanged += OnDataBindingsChanged;
         }
 
         public event EventHandler EditValueChanged;
@@ -229,6 +230,42 @@ namespace DevExpress.XtraEditors
                 text = e.DisplayText;
             }
             return text ?? string.Empty;
+        }
+
+        /// <summary>
+        /// A bound source that tells of its changes (INotifyPropertyChanged) is shown again when
+        /// the bound property changes, as WinForms does on Windows (Mono's binding does not).
+        /// </summary>
+        private void OnDataBindingsChanged(object sender, CollectionChangeEventArgs e)
+        {
+            if (e.Action != CollectionChangeAction.Add || !(e.Element is Binding binding) || !(binding.DataSource is INotifyPropertyChanged source))
+            {
+                return;
+            }
+            if (!binding.FormattingEnabled)
+            {
+                // Without formatting WinForms hands a null back as null, not DBNull.
+                binding.DataSourceNullValue = null;
+            }
+            source.PropertyChanged += (s, args) =>
+            {
+                if (IsDisposed || binding.Control != this || (!string.IsNullOrEmpty(args.PropertyName) && args.PropertyName != binding.BindingMemberInfo.BindingField))
+                {
+                    return;
+                }
+                Action show = () =>
+                {
+                    // The value is copied as it is: Mono's binding would turn a null into DBNull.
+                    object value = TypeDescriptor.GetProperties(source)[binding.BindingMemberInfo.BindingField]?.GetValue(source);
+                    TypeDescriptor.GetProperties(this)[binding.PropertyName]?.SetValue(this, value);
+                };
+                if (InvokeRequired)
+                {
+                    BeginInvoke(show);
+                    return;
+                }
+                show();
+            };
         }
 
         /// <summary>Hosts a child control that fills the editor and passes its focus and keys on.</summary>

@@ -368,6 +368,14 @@ namespace DevExpress.XtraEditors
     /// <summary>A combo box editor: the items are Properties.Items; the edit value is the chosen item.</summary>
     public class ComboBoxEdit : PopupBaseEdit
     {
+        private bool typing;
+
+        public ComboBoxEdit()
+        {
+            ComboBox.TextChanged += OnComboTextChanged;
+            ApplyTextEditStyle();
+        }
+
         public event EventHandler SelectedIndexChanged;
 
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
@@ -414,6 +422,57 @@ namespace DevExpress.XtraEditors
         {
             int index = Properties.Items.IndexOf(value);
             return index >= 0 ? Properties.GetItemDisplayText(index, value) : base.GetDisplayText(value);
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            ApplyTextEditStyle();
+            base.OnPropertiesChanged();
+        }
+
+        /// <summary>A value that is no item is shown as typed text (TextEditStyle Standard).</summary>
+        protected override void UpdateDisplay()
+        {
+            base.UpdateDisplay();
+            if (ComboBox != null && !typing && ComboBox.DropDownStyle == ComboBoxStyle.DropDown && GetValueIndex() < 0)
+            {
+                typing = true;
+                try
+                {
+                    ComboBox.Text = EditValue?.ToString() ?? string.Empty;
+                }
+                finally
+                {
+                    typing = false;
+                }
+            }
+        }
+
+        /// <summary>With TextEditStyle Standard the text can be typed as well as chosen.</summary>
+        private void ApplyTextEditStyle()
+        {
+            ComboBoxStyle style = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            if (ComboBox != null && ComboBox.DropDownStyle != style)
+            {
+                ComboBox.DropDownStyle = style;
+            }
+        }
+
+        private void OnComboTextChanged(object sender, EventArgs e)
+        {
+            if (typing || ComboBox.DropDownStyle != ComboBoxStyle.DropDown || ComboBox.SelectedIndex >= 0)
+            {
+                return;
+            }
+            typing = true;
+            try
+            {
+                SetEditValue(ComboBox.Text, true);
+            }
+            finally
+            {
+                typing = false;
+            }
         }
     }
 

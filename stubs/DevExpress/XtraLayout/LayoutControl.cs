@@ -343,7 +343,7 @@ namespace DevExpress.XtraLayout
                 {
                     width = Math.Max(Math.Min(10, width), width + deltaX);
                 }
-                if (item.Location.Y + item.Size.Height >= designed.Bottom - 1 && CanGrowVertically(item))
+                if (item.Location.Y + item.Size.Height >= designed.Bottom - 1 && (CanGrowVertically(item) || deltaY < 0))
                 {
                     height = Math.Max(Math.Min(10, height), height + deltaY);
                 }
@@ -428,7 +428,7 @@ namespace DevExpress.XtraLayout
             }
         }
 
-        /// <summary>Whether extra height goes to the item: not to single-line editors, buttons and labels.</summary>
+        /// <summary>Whether extra height goes to the item: not to single-line editors, buttons and labels (all of them give up height).</summary>
         private static bool CanGrowVertically(BaseLayoutItem item)
         {
             if (!(item is LayoutControlItem controlItem) || controlItem.Control == null || item is EmptySpaceItem)

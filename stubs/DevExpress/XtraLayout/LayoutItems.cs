@@ -174,7 +174,15 @@ namespace DevExpress.XtraLayout
         public Size TextSize
         {
             get => textSize;
-            set { textSize = value; OnItemChanged(); }
+            set
+            {
+                if (textSize == value)
+                {
+                    return;
+                }
+                textSize = value;
+                OnItemChanged();
+            }
         }
 
         public LayoutVisibility Visibility
@@ -449,6 +457,12 @@ namespace DevExpress.XtraLayout
                 {
                     int textWidth = TextVisible && Text.Length > 0 && TextLocation != Locations.Top ? TextSize.Width + TextToControlDistance : 0;
                     return new Size(Math.Max(min.Width, resizable.MinSize.Width + Padding.Width + textWidth), Math.Max(min.Height, resizable.MinSize.Height + Padding.Height));
+                }
+                if (control is ButtonBase button && button.Text.Length > 0)
+                {
+                    // A button keeps room for its caption.
+                    Size caption = TextRenderer.MeasureText(button.Text, button.Font);
+                    return new Size(Math.Max(min.Width, caption.Width + 16 + Padding.Width), Math.Max(min.Height, caption.Height + 8 + Padding.Height));
                 }
                 return min;
             }
@@ -749,7 +763,12 @@ namespace DevExpress.XtraLayout
             if (groupBordersVisible)
             {
                 int top = TextVisible ? 26 : 9;
-                return new System.Windows.Forms.Padding(9 + padding.Left, top + padding.Top, 9 + padding.Right, 9 + padding.Bottom);
+                if (padding.Horizontal > 0 || padding.Vertical > 0)
+                {
+                    // A padding given in the designer replaces the default indent; the border takes a pixel.
+                    return new System.Windows.Forms.Padding(1 + padding.Left, top - 8 + padding.Top, 1 + padding.Right, 1 + padding.Bottom);
+                }
+                return new System.Windows.Forms.Padding(9, top, 9, 9);
             }
             return padding;
         }

@@ -238,14 +238,26 @@ namespace DevExpress.XtraEditors
         /// </summary>
         private void OnDataBindingsChanged(object sender, CollectionChangeEventArgs e)
         {
-            if (e.Action != CollectionChangeAction.Add || !(e.Element is Binding binding) || !(binding.DataSource is INotifyPropertyChanged source))
+            if (e.Action != CollectionChangeAction.Add || !(e.Element is Binding binding))
             {
                 return;
             }
             if (!binding.FormattingEnabled)
             {
-                // Without formatting WinForms hands a null back as null, not DBNull.
+                // Without formatting WinForms hands a null back as null (a value type gets its
+                // default), not DBNull.
                 binding.DataSourceNullValue = null;
+                binding.Parse += (s, args) =>
+                {
+                    if (args.Value == null && args.DesiredType != null && args.DesiredType.IsValueType && Nullable.GetUnderlyingType(args.DesiredType) == null)
+                    {
+                        args.Value = Activator.CreateInstance(args.DesiredType);
+                    }
+                };
+            }
+            if (!(binding.DataSource is INotifyPropertyChanged source))
+            {
+                return;
             }
             source.PropertyChanged += (s, args) =>
             {

@@ -255,6 +255,18 @@ namespace DevExpress.XtraEditors
                     }
                 };
             }
+            if (binding.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged && binding.PropertyName != nameof(EditValue) && GetType().GetEvent(binding.PropertyName + "Changed") == null)
+            {
+                // A property without its own change event (a spin editor's Value) is written back
+                // when the edit value changes.
+                EditValueChanged += (s, args) =>
+                {
+                    if (binding.Control == this)
+                    {
+                        binding.WriteValue();
+                    }
+                };
+            }
             if (!(binding.DataSource is INotifyPropertyChanged source))
             {
                 return;
@@ -267,9 +279,13 @@ namespace DevExpress.XtraEditors
                 }
                 Action show = () =>
                 {
-                    // The value is copied as it is: Mono's binding would turn a null into DBNull.
-                    object value = TypeDescriptor.GetProperties(source)[binding.BindingMemberInfo.BindingField]?.GetValue(source);
-                    TypeDescriptor.GetProperties(this)[binding.PropertyName]?.SetValue(this, value);
+                    // Mono's binding turns a null into DBNull, so a null is shown as it is.
+                    if (TypeDescriptor.GetProperties(source)[binding.BindingMemberInfo.BindingField]?.GetValue(source) == null)
+                    {
+                        TypeDescriptor.GetProperties(this)[binding.PropertyName]?.SetValue(this, null);
+                        return;
+                    }
+                    binding.ReadValue();
                 };
                 if (InvokeRequired)
                 {

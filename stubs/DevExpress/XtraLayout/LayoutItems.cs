@@ -323,6 +323,11 @@ namespace DevExpress.XtraLayout
                 default:
                 {
                     int width = size.Width > 0 ? Math.Min(size.Width, Math.Max(10, anchor.Width - 10)) : Math.Min(preferred.Width, Math.Max(10, anchor.Width / 2));
+                    if (this is LayoutControlItem controlItem && controlItem.Control is XtraEditors.CheckEdit check && check.AutoSizeInLayoutControl)
+                    {
+                        // A self-sizing check box takes only its own width beside the target.
+                        width = Math.Min(check.CalcBestSize().Width + Padding.Width, Math.Max(10, anchor.Width / 2));
+                    }
                     int height = Math.Max(anchor.Height, 10);
                     if (target != null)
                     {

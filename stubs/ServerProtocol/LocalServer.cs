@@ -23,6 +23,7 @@ namespace ServerProtocol
         internal const string ServerFileName = "server.json";
         internal const string SensorsFileName = "sensors.json";
         internal const string SensorsVariable = "USPCONF_SENSORS";
+        internal const string QueriesFileName = "server-queries.json";
 
         /// <summary>A deferred command waits in the queue this long...</summary>
         internal static readonly TimeSpan WaitingTime = TimeSpan.FromSeconds(2);
@@ -35,8 +36,8 @@ namespace ServerProtocol
             RegexOptions.IgnoreCase);
 
         private static readonly object QueriesLock = new object();
-        private static readonly Dictionary<int, DeferredQuery> Queries = new Dictionary<int, DeferredQuery>();
         private static int _lastQueryId;
+        private static readonly Dictionary<int, DeferredQuery> Queries = LoadQueries();
 
         internal static bool IsLocalHost(string host)
         {
@@ -191,8 +192,8 @@ namespace ServerProtocol
         }
 
         /// <summary>
-        /// Queues the commands for the device under a new query id. The queue lives as long as
-        /// the process, so it outlasts a sign-out and a new sign-in.
+        /// Queues the commands for the device under a new query id. The queue is kept in
+        /// server-queries.json beside the server, so it outlasts a sign-out and the program.
         /// </summary>
         internal static int AddQuery(int serialNumber, string[] commands)
         {
@@ -206,6 +207,7 @@ namespace ServerProtocol
                     Commands = commands.ToArray()
                 };
                 Queries.Add(query.Id, query);
+                SaveQueries();
                 return query.Id;
             }
         }
@@ -241,6 +243,7 @@ namespace ServerProtocol
                         query.Replies = query.Commands.Select(c => ExecuteCommand(query.SerialNumber, c)).ToArray();
                         query.ReplyDateTime = query.Created + CompletionTime;
                         query.Answered = true;
+                        SaveQueries();
                     }
                 }
 
@@ -276,6 +279,7 @@ namespace ServerProtocol
                 if (Queries.TryGetValue(queryId, out var query) && query.SerialNumber == serialNumber)
                 {
                     Queries.Remove(queryId);
+                    SaveQueries();
                 }
             }
         }
@@ -386,6 +390,21 @@ namespace ServerProtocol
         }
 
         #endregion
+
+        private static Dictionary<int, DeferredQuery> LoadQueries()
+        {
+            var path = Path.Combine(GetDirectory(), QueriesFileName);
+            var queries = File.Exists(path)
+                ? JsonConvert.DeserializeObject<List<DeferredQuery>>(File.ReadAllText(path)) ?? new List<DeferredQuery>()
+                : new List<DeferredQuery>();
+            _lastQueryId = queries.Select(q => q.Id).DefaultIfEmpty(0).Max();
+            return queries.ToDictionary(q => q.Id);
+        }
+
+        private static void SaveQueries()
+        {
+            File.WriteAllText(Path.Combine(GetDirectory(), QueriesFileName), JsonConvert.SerializeObject(Queries.Values.ToList(), Formatting.Indented));
+        }
 
         private static string GetDirectory()
         {

@@ -130,8 +130,8 @@ namespace Devices.Tkls
         }
 
         /// <summary>
-        /// The parameters the sensor answered (empty when it answered none); throws
-        /// IncorrectPasswordException when it refused the password.
+        /// The parameters the sensor answered; empty when it answered none or refused the
+        /// password (the program reads empty parameters as a wrong password).
         /// </summary>
         public Task<TklsParams> SetParamsAsync(string password, TklsParams tklsParams)
         {
@@ -140,7 +140,7 @@ namespace Devices.Tkls
                 var answer = JObject.Parse(Encoding.UTF8.GetString(reply));
                 var result = (string)answer["Result"];
                 if (result == "IncorrectPassword")
-                    throw new IncorrectPasswordException();
+                    return Task.FromResult(new TklsParams());
                 if (result != "Ok")
                     throw new CheckResponseException();
                 var block = answer["Params"] as JObject;

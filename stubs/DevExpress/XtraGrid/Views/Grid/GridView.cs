@@ -559,7 +559,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (properties == null || string.IsNullOrEmpty(column.FieldName))
                 return null;
-            return properties.Find(column.FieldName, false);
+            var property = properties.Find(column.FieldName, false);
+            if (property == null && list != null && list.Count > 0 && list[0] != null)
+            {
+                // A list whose indexer is untyped shows the properties of its rows once it has one.
+                properties = TypeDescriptor.GetProperties(list[0]);
+                property = properties.Find(column.FieldName, false);
+            }
+            return property;
         }
 
         private bool IsUnbound(GridColumn column)

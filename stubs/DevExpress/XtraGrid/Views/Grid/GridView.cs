@@ -1162,7 +1162,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var args = new CancelEventArgs();
                 ShowingEditor?.Invoke(this, args);
                 if (!args.Cancel)
+                {
+                    buttons.RaiseButtonPressed(this, new ButtonPressedEventArgs(buttons.Buttons[0]));
                     buttons.RaiseButtonClick(this, new ButtonPressedEventArgs(buttons.Buttons[0]));
+                }
                 return;
             }
             if (clickOnCurrentCell)

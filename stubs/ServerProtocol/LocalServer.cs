@@ -14,7 +14,7 @@ namespace ServerProtocol
 {
     /// <summary>
     /// The server behind the client classes. It runs in this process and answers only for a host
-    /// on this machine. Accounts and their devices come from server.json beside the assembly; the
+    /// on this machine. Accounts and their devices come from server.json in the program's folder; the
     /// sensors it relays to (their passwords) from sensors.json beside it, or the file named by
     /// the environment variable USPCONF_SENSORS.
     /// </summary>
@@ -406,12 +406,13 @@ namespace ServerProtocol
             File.WriteAllText(Path.Combine(GetDirectory(), QueriesFileName), JsonConvert.SerializeObject(Queries.Values.ToList(), Formatting.Indented));
         }
 
+        /// <summary>
+        /// The program's folder (server.json is copied there); the assembly itself may run from a
+        /// shadow copy.
+        /// </summary>
         private static string GetDirectory()
         {
-            var location = typeof(LocalServer).Assembly.Location;
-            return string.IsNullOrEmpty(location)
-                ? AppDomain.CurrentDomain.BaseDirectory
-                : Path.GetDirectoryName(location);
+            return AppDomain.CurrentDomain.BaseDirectory;
         }
 
         private static JObject ReadJson(string fileName)

@@ -29,6 +29,7 @@ namespace DevExpress.XtraEditors
             SetProperties(CreateRepositoryItem());
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor, true);
             Size = DefaultEditorSize;
+            DataBindings.CollectionChanged += OnDataBindingsChanged;
         }
 
         public event EventHandler EditValueChanged;
@@ -229,6 +230,70 @@ namespace DevExpress.XtraEditors
                 text = e.DisplayText;
             }
             return text ?? string.Empty;
+        }
+
+        /// <summary>
+        /// A bound source that tells of its changes (INotifyPropertyChanged) is shown again when
+        /// the bound property changes, as WinForms does on Windows (Mono's binding does not).
+        /// </summary>
+        private void OnDataBindingsChanged(object sender, CollectionChangeEventArgs e)
+        {
+            if (e.Action != CollectionChangeAction.Add || !(e.Element is Binding binding))
+            {
+                return;
+            }
+            if (!binding.FormattingEnabled)
+            {
+                // Without formatting WinForms hands a null back as null (a value type gets its
+                // default), not DBNull.
+                binding.DataSourceNullValue = null;
+                binding.Parse += (s, args) =>
+                {
+                    if (args.Value == null && args.DesiredType != null && args.DesiredType.IsValueType && Nullable.GetUnderlyingType(args.DesiredType) == null)
+                    {
+                        args.Value = Activator.CreateInstance(args.DesiredType);
+                    }
+                };
+            }
+            if (binding.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged && binding.PropertyName != nameof(EditValue) && GetType().GetEvent(binding.PropertyName + "Changed") == null)
+            {
+                // A property without its own change event (a spin editor's Value) is written back
+                // when the edit value changes.
+                EditValueChanged += (s, args) =>
+                {
+                    if (binding.Control == this)
+                    {
+                        binding.WriteValue();
+                    }
+                };
+            }
+            if (!(binding.DataSource is INotifyPropertyChanged source))
+            {
+                return;
+            }
+            source.PropertyChanged += (s, args) =>
+            {
+                if (IsDisposed || binding.Control != this || (!string.IsNullOrEmpty(args.PropertyName) && args.PropertyName != binding.BindingMemberInfo.BindingField))
+                {
+                    return;
+                }
+                Action show = () =>
+                {
+                    // Mono's binding turns a null into DBNull, so a null is shown as it is.
+                    if (TypeDescriptor.GetProperties(source)[binding.BindingMemberInfo.BindingField]?.GetValue(source) == null)
+                    {
+                        TypeDescriptor.GetProperties(this)[binding.PropertyName]?.SetValue(this, null);
+                        return;
+                    }
+                    binding.ReadValue();
+                };
+                if (InvokeRequired)
+                {
+                    BeginInvoke(show);
+                    return;
+                }
+                show();
+            };
         }
 
         /// <summary>Hosts a child control that fills the editor and passes its focus and keys on.</summary>

@@ -315,6 +315,11 @@ namespace DevExpress.XtraLayout
                 default:
                 {
                     int width = size.Width > 0 ? Math.Min(size.Width, Math.Max(10, anchor.Width - 10)) : Math.Min(preferred.Width, Math.Max(10, anchor.Width / 2));
+                    if (this is LayoutControlItem controlItem && controlItem.Control is XtraEditors.CheckEdit check && check.AutoSizeInLayoutControl)
+                    {
+                        // A self-sizing check box takes only its own width beside the target.
+                        width = Math.Min(check.CalcBestSize().Width + Padding.Width, Math.Max(10, anchor.Width / 2));
+                    }
                     int height = Math.Max(anchor.Height, 10);
                     if (target != null)
                     {
@@ -449,6 +454,12 @@ namespace DevExpress.XtraLayout
                 {
                     int textWidth = TextVisible && Text.Length > 0 && TextLocation != Locations.Top ? TextSize.Width + TextToControlDistance : 0;
                     return new Size(Math.Max(min.Width, resizable.MinSize.Width + Padding.Width + textWidth), Math.Max(min.Height, resizable.MinSize.Height + Padding.Height));
+                }
+                if (control is ButtonBase button && button.Text.Length > 0)
+                {
+                    // A button keeps room for its caption.
+                    Size caption = TextRenderer.MeasureText(button.Text, button.Font);
+                    return new Size(Math.Max(min.Width, caption.Width + 16 + Padding.Width), Math.Max(min.Height, caption.Height + 8 + Padding.Height));
                 }
                 return min;
             }

@@ -233,9 +233,9 @@ internal class DeviceRegistry {
                         lastSeen.Add(name, now);
                     }
 
-                    // The device found now replaces the stored one, which may answer at an address
-                    // or speed the sensor has left.
-                    expiringDevices[name] = device;
+                    if (!expiringDevices.ContainsKey(name)) {
+                        expiringDevices.Add(name, device);
+                    }
                 }
             }
 

@@ -1,8 +1,11 @@
 /// <summary>
-/// The output of a TKAM sensor an editor works on; First is the default value.
+/// Off is the default value of an unset pump state. The TKAM editors use it as the output they
+/// work on: First (the default) and Second.
 /// </summary>
 internal enum PumpState
 {
-    First,
-    Second
+    Off,
+    On,
+    First = Off,
+    Second = On
 }

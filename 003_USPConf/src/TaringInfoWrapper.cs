@@ -34,7 +34,7 @@ internal class TaringInfoWrapper : ITklsTaringSensor, IPasswordProtectedTkls, IC
 		{
 			return source.Enabled;
 		}
-		// Writes are ignored; the lock state always comes from the source.
+		// Writes are ignored; the enabled (polling) state always comes from the source.
 		set
 		{
 		}

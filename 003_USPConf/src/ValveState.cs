@@ -1,8 +1,11 @@
 /// <summary>
-/// The signal a TKAM output gives; Frequency is the default value.
+/// Closed is the default value of an unset valve state. The TKAM editors use it as the signal an
+/// output gives: Frequency (the default) and Analog.
 /// </summary>
 internal enum ValveState
 {
-    Frequency,
-    Analog
+    Closed,
+    Open,
+    Frequency = Closed,
+    Analog = Open
 }

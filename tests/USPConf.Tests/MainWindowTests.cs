@@ -213,14 +213,22 @@ public class MainWindowTests : IDisposable
     [Fact]
     public void PasswordStoreKeepsPasswordsInThePasswordFolder()
     {
+        var pathPassword = AppServices.ProgramSettings.pathPassword;
         AppServices.ProgramSettings.pathPassword = Path.Combine(_temp, "passwords");
-        var receiver = new WireTkarDeviceManager(AppServices.CreateLogger("Test")).GetDevices((IProgress<int>)null).Single();
+        try
+        {
+            var receiver = new WireTkarDeviceManager(AppServices.CreateLogger("Test")).GetDevices((IProgress<int>)null).Single();
 
-        Assert.Equal("testtest", new FallbackPasswordStore(_temp).GetPassword(receiver));
-        new FallbackPasswordStore(_temp).SavePassword(receiver, "tkar1234");
+            Assert.Equal("testtest", new FallbackPasswordStore(_temp).GetPassword(receiver));
+            new FallbackPasswordStore(_temp).SavePassword(receiver, "tkar1234");
 
-        Assert.Equal("tkar1234", File.ReadAllText(Path.Combine(_temp, "passwords", "13000001", "13000001pass.txt")));
-        Assert.Equal("tkar1234", new FallbackPasswordStore(_temp).GetPassword(receiver));
+            Assert.Equal("tkar1234", File.ReadAllText(Path.Combine(_temp, "passwords", "13000001", "13000001pass.txt")));
+            Assert.Equal("tkar1234", new FallbackPasswordStore(_temp).GetPassword(receiver));
+        }
+        finally
+        {
+            AppServices.ProgramSettings.pathPassword = pathPassword;
+        }
     }
 
     [Fact]
@@ -250,7 +258,7 @@ public class MainWindowTests : IDisposable
             Assert.Equal("Список датчиков обновляется", StatusText(form));
 
             online.PublishInfo(ControlMode.Error, "Ошибка связи", "Порт занят");
-            Pump(Task.Delay(200));
+            Pump(Task.Run(() => SpinWait.SpinUntil(() => answerer.Texts.Count > 0, 10000)));
             Assert.Equal("Ошибка связи", StatusText(form));
             Assert.Equal(new[] { "Порт занят" }, answerer.Texts);
         }

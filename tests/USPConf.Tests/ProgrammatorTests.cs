@@ -66,12 +66,21 @@ public class ProgrammatorTests
     }
 
     // Only the chosen speed is scanned: at 9600 none of the 19200 sensors answers.
-    [Theory]
-    [InlineData(19200, 3)]
-    [InlineData(9600, 0)]
-    public void ScanFindsSensorsAtChosenSpeedOnly(int speed, int count)
+    [Fact]
+    public void ScanFindsSensorsAtTheChosenSpeedOnly()
     {
-        Assert.Equal(count, FindOnWire(speed).Count());
+        using (var form = new Form())
+        {
+            var serial = new SerialPortSettingsControl();
+            form.Controls.Add(serial);
+            form.Show();
+            var speed = Field<DevExpress.XtraEditors.LookUpEdit>(serial, "lookUpEditConnectionSpeed");
+
+            speed.EditValue = 9600;
+            Assert.Empty(((IDeviceSession)serial).DeviceManager.GetDevices((IProgress<int>)null));
+            speed.EditValue = 19200;
+            Assert.Equal(4, ((IDeviceSession)serial).DeviceManager.GetDevices((IProgress<int>)null).Count());
+        }
     }
 
     // Job 10: selecting an entry builds its tabs by kind; Enter opens it in a separate window.

@@ -46,6 +46,8 @@ public class ServerTests
             var wired = ((IDeviceSession)session).DeviceManager.GetDevices(null).Single();
             Assert.Equal("TKLS-10054321", wired.Name);
             Assert.Equal(DeviceConnectionType.Internet, wired.ConnectionType);
+            serialNumbers.EditValue = 10054322;
+            Assert.Empty(((IDeviceSession)session).DeviceManager.GetDevices(null));
 
             ((IDeviceSession)session).IsBusy = true;
             serialNumbers.EditValue = 12000002;

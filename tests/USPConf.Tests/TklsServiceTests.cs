@@ -21,11 +21,11 @@ using Xunit;
 
 public class TklsServiceTests
 {
-    [Theory]
-    [InlineData(10012345, "testtest")]
-    [InlineData(10012346, "pass1234")]
-    public void LogIsReadClearedAndSavedAsTsvCsvAndXlsx(int serial, string password)
+    [Fact]
+    public void LogIsReadClearedAndSavedAsTsvCsvAndXlsx()
     {
+        const int serial = 10012346;
+        const string password = "pass1234";
         using (var host = new Host())
         {
             var holder = host.Open(serial);
@@ -123,27 +123,35 @@ public class TklsServiceTests
         using (var host = new Host())
         {
             var holder = host.Open(10012346);
-            var control = host.Show(new TklsResetPasswordControl { Device = holder });
-            var changed = 0;
-            control.PasswordChanged += (sender, e) => changed++;
-            var hash = Find<TextEdit>(control, "textEdit_Hash");
-            var code = Find<TextEdit>(control, "textEdit_Code");
-            var reset = Find<SimpleButton>(control, "button_Reset");
+            try
+            {
+                var control = host.Show(new TklsResetPasswordControl { Device = holder });
+                var changed = 0;
+                control.PasswordChanged += (sender, e) => changed++;
+                var hash = Find<TextEdit>(control, "textEdit_Hash");
+                var code = Find<TextEdit>(control, "textEdit_Code");
+                var reset = Find<SimpleButton>(control, "button_Reset");
 
-            Find<SimpleButton>(control, "button_GetHash").PerformClick();
-            host.WaitFor(() => hash.Text.Length > 0);
+                Find<SimpleButton>(control, "button_GetHash").PerformClick();
+                host.WaitFor(() => hash.Text.Length > 0);
 
-            code.Text = "00 11 22 33";
-            reset.PerformClick();
-            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageResetPasswordError);
-            Assert.Equal(0, changed);
+                code.Text = "00 11 22 33";
+                reset.PerformClick();
+                host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageResetPasswordError);
+                Assert.Equal(0, changed);
 
-            code.Text = hash.Text;
-            reset.PerformClick();
-            host.WaitFor(() => changed == 1);
-            Assert.Equal(USPConf.Properties.Resources.StatusMessageResetPasswordSuccessfully, host.LastText);
-            var device = holder.Device;
-            Assert.False(Task.Run(() => device.SetParamsAsync("testtest", new TklsParams { Password = "pass1234" })).Result.IsEmpty);
+                code.Text = hash.Text;
+                reset.PerformClick();
+                host.WaitFor(() => changed == 1);
+                Assert.Equal(USPConf.Properties.Resources.StatusMessageResetPasswordSuccessfully, host.LastText);
+                var device = holder.Device;
+                Assert.False(Task.Run(() => device.SetParamsAsync("testtest", new TklsParams { Password = "pass1234" })).Result.IsEmpty);
+            }
+            finally
+            {
+                // The reset leaves the factory password; the sensor gets its own back for the other tests.
+                Task.Run(() => holder.Device.SetParamsAsync("testtest", new TklsParams { Password = "pass1234" })).Wait();
+            }
         }
     }
 

@@ -209,7 +209,7 @@ namespace Devices.Tkls.Rs485
     {
         public static IEnumerable<SimSensor> Sensors(ServerDeviceManager server, int serialNumber, int speed) =>
             SensorStore.OnConnection("server")
-                .Where(s => server.SerialNumbers.Contains(s.Serial) && s.Serial == serialNumber && (speed <= 0 || s.Speed == speed));
+                .Where(s => server.IsAllowed(s.Serial) && s.Serial == serialNumber && (speed <= 0 || s.Speed == speed));
 
         public static IEnumerable<IDevice> Scan(ILogger logger, ServerDeviceManager server, int serialNumber, int speed, IList<byte> addresses, Func<SimSensor, bool> filter, IProgress<int> progress)
         {

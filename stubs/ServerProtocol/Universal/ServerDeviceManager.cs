@@ -12,15 +12,10 @@ namespace ServerProtocol.Universal
     {
         private readonly HashSet<int> _allowedSerialNumbers;
 
-        /// <summary>Serial numbers of the account's devices that the server relays to.</summary>
+        /// <summary>Serial numbers of the account's devices.</summary>
         public IReadOnlyList<int> SerialNumbers { get; }
 
-        public ServerDeviceManager(IReadOnlyList<int> serialNumbers)
-            : this(serialNumbers, serialNumbers)
-        {
-        }
-
-        /// <param name="allowedSerialNumbers">The devices whose billing state is Allow: only they take commands.</param>
+        /// <param name="allowedSerialNumbers">The devices whose billing state is Allow: only they are relayed to and take commands.</param>
         internal ServerDeviceManager(IReadOnlyList<int> serialNumbers, IEnumerable<int> allowedSerialNumbers)
         {
             SerialNumbers = serialNumbers;
@@ -73,6 +68,12 @@ namespace ServerProtocol.Universal
             }
 
             return new DeviceAccessResponse(access);
+        }
+
+        /// <summary>Whether the server relays to the device: it is the account's and its billing allows it.</summary>
+        public bool IsAllowed(int serialNumber)
+        {
+            return CheckAccess(serialNumber) == DeviceAccessResult.Success;
         }
 
         private DeviceAccessResult CheckAccess(int serialNumber)

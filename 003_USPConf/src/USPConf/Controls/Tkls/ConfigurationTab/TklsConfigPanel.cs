@@ -226,7 +226,7 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
             await ControlDialogs.RunWithWaitCursorAsync(this, async () =>
             {
                 this.PublishText(Resources.StatusMessageConfigReading);
-                // The parameter-set name is taken from the device once, before the overlay is
+                // The stored password is taken for the device once, before the overlay is
                 // shown, and passed to the read.
                 string paramsName = AppServices.PasswordStore.GetPassword(device);
                 TklsParams prms;

@@ -181,7 +181,7 @@ namespace USPConf.Controls.Tkls.Service
             }
             else if (parameter == AutoManualTaringParameter.FrequencyVoltage)
             {
-                // With taring active the reading is a voltage, shown with two decimals, for
+                // An analog sensor reads a voltage, shown with two decimals, for
                 // example 3.456 becomes "3.46 V"; otherwise it is a whole-number frequency.
                 format = this.tkfupdatableTaringInfo.IsAnalog ? tkfvoltageLabelFormat : tkffrequencyLabelFormat;
             }

@@ -309,7 +309,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
 		private void UpdateEntry(TaringEntry entry)
 		{
 			entry.LevelInfoControl.OnParentVisibleChanged(ParentVisible);
-			// Sensors stay locked while automatic stepping is on or while the parent page is
+			// Sensors poll while automatic stepping is on or while the parent page is
 			// visible.
 			entry.TaringInfo.Enabled = Settings.AutoStep || ParentVisible;
 		}

@@ -436,7 +436,7 @@ namespace USPConf
 			switch (m.WParam.ToInt32())
 			{
 				case DBT_DEVNODES_CHANGED:
-					_selectDeviceOnlineModeControl?.RefreshDeviceSearch();
+					_selectDeviceOnlineModeControl?.OnSearchCOMDevicesTask();
 					break;
 			}
 		}

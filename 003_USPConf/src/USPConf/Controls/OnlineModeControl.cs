@@ -244,6 +244,17 @@ internal class OnlineModeControl : ControlBase
 
     private void SearchDevicesTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
     {
+        RefreshDeviceSearch();
+    }
+
+    /// <summary>
+    /// A device was plugged in or removed: the ports and the USB list are searched again once the
+    /// burst of such notices has settled.
+    /// </summary>
+    public void OnSearchCOMDevicesTask()
+    {
+        _searchDevicesTimer.Stop();
+        _searchDevicesTimer.Start();
     }
 
     #endregion

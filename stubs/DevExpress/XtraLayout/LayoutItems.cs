@@ -174,7 +174,15 @@ namespace DevExpress.XtraLayout
         public Size TextSize
         {
             get => textSize;
-            set { textSize = value; OnItemChanged(); }
+            set
+            {
+                if (textSize == value)
+                {
+                    return;
+                }
+                textSize = value;
+                OnItemChanged();
+            }
         }
 
         public LayoutVisibility Visibility

@@ -748,7 +748,12 @@ namespace DevExpress.XtraLayout
             if (groupBordersVisible)
             {
                 int top = TextVisible ? 25 : 6;
-                return new System.Windows.Forms.Padding(6 + padding.Left, top + padding.Top, 6 + padding.Right, 6 + padding.Bottom);
+                if (padding.Horizontal > 0 || padding.Vertical > 0)
+                {
+                    // A padding given in the designer replaces the default indent; the border takes a pixel.
+                    return new System.Windows.Forms.Padding(1 + padding.Left, top - 5 + padding.Top, 1 + padding.Right, 1 + padding.Bottom);
+                }
+                return new System.Windows.Forms.Padding(6, top, 6, 6);
             }
             return padding;
         }

@@ -366,7 +366,9 @@ namespace DevExpress.XtraLayout
                 {
                     return new AxisInfo { Min = Math.Min(designed, edit.CalcBestSize().Height + padding + caption), Flex = Flex.Fixed };
                 }
-                return new AxisInfo { Min = Math.Min(designed, control.Font.Height + 8 + padding + caption), Flex = Flex.Weak };
+                // A button shows its caption only when it is at least the text's height and 8 more tall.
+                int line = control is ButtonBase ? TextRenderer.MeasureText(control.Text.Length > 0 ? control.Text : "W", control.Font).Height : control.Font.Height;
+                return new AxisInfo { Min = Math.Min(designed, line + 8 + padding + caption), Flex = Flex.Weak };
             }
             LayoutControl inner = control.Controls.OfType<LayoutControl>().FirstOrDefault(c => c.Dock == DockStyle.Fill);
             if (inner?.Root != null)

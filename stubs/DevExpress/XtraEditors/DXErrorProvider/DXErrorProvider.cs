@@ -132,7 +132,18 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             else
             {
                 errors[control] = new ErrorInfo(errorText, errorType);
+                if (control is BaseEdit)
+                {
+                    // The icon sits inside the editor's right end, left of its buttons, not beside it.
+                    int buttons = control.Controls.OfType<ComboBox>().Any() ? SystemInformation.VerticalScrollBarWidth : control.Controls.Cast<Control>().Where(c => c.Dock == DockStyle.Right).Sum(c => c.Width);
+                    SetIconPadding(control, -(Icon.Width + 3 + buttons));
+                }
                 base.SetError(control, errorText);
+                if (control is BaseEdit)
+                {
+                    // Below its siblings the editor leaves the icon on top of it.
+                    control.SendToBack();
+                }
             }
             if (control is BaseEdit edit)
             {

@@ -1,6 +1,7 @@
 // Stands in for the DevExpress WinForms suite: input masks and the text box editors type into.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -213,6 +214,32 @@ namespace DevExpress.XtraEditors.Mask
         public TextBoxMaskBox()
         {
             BorderStyle = BorderStyle.None;
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            Invalidate();
+        }
+
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+            Invalidate();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            // The editor's NullValuePrompt is shown in grey over an empty box without focus.
+            const int WM_PAINT = 0x000F;
+            if (m.Msg == WM_PAINT && TextLength == 0 && !Focused && Parent is TextEdit edit && !string.IsNullOrEmpty(edit.Properties.NullValuePrompt))
+            {
+                using (Graphics graphics = CreateGraphics())
+                {
+                    TextRenderer.DrawText(graphics, edit.Properties.NullValuePrompt, Font, ClientRectangle, SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.NoPadding | TextFormatFlags.EndEllipsis);
+                }
+            }
         }
     }
 }

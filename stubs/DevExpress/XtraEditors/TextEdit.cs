@@ -205,6 +205,16 @@ namespace DevExpress.XtraEditors
             ApplyProperties();
         }
 
+        /// <summary>The text box and buttons are docked within the padding, inside the border.</summary>
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                Rectangle client = ClientRectangle;
+                return new Rectangle(client.X + Padding.Left, client.Y + Padding.Top, Math.Max(0, client.Width - Padding.Horizontal), Math.Max(0, client.Height - Padding.Vertical));
+            }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

@@ -151,17 +151,49 @@ namespace DevExpress.XtraEditors
                 }
             }
             CustomizeItem?.Invoke(this, new CustomizeTemplatedItemEventArgs(index, item, templated));
-            int[] columns = Split(bounds.Width, template.Columns.Select(c => c.Length.Value).ToArray());
-            int[] rows = Split(bounds.Height, template.Rows.Select(r => r.Length.Value).ToArray());
-            foreach (TemplatedItemElement element in templated.Elements)
+            int[] columns = Split(bounds.Width, template.Columns.Select(c => c.Length).ToArray());
+            int[] rows = Split(bounds.Height, template.Rows.Select(r => r.Length).ToArray());
+            Rectangle[] placed = new Rectangle[templated.Elements.Count];
+            int[] placedRows = new int[templated.Elements.Count];
+            for (int i = 0; i < templated.Elements.Count; i++)
             {
+                TemplatedItemElement element = templated.Elements[i];
+                int column = Math.Min(Math.Max(0, element.ColumnIndex), columns.Length - 1);
+                int row = Math.Min(Math.Max(0, element.RowIndex), rows.Length - 1);
+                placedRows[i] = row;
+                TableSpan span = template.Spans.FirstOrDefault(s => s.ColumnIndex == column && s.RowIndex == row);
+                int columnEnd = Math.Min(columns.Length, column + (span?.ColumnSpan ?? 1));
+                int rowEnd = Math.Min(rows.Length, row + (span?.RowSpan ?? 1));
+                Rectangle cell = new Rectangle(bounds.X + columns.Take(column).Sum(), bounds.Y + rows.Take(row).Sum(), columns.Skip(column).Take(columnEnd - column).Sum(), rows.Skip(row).Take(rowEnd - row).Sum());
+                if (column < template.Columns.Count)
+                {
+                    cell = Rectangle.FromLTRB(cell.Left + template.Columns[column].PaddingLeft, cell.Top, cell.Right - template.Columns[columnEnd - 1].PaddingRight, cell.Bottom);
+                }
+                if (row < template.Rows.Count)
+                {
+                    cell = Rectangle.FromLTRB(cell.Left, cell.Top + template.Rows[row].PaddingTop, cell.Right, cell.Bottom - template.Rows[rowEnd - 1].PaddingBottom);
+                }
+                int anchor = element.AnchorElementIndex;
+                if (anchor >= 0 && anchor < i && element.AnchorAlignment != Utils.AnchorAlignment.Default)
+                {
+                    // An anchored element stands beside its anchor element, in the room left in the anchor's cell.
+                    Rectangle a = placed[anchor];
+                    int indent = element.AnchorIndent;
+                    placedRows[i] = row = placedRows[anchor];
+                    switch (element.AnchorAlignment)
+                    {
+                        case Utils.AnchorAlignment.Right: cell = Rectangle.FromLTRB(a.Right + indent, a.Top, Math.Max(a.Right + indent, FreeRight(template, row, column, cell.Right, bounds.Right)), a.Bottom); break;
+                        case Utils.AnchorAlignment.Left: cell = Rectangle.FromLTRB(cell.Left, a.Top, Math.Max(cell.Left, a.Left - indent), a.Bottom); break;
+                        case Utils.AnchorAlignment.Top: cell = Rectangle.FromLTRB(a.Left, cell.Top, a.Right, Math.Max(cell.Top, a.Top - indent)); break;
+                        default: cell = Rectangle.FromLTRB(a.Left, a.Bottom + indent, a.Right, Math.Max(a.Bottom + indent, cell.Bottom)); break;
+                    }
+                }
+                cell.Offset(element.TextLocation);
+                placed[i] = cell;
                 if (!element.Visible)
                 {
                     continue;
                 }
-                int column = Math.Min(Math.Max(0, element.ColumnIndex), columns.Length - 1);
-                int row = Math.Min(Math.Max(0, element.RowIndex), rows.Length - 1);
-                Rectangle cell = new Rectangle(bounds.X + columns.Take(column).Sum() + element.TextLocation.X, bounds.Y + rows.Take(row).Sum() + element.TextLocation.Y, columns[column], rows[row]);
                 Image image = element.ImageOptions.Image;
                 if (image != null)
                 {
@@ -178,23 +210,41 @@ namespace DevExpress.XtraEditors
                     Utils.AppearanceObject appearance = element.Appearance.Normal;
                     Color color = selected ? fore : appearance.Options.UseForeColor ? appearance.ForeColor : fore;
                     Font font = appearance.IsFontChanged ? appearance.Font : Font;
-                    TextRenderer.DrawText(graphics, element.Text, font, cell, color, ToFlags(element.TextAlignment) | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                    TextFormatFlags flags = ToFlags(element.TextAlignment) | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
+                    TextRenderer.DrawText(graphics, element.Text, font, cell, color, flags);
+                    // What is anchored to this element stands beside its text, not its whole cell.
+                    Size text = TextRenderer.MeasureText(graphics, element.Text, font, cell.Size, flags);
+                    int x = (flags & TextFormatFlags.Right) != 0 ? cell.Right - text.Width : (flags & TextFormatFlags.HorizontalCenter) != 0 ? cell.X + (cell.Width - text.Width) / 2 : cell.X;
+                    placed[i] = new Rectangle(x, cell.Y, Math.Min(text.Width, cell.Width), cell.Height);
                 }
             }
         }
 
-        private static int[] Split(int total, double[] lengths)
+        /// <summary>The right edge of the room in a row: the item's edge when no element stands in a later column of that row.</summary>
+        private static int FreeRight(ItemTemplateBase template, int row, int column, int cellRight, int itemRight)
+        {
+            foreach (TemplatedItemElement element in template.Elements)
+            {
+                TableSpan span = template.Spans.FirstOrDefault(s => s.ColumnIndex == element.ColumnIndex && s.RowIndex == element.RowIndex);
+                if (element.ColumnIndex > column && row >= element.RowIndex && row < element.RowIndex + (span?.RowSpan ?? 1))
+                {
+                    return cellRight;
+                }
+            }
+            return itemRight - (template.Columns.Count > 0 ? template.Columns[template.Columns.Count - 1].PaddingRight : 0);
+        }
+
+        /// <summary>Pixel and Auto lengths keep their size; Star lengths share what is left.</summary>
+        private static int[] Split(int total, TableDefinitionLength[] lengths)
         {
             if (lengths.Length == 0)
             {
                 return new[] { total };
             }
-            double sum = lengths.Sum(l => Math.Max(0d, l));
-            if (sum <= 0d)
-            {
-                return lengths.Select(l => total / lengths.Length).ToArray();
-            }
-            return lengths.Select(l => (int)(total * Math.Max(0d, l) / sum)).ToArray();
+            int fixedSum = (int)lengths.Where(l => l.Type != TableDefinitionLengthType.Star).Sum(l => Math.Max(0d, l.Value));
+            double stars = lengths.Where(l => l.Type == TableDefinitionLengthType.Star).Sum(l => Math.Max(0d, l.Value));
+            int rest = Math.Max(0, total - fixedSum);
+            return lengths.Select(l => l.Type != TableDefinitionLengthType.Star ? (int)Math.Max(0d, l.Value) : stars > 0d ? (int)(rest * Math.Max(0d, l.Value) / stars) : 0).ToArray();
         }
 
         private static TextFormatFlags ToFlags(TileItemContentAlignment alignment)

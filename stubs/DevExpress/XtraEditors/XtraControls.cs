@@ -463,6 +463,11 @@ namespace DevExpress.XtraEditors
             base.OnTextChanged(e);
             AdjustSize();
             Invalidate();
+            // A label its layout sizes asks for room when its text no longer fits.
+            if (!AutoSize && autoSizeMode == LabelAutoSizeMode.Default && Parent is XtraLayout.LayoutControl layout && CalcBestSize().Width > Width)
+            {
+                layout.RequestArrange();
+            }
         }
 
         protected override void OnFontChanged(EventArgs e)

@@ -409,6 +409,19 @@ namespace DevExpress.XtraLayout
             if (controlItem.HasControlAlignment && !controlItem.FillControlToClientArea)
             {
                 Size natural = control is LayoutControl layout ? GetPreferredLayoutSize(layout) : naturalSizes[control];
+                // An auto-sized label takes the size of its text.
+                if (control is XtraEditors.LabelControl text && text.AutoSizeMode == XtraEditors.LabelAutoSizeMode.Default)
+                {
+                    Size best = text.CalcBestSize();
+                    natural = new Size(Math.Max(best.Width, text.MinimumSize.Width), Math.Max(best.Height, text.MinimumSize.Height));
+                }
+                // A resizable control takes the size it reports as its maximum, never less than its minimum.
+                if (control is DevExpress.Utils.Controls.IXtraResizableControl resizable)
+                {
+                    Size max = resizable.MaxSize;
+                    natural = new Size(max.Width > 0 ? max.Width : natural.Width, max.Height > 0 ? max.Height : natural.Height);
+                    natural = new Size(Math.Max(natural.Width, resizable.MinSize.Width), Math.Max(natural.Height, resizable.MinSize.Height));
+                }
                 Size size = new Size(Math.Min(natural.Width, controlBounds.Width), Math.Min(natural.Height, controlBounds.Height));
                 controlBounds = Align(size, controlBounds, controlItem.ControlAlignment);
             }

@@ -408,13 +408,27 @@ namespace DevExpress.XtraLayout
             get => control;
             set
             {
+                if (control is DevExpress.Utils.Controls.IXtraResizableControl old)
+                {
+                    old.Changed -= OnControlSizeChanged;
+                }
                 control = value;
                 if (control != null && Owner != null && control.Parent != Owner)
                 {
                     Owner.Controls.Add(control);
                 }
+                // A control that reports new size limits is placed anew.
+                if (control is DevExpress.Utils.Controls.IXtraResizableControl resizable)
+                {
+                    resizable.Changed += OnControlSizeChanged;
+                }
                 OnItemChanged();
             }
+        }
+
+        private void OnControlSizeChanged(object sender, EventArgs e)
+        {
+            Owner?.RequestArrange();
         }
 
         public bool ContentVisible

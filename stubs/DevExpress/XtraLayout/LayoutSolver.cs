@@ -302,6 +302,7 @@ namespace DevExpress.XtraLayout
             }
             int padding = vertical ? controlItem.Padding.Height + controlItem.Spacing.Height : controlItem.Padding.Width + controlItem.Spacing.Width;
             int caption = 0;
+            int captionHeight = 0;
             if (controlItem.TextVisible && controlItem.Text.Length > 0)
             {
                 if (controlItem.Control == null)
@@ -317,6 +318,11 @@ namespace DevExpress.XtraLayout
                 {
                     caption = GetCaptionWidth(controlItem, font) + controlItem.TextToControlDistance;
                 }
+                else if (vertical)
+                {
+                    // A caption beside the control needs its own height.
+                    captionHeight = MeasureCaption(controlItem, font).Height + padding;
+                }
             }
             Control control = controlItem.Control;
             if (control == null)
@@ -330,7 +336,7 @@ namespace DevExpress.XtraLayout
             bool limited = maximum > 0 && maximum + padding + caption <= designed;
             return new AxisInfo
             {
-                Min = Math.Max(own.Min, minimum),
+                Min = Math.Max(Math.Max(own.Min, minimum), captionHeight),
                 Max = limited ? maximum + padding + caption : 0,
                 Flex = limited ? Flex.Fixed : own.Flex
             };
@@ -348,6 +354,17 @@ namespace DevExpress.XtraLayout
             if (control is XtraEditors.MemoEdit || control is XtraEditors.PictureEdit || control is XtraEditors.TrackBarControl)
             {
                 return new AxisInfo { Min = Math.Min(designed, 20 + padding + caption), Flex = Flex.Strong };
+            }
+            if (control is XtraEditors.LabelControl label && label.AutoSizeMode != XtraEditors.LabelAutoSizeMode.None)
+            {
+                // An auto-sized label needs room for its text; a wrapped one only for its height.
+                bool wraps = label.AutoSizeMode == XtraEditors.LabelAutoSizeMode.Vertical || label.Appearance.TextOptions.WordWrap == DevExpress.Utils.WordWrap.Wrap;
+                bool sized = vertical ? label.AutoSizeMode != XtraEditors.LabelAutoSizeMode.Horizontal : !wraps;
+                if (sized)
+                {
+                    Size best = label.CalcBestSize();
+                    return new AxisInfo { Min = (vertical ? best.Height : best.Width) + padding + caption, Flex = vertical ? Flex.Weak : Flex.Strong };
+                }
             }
             if (control is XtraEditors.BaseEdit || control is ButtonBase || control is Label)
             {

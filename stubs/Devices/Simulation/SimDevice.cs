@@ -41,8 +41,8 @@ namespace Devices.Simulation
         public FirmwareVersion FirmwareVersion => Sensor.Firmware;
 
         public string Info => ConnectionType == DeviceConnectionType.Usb
-            ? $"{Link}, {Sensor.Firmware}"
-            : $"{Link}, {speed} {Sensor.Format}, #{address}, {Sensor.Firmware}";
+            ? $"{Link}"
+            : $"{Link} #{address}, {speed}";
 
         public bool IsConnected => !disposed && Answers;
 

@@ -282,7 +282,7 @@ namespace Devices.Tkls
 
         public int Temperature { get => Get<int>(TklsParamCode.Temperature); set => Set(TklsParamCode.Temperature, value); }
 
-        public int FuelTemperature { get => Get<int>(TklsParamCode.Rtc1); set => Set(TklsParamCode.Rtc1, value); }
+        public int FuelTemperature { get => Get<int>(TklsParamCode.Temperature); set => Set(TklsParamCode.Temperature, value); }
 
         public ushort BatteryVoltage { get => Get<ushort>(TklsParamCode.ReleaseOutputDelayMod3); set => Set(TklsParamCode.ReleaseOutputDelayMod3, value); }
 

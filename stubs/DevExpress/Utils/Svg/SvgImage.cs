@@ -138,9 +138,10 @@ namespace DevExpress.Utils.Svg
             return clone;
         }
 
+        /// <summary>The colour as drawn: palette colours are opaque (a colour given as 0xRRGGBB has no alpha).</summary>
         public Color GetColor(Color source)
         {
-            return source;
+            return source.A == 0 ? Color.FromArgb(255, source) : source;
         }
 
         public Color GetColor(string name)

@@ -16,7 +16,7 @@ namespace DevExpress.XtraEditors.TableLayout
 
     public class TableDefinitionLength
     {
-        public TableDefinitionLengthType Type { get; set; }
+        public TableDefinitionLengthType Type { get; set; } = TableDefinitionLengthType.Star;
 
         public double Value { get; set; } = 1d;
     }

@@ -122,6 +122,51 @@ namespace DevExpress.XtraGrid
             ShowCellErrors = true;
             ShowCellToolTips = true;
         }
+
+        protected override void OnSizeChanged(System.EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            FillColumns();
+        }
+
+        /// <summary>
+        /// The columns share the grid's width in the ratio of their designed widths (ColumnAutoWidth);
+        /// fixed-width columns keep theirs.
+        /// </summary>
+        internal void FillColumns()
+        {
+            List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
+            int available = ClientSize.Width - (RowHeadersVisible ? RowHeadersWidth : 0) - 2;
+            foreach (DataGridViewColumn column in Columns)
+            {
+                if (!column.Visible)
+                {
+                    continue;
+                }
+                if (column.Tag is Columns.GridColumn gridColumn && !gridColumn.OptionsColumn.FixedWidth)
+                {
+                    columns.Add(column);
+                }
+                else
+                {
+                    available -= column.Width;
+                }
+            }
+            if (VerticalScrollBar.Visible)
+            {
+                available -= VerticalScrollBar.Width;
+            }
+            float total = 0;
+            columns.ForEach(c => total += c.FillWeight);
+            if (available <= 0 || total <= 0)
+            {
+                return;
+            }
+            foreach (DataGridViewColumn column in columns)
+            {
+                column.Width = System.Math.Max(column.MinimumWidth, (int)(available * column.FillWeight / total));
+            }
+        }
     }
 
     public class ControlNavigator : Control

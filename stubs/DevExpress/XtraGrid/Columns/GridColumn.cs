@@ -179,7 +179,17 @@ namespace DevExpress.XtraGrid.Columns
         {
             var font = AppearanceHeader.Font ?? SystemFonts.DefaultFont;
             var size = System.Windows.Forms.TextRenderer.MeasureText(GetTextCaption(), font);
-            return Math.Max(minWidth, size.Width + 16);
+            int width = size.Width + 16;
+            // The cells' texts count too.
+            if (View is Views.Grid.GridView view)
+            {
+                for (int row = 0; row < view.RowCount; row++)
+                {
+                    string text = view.GetDisplayText(this, row, view.GetRowCellValue(row, this));
+                    width = Math.Max(width, System.Windows.Forms.TextRenderer.MeasureText(text ?? string.Empty, SystemFonts.DefaultFont).Width + 8);
+                }
+            }
+            return Math.Max(minWidth, width);
         }
 
         public virtual string GetTextCaption()

@@ -284,6 +284,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     updatingColumns = false;
                 }
+                (grid as GridDataGridView)?.FillColumns();
             }
             ColumnChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -319,6 +320,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 updatingColumns = false;
             }
+            (grid as GridDataGridView)?.FillColumns();
             RefreshData();
             if (focused != GridControl.InvalidRowHandle)
                 FocusedRowHandle = focused;
@@ -332,6 +334,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             gridColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
             gridColumn.MinimumWidth = Math.Max(2, column.MinWidth);
             gridColumn.Width = Math.Max(column.Width, gridColumn.MinimumWidth);
+            gridColumn.FillWeight = Math.Max(1, gridColumn.Width);
             gridColumn.Resizable = column.OptionsColumn.FixedWidth || !column.OptionsColumn.AllowSize || !OptionsCustomization.AllowColumnResizing
                 ? DataGridViewTriState.False
                 : DataGridViewTriState.True;

@@ -284,7 +284,8 @@ namespace DevExpress.XtraLayout
             {
                 Rectangle client = ClientRectangle;
                 Size designed = root.Size.IsEmpty ? client.Size : root.Size;
-                Size size = AutoScroll ? new Size(Math.Max(client.Width, Math.Min(designed.Width, root.MinSize.Width)), Math.Max(client.Height, Math.Min(designed.Height, root.MinSize.Height))) : client.Size;
+                // A scrolling layout takes the room its items need and scrolls to what the control can't show.
+                Size size = AutoScroll ? new Size(Math.Max(client.Width, root.MinSize.Width), Math.Max(client.Height, root.MinSize.Height)) : client.Size;
                 Point origin = AutoScroll ? AutoScrollPosition : Point.Empty;
                 if (AutoScroll)
                 {

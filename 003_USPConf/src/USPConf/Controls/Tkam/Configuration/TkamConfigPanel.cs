@@ -245,6 +245,7 @@ namespace USPConf.Controls.Tkam.Configuration
             layoutControl.Controls.Add(button_WriteSettings);
             layoutControl.Controls.Add(button_ReadSettings);
             layoutControl.Dock = DockStyle.Fill;
+            layoutControl.AutoScroll = true;
             layoutControl.Location = new Point(0, 0);
             layoutControl.Name = "layoutControl";
             layoutControl.OptionsView.UseDefaultDragAndDropRendering = false;

@@ -51,7 +51,9 @@ namespace DevExpress.XtraBars
 
         internal override ToolStripItem CreateToolStripItem(BarItemLink link, BarItemPlace place)
         {
-            var host = new ToolStripControlHost(new BarEditPanel(this, link)) { AutoSize = false };
+            var panel = new BarEditPanel(this, link);
+            var host = new ToolStripControlHost(panel) { AutoSize = false };
+            panel.Host = host;
             Register(host, link);
             return host;
         }
@@ -94,6 +96,8 @@ namespace DevExpress.XtraBars
             private BaseEdit editor;
             private RepositoryItem editorItem;
 
+            public ToolStripControlHost Host { get; set; }
+
             public BarEditPanel(BarEditItem item, BarItemLink link)
             {
                 this.item = item;
@@ -123,6 +127,15 @@ namespace DevExpress.XtraBars
                 LayoutEditor();
             }
 
+            protected override void OnFontChanged(EventArgs e)
+            {
+                base.OnFontChanged(e);
+                // The menu hands its own font over: the caption grows, the editor moves after it
+                LayoutEditor();
+                if (Host != null)
+                    Host.Size = Size;
+            }
+
             private void CreateEditor()
             {
                 if (editor != null)
@@ -147,9 +160,10 @@ namespace DevExpress.XtraBars
 
             private void LayoutEditor()
             {
-                var labelWidth = label.Visible ? label.PreferredWidth + item.CaptionToEditorIndent : 0;
+                // label.Visible reads false until the menu shows; the caption's text tells whether it is shown
+                var labelWidth = label.Text.Length > 0 ? label.PreferredWidth + item.CaptionToEditorIndent : 0;
                 var editorWidth = link?.Width > 0 ? link.Width - labelWidth : item.EditWidth > 0 ? item.EditWidth : item.Edit is RepositoryItemProgressBar ? 150 : 220;
-                var height = Math.Max(20, editor?.PreferredSize.Height ?? 20);
+                var height = Math.Max(Math.Max(20, Font.Height + 8), editor?.PreferredSize.Height ?? 20);
                 if (item.EditHeight > 0)
                     height = item.EditHeight;
                 label.SetBounds(0, 0, label.PreferredWidth, height);

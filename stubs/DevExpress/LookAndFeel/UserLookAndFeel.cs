@@ -73,8 +73,6 @@ namespace DevExpress.LookAndFeel
 
         public string ActiveSkinName => ActiveLookAndFeel.skinName;
 
-        public LookAndFeelStyle ActiveStyle => ActiveLookAndFeel.Style;
-
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
 
         public string SkinName
@@ -105,8 +103,6 @@ namespace DevExpress.LookAndFeel
             }
         }
 
-        public bool UseWindowsXPTheme { get; set; }
-
         public UserLookAndFeel ParentLookAndFeel
         {
             get => parentLookAndFeel;
@@ -131,10 +127,6 @@ namespace DevExpress.LookAndFeel
 
         string ISkinProvider.SkinName => ActiveSkinName;
 
-        public Color SkinMaskColor { get; set; }
-
-        public Color SkinMaskColor2 { get; set; }
-
         /// <summary>Chooses the skin by name and stops following the default look and feel.</summary>
         public void SetSkinStyle(string skinName)
         {
@@ -144,12 +136,6 @@ namespace DevExpress.LookAndFeel
                 useDefaultLookAndFeel = false;
             }
             this.skinName = skinName;
-            OnStyleChanged();
-        }
-
-        public void SetDefaultStyle()
-        {
-            useDefaultLookAndFeel = true;
             OnStyleChanged();
         }
 
@@ -201,11 +187,6 @@ namespace DevExpress.LookAndFeel
             public static Color ControlText => CommonSkins.GetSkin(UserLookAndFeel.Default).Colors[CommonColors.ControlText];
 
             public static Color WindowText => CommonSkins.GetSkin(UserLookAndFeel.Default).Colors[CommonColors.WindowText];
-        }
-
-        public static class FillColors
-        {
-            public static Color Primary => CommonSkins.GetSkin(UserLookAndFeel.Default).Colors[CommonColors.Highlight];
         }
     }
 }

@@ -355,7 +355,6 @@ namespace DevExpress.Skins
     {
         public const string SkinHighlightedItem = "HighlightedItem";
         public const string SkinTextControl = "TextControl";
-        public const string SkinLabel = "Label";
 
         public static Skin GetSkin(UserLookAndFeel lookAndFeel)
         {

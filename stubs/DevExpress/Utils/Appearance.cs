@@ -54,7 +54,6 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
     }
 
     public class TextOptions
@@ -106,8 +105,6 @@ namespace DevExpress.Utils
             set { backColor = value; Options.UseBackColor = true; OnChanged(); }
         }
 
-        public Color BackColor2 { get; set; }
-
         public Color ForeColor
         {
             get => foreColor;
@@ -154,23 +151,6 @@ namespace DevExpress.Utils
         public Brush GetForeBrush(GraphicsCache cache)
         {
             return new SolidBrush(foreColor.IsEmpty ? SystemColors.ControlText : foreColor);
-        }
-
-        public Brush GetBackBrush(GraphicsCache cache)
-        {
-            return new SolidBrush(backColor.IsEmpty ? SystemColors.Control : backColor);
-        }
-
-        public StringFormat GetStringFormat()
-        {
-            StringFormat format = new StringFormat();
-            format.Alignment = ToStringAlignment(TextOptions.HAlignment);
-            format.LineAlignment = TextOptions.VAlignment == VertAlignment.Top ? StringAlignment.Near : TextOptions.VAlignment == VertAlignment.Bottom ? StringAlignment.Far : StringAlignment.Center;
-            if (TextOptions.WordWrap != WordWrap.Wrap)
-            {
-                format.FormatFlags |= StringFormatFlags.NoWrap;
-            }
-            return format;
         }
 
         public static StringAlignment ToStringAlignment(HorzAlignment alignment)

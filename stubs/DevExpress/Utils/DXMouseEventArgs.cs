@@ -11,10 +11,5 @@ namespace DevExpress.Utils
         }
 
         public bool Handled { get; set; }
-
-        public static DXMouseEventArgs GetMouseArgs(MouseEventArgs e)
-        {
-            return e as DXMouseEventArgs ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
-        }
     }
 }

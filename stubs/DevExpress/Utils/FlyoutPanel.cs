@@ -39,8 +39,6 @@ namespace DevExpress.Utils
         public ContentAlignment ButtonPanelContentAlignment { get; set; }
 
         public FlyoutPanelButtonPanelLocation ButtonPanelLocation { get; set; }
-
-        public bool ShowButtonPanel { get; set; }
     }
 
     /// <summary>

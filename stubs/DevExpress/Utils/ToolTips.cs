@@ -72,8 +72,6 @@ namespace DevExpress.Utils
             container?.Add(this);
         }
 
-        public static ToolTipController DefaultController { get; } = new ToolTipController();
-
         public int AutoPopDelay
         {
             get => toolTip.AutoPopDelay;
@@ -98,16 +96,6 @@ namespace DevExpress.Utils
         public string GetToolTip(Control control)
         {
             return toolTip.GetToolTip(control);
-        }
-
-        public void ShowHint(string text, Control control, Point location)
-        {
-            toolTip.Show(text, control, location, toolTip.AutoPopDelay);
-        }
-
-        public void HideHint()
-        {
-            toolTip.RemoveAll();
         }
 
         protected override void Dispose(bool disposing)
@@ -165,12 +153,6 @@ namespace DevExpress.Utils
             get => svgImageSize;
             set { svgImageSize = value; OnChanged(); }
         }
-
-        public int ImageIndex { get; set; } = -1;
-
-        public object Images { get; set; }
-
-        public bool HasImage => image != null || svgImage != null;
 
         /// <summary>The image to draw: the bitmap, or the SVG image rendered at its size.</summary>
         public Image GetImage()

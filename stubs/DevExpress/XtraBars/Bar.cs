@@ -155,8 +155,6 @@ namespace DevExpress.XtraBars
         public int MinHeight { get; set; }
 
         public bool UseWholeRow { get; set; }
-
-        public bool MultiLine { get; set; }
     }
 
     /// <summary>

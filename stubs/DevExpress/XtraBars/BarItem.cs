@@ -370,11 +370,6 @@ namespace DevExpress.XtraBars
             return ItemLinks.Add(item);
         }
 
-        public void AddItems(BarItem[] items)
-        {
-            ItemLinks.AddLinks(items.Select(i => new BarItemLink(i, false, 0)).ToList());
-        }
-
         internal override ToolStripItem CreateToolStripItem(BarItemLink link, BarItemPlace place)
         {
             ToolStripDropDownItem stripItem;
@@ -469,8 +464,6 @@ namespace DevExpress.XtraBars
                 Changed();
             }
         }
-
-        public Image LargeImage { get; set; }
 
         internal Image GetImage()
         {

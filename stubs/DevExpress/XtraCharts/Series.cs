@@ -100,11 +100,6 @@ namespace DevExpress.XtraCharts
             points.Add(point);
         }
 
-        public void AddPoint(double argument, double value)
-        {
-            points.Add(new SeriesPoint(argument, value));
-        }
-
         public void Clear()
         {
             points.Clear();

@@ -55,8 +55,6 @@ namespace DevExpress.XtraEditors
 
         public virtual bool IsEditorActive => ContainsFocus;
 
-        public object OldEditValue => oldEditValue;
-
         public string ErrorText { get; set; }
 
         public bool ReadOnly
@@ -98,11 +96,6 @@ namespace DevExpress.XtraEditors
 
         public virtual void SelectAll()
         {
-        }
-
-        public void DoValidate()
-        {
-            OnValidating(new CancelEventArgs());
         }
 
         protected virtual RepositoryItem CreateRepositoryItem()

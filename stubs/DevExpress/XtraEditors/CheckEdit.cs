@@ -145,11 +145,6 @@ namespace DevExpress.XtraEditors
             comboBox.DroppedDown = true;
         }
 
-        public void ClosePopup()
-        {
-            comboBox.DroppedDown = false;
-        }
-
         public override Size CalcBestSize()
         {
             int width = 0;
@@ -317,12 +312,6 @@ namespace DevExpress.XtraEditors
         public object GetSelectedDataRow()
         {
             return Properties.GetRowByKeyValue(EditValue);
-        }
-
-        public object GetColumnValue(string fieldName)
-        {
-            object row = GetSelectedDataRow();
-            return row?.GetType().GetProperty(fieldName)?.GetValue(row);
         }
 
         protected override RepositoryItem CreateRepositoryItem()
@@ -608,11 +597,6 @@ namespace DevExpress.XtraEditors
         public void Increment(int value)
         {
             Position += value;
-        }
-
-        public void PerformStep()
-        {
-            Position += Properties.Step;
         }
 
         protected override object ConvertEditValue(object value)

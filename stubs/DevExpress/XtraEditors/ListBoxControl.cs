@@ -84,8 +84,6 @@ namespace DevExpress.XtraEditors
 
         public bool ShowFocusRect { get; set; } = true;
 
-        public bool HotTrackItems { get; set; }
-
         public void UnSelectAll()
         {
             ClearSelected();

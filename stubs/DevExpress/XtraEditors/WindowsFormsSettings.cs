@@ -13,8 +13,6 @@ namespace DevExpress.XtraEditors
 
         public static DefaultBoolean AllowSkinEditorAttach { get; set; }
 
-        public static UserLookAndFeel DefaultLookAndFeel => UserLookAndFeel.Default;
-
         /// <summary>Applies the settings: the default skin of the application.</summary>
         public static void LoadApplicationSettings()
         {

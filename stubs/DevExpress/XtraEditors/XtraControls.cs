@@ -127,8 +127,6 @@ namespace DevExpress.XtraEditors
 
         public FormIconOptions IconOptions { get; }
 
-        public bool IsRedrawSuspended => redrawSuspended > 0;
-
         public void SuspendRedraw()
         {
             redrawSuspended++;
@@ -282,8 +280,6 @@ namespace DevExpress.XtraEditors
 
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
 
-        public bool ActAsDropDown { get; set; }
-
         public void ShowDropDown()
         {
             Point location = PointToScreen(new Point(0, Height));
@@ -364,10 +360,6 @@ namespace DevExpress.XtraEditors
         public ImageAlignToText ImageAlignToText { get; set; }
 
         public object StyleController { get; set; }
-
-        public bool AllowHtmlString { get; set; }
-
-        public bool ShowLineShadow { get; set; }
 
         public new LabelAutoSizeMode AutoSizeMode
         {

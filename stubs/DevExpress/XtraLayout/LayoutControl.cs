@@ -15,19 +15,11 @@ namespace DevExpress.XtraLayout
     public class LayoutControlOptionsView
     {
         public bool UseDefaultDragAndDropRendering { get; set; }
-
-        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
-
-        public bool EnableIndentsInGroupsWithoutBorders { get; set; }
     }
 
     public class OptionsCustomizationForm
     {
         public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
-
-        public bool ShowLoadButton { get; set; } = true;
-
-        public bool ShowSaveButton { get; set; } = true;
     }
 
     /// <summary>All items of a layout control (every level).</summary>

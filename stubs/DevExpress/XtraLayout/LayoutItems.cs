@@ -41,10 +41,6 @@ namespace DevExpress.XtraLayout
         public string ToolTipTitle { get; set; }
 
         public ToolTipIconType ToolTipIconType { get; set; }
-
-        public string IconToolTip { get; set; }
-
-        public bool IconImmediateToolTip { get; set; }
     }
 
     public class LayoutItemImageOptions : ImageOptions
@@ -447,17 +443,11 @@ namespace DevExpress.XtraLayout
 
         public VertAlignment ContentVertAlignment { get; set; }
 
-        public HorzAlignment ContentHorzAlignment { get; set; }
-
         public Size ControlMinSize { get; set; }
-
-        public Size ControlMaxSize { get; set; }
 
         public bool FillControlToClientArea { get; set; } = true;
 
         public bool TrimClientAreaToControl { get; set; } = true;
-
-        public bool IsTextAutoSize => TextAlignMode == TextAlignModeItem.AutoSize;
 
         public override Size MinSize
         {
@@ -534,10 +524,6 @@ namespace DevExpress.XtraLayout
     /// <summary>A bar between items (shown as space; it is not dragged).</summary>
     public class SplitterItem : BaseLayoutItem
     {
-        public bool IsVertical { get; set; }
-
-        public bool IsCollapsed { get; set; }
-
         protected override Padding DefaultPadding => new Padding(0, 0, 0, 0);
     }
 
@@ -641,10 +627,6 @@ namespace DevExpress.XtraLayout
         public AppearanceObject AppearanceGroup { get; }
 
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
-
-        public bool ExpandButtonVisible { get; set; }
-
-        public bool Expanded { get; set; } = true;
 
         public bool GroupBordersVisible
         {

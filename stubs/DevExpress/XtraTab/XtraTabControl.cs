@@ -26,14 +26,6 @@ namespace DevExpress.XtraTab
         Vertical
     }
 
-    public enum TabButtonShowMode
-    {
-        Default,
-        Always,
-        WhenNeeded,
-        Never
-    }
-
     public interface IXtraTab
     {
         Control OwnerControl { get; }
@@ -83,20 +75,6 @@ namespace DevExpress.XtraTab
         public AppearanceObject Appearance { get; }
 
         public ImageOptions ImageOptions { get; }
-
-        public bool PageVisible { get; set; } = true;
-
-        public bool PageEnabled
-        {
-            get => Enabled;
-            set => Enabled = value;
-        }
-
-        public string Tooltip
-        {
-            get => ToolTipText;
-            set => ToolTipText = value;
-        }
     }
 
     /// <summary>The pages of an XtraTabControl.</summary>
@@ -217,10 +195,6 @@ namespace DevExpress.XtraTab
         public AppearanceObject AppearancePage { get; }
 
         public TabOrientation HeaderOrientation { get; set; }
-
-        public TabButtonShowMode HeaderButtonsShowMode { get; set; }
-
-        public DefaultBoolean ShowTabHeader { get; set; }
 
         public virtual TabHeaderLocation HeaderLocation
         {

@@ -22,8 +22,6 @@ namespace DevExpress.Skins.XtraForm
         /// <summary>The caption icon.</summary>
         public Icon CaptionIcon => GetIcon();
 
-        public Size CaptionIconSize => GetIconSize();
-
         protected virtual Icon GetIcon()
         {
             return (Owner as Form)?.Icon;

@@ -108,8 +108,6 @@ namespace DevExpress.Utils.Animation
 
         public bool ShowWaitingIndicator { get; set; }
 
-        public bool IsTransition => current != null;
-
         public void StartTransition(Control control)
         {
             EndTransition();

@@ -75,11 +75,6 @@ namespace DevExpress.Utils.Drawing
             }
         }
 
-        public Brush GetSolidBrush(Color color)
-        {
-            return new SolidBrush(color);
-        }
-
         public void Dispose()
         {
         }

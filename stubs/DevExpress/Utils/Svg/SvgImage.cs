@@ -45,19 +45,6 @@ namespace DevExpress.Utils.Svg
 
         public Size Size => new Size((int)Math.Ceiling(Width), (int)Math.Ceiling(Height));
 
-        public static SvgImage FromStream(Stream stream)
-        {
-            return new SvgImage(stream);
-        }
-
-        public static SvgImage FromFile(string path)
-        {
-            using (FileStream stream = File.OpenRead(path))
-            {
-                return new SvgImage(stream);
-            }
-        }
-
         public Image Render(ISvgPaletteProvider palette, double scale = 1.0)
         {
             return Render(new Size((int)Math.Max(1, Width * scale), (int)Math.Max(1, Height * scale)), palette);

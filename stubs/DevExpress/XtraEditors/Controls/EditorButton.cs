@@ -133,8 +133,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public bool IsLeft { get; set; }
 
-        public bool IsDefaultButton { get; set; }
-
         /// <summary>True for the button an editor creates by itself; designer buttons replace it.</summary>
         public bool IsAutoCreated { get; set; }
 

@@ -88,8 +88,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
         public static event GetErrorIconEventHandler GetErrorIcon;
 
-        public bool HasErrors => errors.Values.Any(e => e.ErrorType != ErrorType.None && !string.IsNullOrEmpty(e.ErrorText));
-
         /// <summary>The icon for an error type: the one GetErrorIcon supplies, or a system icon.</summary>
         public static Image GetErrorIconInternal(ErrorType errorType)
         {
@@ -154,11 +152,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public new void SetError(Control control, string errorText)
         {
             SetError(control, errorText, ErrorType.Critical);
-        }
-
-        public ErrorType GetErrorType(Control control)
-        {
-            return errors.TryGetValue(control, out ErrorInfo info) ? info.ErrorType : ErrorType.None;
         }
 
         public void ClearErrors()

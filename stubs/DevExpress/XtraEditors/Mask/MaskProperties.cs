@@ -50,13 +50,7 @@ namespace DevExpress.XtraEditors.Mask
 
         public bool BeepOnError { get; set; }
 
-        public bool IgnoreMaskBlank { get; set; } = true;
-
-        public bool ShowPlaceHolders { get; set; } = true;
-
         public char PlaceHolder { get; set; } = '_';
-
-        public bool SaveLiteral { get; set; } = true;
 
         public bool AutoComplete { get; set; }
 

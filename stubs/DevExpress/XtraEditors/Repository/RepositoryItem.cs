@@ -75,13 +75,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool AllowFocused { get; set; } = true;
 
-        public bool AutoHeight { get; set; } = true;
-
         public BorderStyles BorderStyle { get; set; }
-
-        public DefaultBoolean AllowHtmlDraw { get; set; }
-
-        public DefaultBoolean AllowMouseWheelDefault { get; set; }
 
         public object Tag { get; set; }
 
@@ -100,8 +94,6 @@ namespace DevExpress.XtraEditors.Repository
             get => editValueChangedFiringMode;
             set { editValueChangedFiringMode = value; }
         }
-
-        public bool IsLoading => initCount > 0;
 
         /// <summary>Creates an editor of this item's kind that uses this item as its settings.</summary>
         public BaseEdit CreateEditor()
@@ -273,8 +265,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public HorzAlignment HAlignment { get; set; }
 
-        public bool ValidateOnEnterKey { get; set; }
-
         public int MaxLength
         {
             get => maxLength;
@@ -298,8 +288,6 @@ namespace DevExpress.XtraEditors.Repository
             get => nullValuePrompt;
             set { nullValuePrompt = value; OnPropertiesChanged(); }
         }
-
-        public bool NullValuePromptShowForEmptyValue { get; set; }
 
         public string NullText
         {
@@ -404,8 +392,6 @@ namespace DevExpress.XtraEditors.Repository
             set { textEditStyle = value; OnPropertiesChanged(); }
         }
 
-        public bool ButtonsStyleDefault { get; set; }
-
         protected virtual ButtonPredefines DefaultButtonKind => ButtonPredefines.Ellipsis;
 
         protected override BaseEdit CreateEditorCore()
@@ -475,8 +461,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool AllowMouseWheel { get; set; } = true;
 
-        public SpinStyles SpinStyle { get; set; }
-
         /// <summary>Whether a range is set (both limits zero means none).</summary>
         public bool HasRange => minValue != 0m || maxValue != 0m;
 
@@ -533,12 +517,6 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public enum SpinStyles
-    {
-        Vertical,
-        Horizontal
-    }
-
     public class RepositoryItemCheckEdit : RepositoryItem
     {
         private string caption = string.Empty;
@@ -554,14 +532,6 @@ namespace DevExpress.XtraEditors.Repository
         public object ValueChecked { get; set; } = true;
 
         public object ValueUnchecked { get; set; } = false;
-
-        public object ValueGrayed { get; set; }
-
-        public bool AllowGrayed { get; set; }
-
-        public CheckStyles CheckStyle { get; set; }
-
-        public HorzAlignment GlyphAlignment { get; set; }
 
         protected override BaseEdit CreateEditorCore()
         {
@@ -583,12 +553,6 @@ namespace DevExpress.XtraEditors.Repository
                 ValueUnchecked = source.ValueUnchecked;
             }
         }
-    }
-
-    public enum CheckStyles
-    {
-        Standard,
-        Radio
     }
 
     /// <summary>Common settings of editors with a drop-down.</summary>
@@ -615,8 +579,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public Size PopupFormMinSize { get; set; }
-
-        public Size PopupFormSize { get; set; }
 
         public bool ShowDropDown { get; set; } = true;
 
@@ -698,13 +660,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ShowFooter { get; set; } = true;
 
-        public bool ShowLines { get; set; } = true;
-
         public PopupWidthMode PopupWidthMode { get; set; }
 
         public SearchMode SearchMode { get; set; }
-
-        public TextEditStyles TextEditStyleDefault => TextEditStyles.DisableTextEditor;
 
         /// <summary>The rows of the data source.</summary>
         public IList<object> GetRows()
@@ -746,23 +704,6 @@ namespace DevExpress.XtraEditors.Repository
                 if (ValuesEqual(GetRowValue(row), value))
                 {
                     return row;
-                }
-            }
-            return null;
-        }
-
-        public object GetDataSourceRowByKeyValue(object value)
-        {
-            return GetRowByKeyValue(value);
-        }
-
-        public object GetKeyValueByDisplayText(string text)
-        {
-            foreach (object row in GetRows())
-            {
-                if (GetRowDisplayText(row) == text)
-                {
-                    return GetRowValue(row);
                 }
             }
             return null;
@@ -886,10 +827,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool AutoComplete { get; set; } = true;
 
-        public bool CaseSensitiveSearch { get; set; }
-
-        public bool ImmediatePopup { get; set; }
-
         public string GetItemDisplayText(int index, object item)
         {
             string text = item?.ToString() ?? string.Empty;
@@ -955,8 +892,6 @@ namespace DevExpress.XtraEditors.Repository
             get => maxValue;
             set { maxValue = value; OnPropertiesChanged(); }
         }
-
-        public bool AllowEditDays { get; set; } = true;
 
         public TimeSpan CheckValue(TimeSpan value)
         {
@@ -1040,8 +975,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool AutoSize { get; set; } = true;
 
-        public bool ShowLabels { get; set; }
-
         public AppearanceObject LabelAppearance { get; }
 
         protected override BaseEdit CreateEditorCore()
@@ -1063,10 +996,6 @@ namespace DevExpress.XtraEditors.Repository
         public ProgressViewStyle ProgressViewStyle { get; set; }
 
         public bool FlowAnimationEnabled { get; set; }
-
-        public Color StartColor { get; set; }
-
-        public Color EndColor { get; set; }
     }
 
     public class RepositoryItemProgressBar : RepositoryItemBaseProgressBar
@@ -1128,8 +1057,6 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "PictureEdit";
 
         public PictureSizeMode SizeMode { get; set; }
-
-        public bool ShowMenu { get; set; } = true;
 
         protected override BaseEdit CreateEditorCore()
         {

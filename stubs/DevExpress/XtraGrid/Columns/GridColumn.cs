@@ -306,8 +306,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumn this[string fieldName] => columns.Find(c => c.FieldName == fieldName);
 
-        public GridColumn ColumnByFieldName(string fieldName) => this[fieldName];
-
         public void Add(GridColumn column)
         {
             if (column == null || columns.Contains(column))

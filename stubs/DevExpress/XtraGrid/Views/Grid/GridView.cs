@@ -498,8 +498,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return rowHandle >= 0 && rowHandle < rowMap.Count;
         }
 
-        public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
-
         public int GetRowHandle(int dataSourceRowIndex)
         {
             SyncRows();
@@ -525,8 +523,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return null;
         }
 
-        public object GetFocusedRow() => GetRow(FocusedRowHandle);
-
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
             SyncRows();
@@ -536,8 +532,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public object GetRowCellValue(int rowHandle, string fieldName) => GetRowCellValue(rowHandle, Columns[fieldName]);
-
-        public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(FocusedRowHandle, column);
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
@@ -912,8 +906,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             PostEditor();
             RemoveEditor();
         }
-
-        public void CloseEditor() => HideEditor();
 
         public void CancelEditor()
         {

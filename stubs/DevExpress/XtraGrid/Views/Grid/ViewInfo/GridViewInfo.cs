@@ -94,7 +94,5 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InColumnPanel { get; }
 
         public bool InRow { get; }
-
-        public bool InRowCell => InRow && Column != null;
     }
 }

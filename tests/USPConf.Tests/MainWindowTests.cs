@@ -26,13 +26,11 @@ using Xunit;
 [Collection("MainWindow")]
 public class MainWindowTests : IDisposable
 {
-    private readonly SynchronizationContext _previousContext = SynchronizationContext.Current;
     private readonly string _temp = Path.Combine(Path.GetTempPath(), "uspconf-mainwindow-" + Guid.NewGuid().ToString("N"));
 
     public MainWindowTests()
     {
         Directory.CreateDirectory(_temp);
-        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         var settings = AppServices.ProgramSettings;
         settings.ConfigType = ConfigType.Programmator;
         settings.AllTkamAddresses = false;
@@ -43,7 +41,6 @@ public class MainWindowTests : IDisposable
     public void Dispose()
     {
         Environment.SetEnvironmentVariable("USPCONF_UPDATE_FEED", null);
-        SynchronizationContext.SetSynchronizationContext(_previousContext);
         try
         {
             Directory.Delete(_temp, true);
@@ -71,9 +68,9 @@ public class MainWindowTests : IDisposable
         start.EnvironmentVariables["MONO_IOMAP"] = "all";
         using (var process = Process.Start(start))
         {
-            var errors = process.StandardError.ReadToEnd();
-            Assert.True(process.WaitForExit(60000));
-            Assert.True(process.ExitCode == 0, errors);
+            var errors = process.StandardError.ReadToEndAsync();
+            Assert.True(process.WaitForExit(120000), "the updated hook did not end within 120 s");
+            Assert.True(process.ExitCode == 0, errors.Result);
         }
 
         Assert.True(File.Exists(Path.Combine(_temp, "AppLogo.ico")));
@@ -88,180 +85,207 @@ public class MainWindowTests : IDisposable
     [Fact]
     public void NewerReleaseIsConfirmedDownloadedWithProgressAndRestartOffered()
     {
-        UseFeed("SHA1 USPConf-1.0.0-full.nupkg 100", "SHA1 USPConf-99.1.0-full.nupkg 200");
-        using (var form = new MainForm())
+        Ui.Run(() =>
         {
-            var progress = Field<BarEditItem>(form, "barEditItem_UpdatingProgress");
-            var progressSeen = false;
-            using (var answerer = new DialogAnswerer(() => progressSeen |= progress.Visibility == BarItemVisibility.Always && Convert.ToInt32(progress.EditValue) > 0,
-                       DialogResult.Yes, DialogResult.No))
+            UseFeed("SHA1 USPConf-1.0.0-full.nupkg 100", "SHA1 USPConf-99.1.0-full.nupkg 200");
+            using (var form = new MainForm())
             {
-                Pump((Task)Call(form, "RunUpdateProcessAsync", true));
+                var progress = Field<BarEditItem>(form, "barEditItem_UpdatingProgress");
+                var progressSeen = false;
+                using (var answerer = new DialogAnswerer(() => progressSeen |= progress.Visibility == BarItemVisibility.Always && Convert.ToInt32(progress.EditValue) > 0,
+                           DialogResult.Yes, DialogResult.No))
+                {
+                    Ui.Wait((Task)Call(form, "RunUpdateProcessAsync", true), "the update to end", 90);
 
-                Assert.Equal(2, answerer.Texts.Count);
-                Assert.Contains("99.1.0", answerer.Texts[0]);
-                Assert.Contains("99.1.0", answerer.Texts[1]);
-                Assert.DoesNotContain("{0}", answerer.Texts[1]);
+                    Assert.Equal(2, answerer.Texts.Count);
+                    Assert.Contains("99.1.0", answerer.Texts[0]);
+                    Assert.Contains("99.1.0", answerer.Texts[1]);
+                    Assert.DoesNotContain("{0}", answerer.Texts[1]);
+                }
+
+                Assert.True(progressSeen);
+                Assert.Equal(BarItemVisibility.Never, progress.Visibility);
+                Assert.Equal(Resources.StatusMessageUpdateSystemUpdatedSuccessfully, StatusText(form));
             }
-
-            Assert.True(progressSeen);
-            Assert.Equal(BarItemVisibility.Never, progress.Visibility);
-            Assert.Equal(Resources.StatusMessageUpdateSystemUpdatedSuccessfully, StatusText(form));
-        }
+        });
     }
 
     [Fact]
     public void NoNewerReleaseIsReportedWhenCheckedFromTheMenu()
     {
-        UseFeed("1.0.0");
-        using (var form = new MainForm())
-        using (var answerer = new DialogAnswerer(null, DialogResult.OK))
+        Ui.Run(() =>
         {
-            Pump((Task)Call(form, "RunUpdateProcessAsync", true));
+            UseFeed("1.0.0");
+            using (var form = new MainForm())
+            using (var answerer = new DialogAnswerer(null, DialogResult.OK))
+            {
+                Ui.Wait((Task)Call(form, "RunUpdateProcessAsync", true), "the update check to end", 90);
 
-            Assert.Equal(new[] { Resources.UpdateSystemNoUpdates }, answerer.Texts);
-            Assert.Equal(Resources.UpdateSystemNoUpdates, StatusText(form));
-        }
+                Assert.Equal(new[] { Resources.UpdateSystemNoUpdates }, answerer.Texts);
+                Assert.Equal(Resources.UpdateSystemNoUpdates, StatusText(form));
+            }
+        });
     }
 
     [Fact]
     public void ConnectionTypeIsSavedAndSwapsTheModeControl()
     {
-        using (var form = LoadedForm())
+        Ui.Run(() =>
         {
-            Call(form, "BarCheckItem_ConnTypeServerOnlineAir_OnItemClick", null, null);
-            var online = Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl");
-            Assert.True(online.ServerConnectionMode);
-            Assert.True(online.AutoDetect);
+            using (var form = LoadedForm())
+            {
+                Call(form, "BarCheckItem_ConnTypeServerOnlineAir_OnItemClick", null, null);
+                var online = Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl");
+                Assert.True(online.ServerConnectionMode);
+                Assert.True(online.AutoDetect);
 
-            Call(form, "BarCheckItem_ConnTypeServerOnline_OnItemClick", null, null);
-            Assert.Same(online, Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl"));
-            Assert.True(online.ServerConnectionMode);
-            Assert.False(online.AutoDetect);
-            Assert.Equal(ConfigType.OnlineServer, SavedSettings().ConfigType);
+                Call(form, "BarCheckItem_ConnTypeServerOnline_OnItemClick", null, null);
+                Assert.Same(online, Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl"));
+                Assert.True(online.ServerConnectionMode);
+                Assert.False(online.AutoDetect);
+                Assert.Equal(ConfigType.OnlineServer, SavedSettings().ConfigType);
 
-            Call(form, "BarCheckItem_ConnTypeServerOffline_OnItemClick", null, null);
-            Assert.Null(Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl"));
-            Assert.NotNull(Field<OfflineModeControl>(form, "_connectionSettingOfflineModeControl"));
-            Assert.DoesNotContain(Field<LayoutControl>(form, "layoutControl").Items.OfType<LayoutControlItem>(), i => i.Control != null && i.Control.IsDisposed);
-            Assert.Equal(ConfigType.OfflineServer, SavedSettings().ConfigType);
+                Call(form, "BarCheckItem_ConnTypeServerOffline_OnItemClick", null, null);
+                Assert.Null(Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl"));
+                Assert.NotNull(Field<OfflineModeControl>(form, "_connectionSettingOfflineModeControl"));
+                Assert.DoesNotContain(Field<LayoutControl>(form, "layoutControl").Items.OfType<LayoutControlItem>(), i => i.Control != null && i.Control.IsDisposed);
+                Assert.Equal(ConfigType.OfflineServer, SavedSettings().ConfigType);
 
-            Call(form, "BarCheckItem_ConnTypeProgrammator_OnItemClick", null, null);
-            Assert.Null(Field<OfflineModeControl>(form, "_connectionSettingOfflineModeControl"));
-            Assert.False(Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl").ServerConnectionMode);
-        }
+                Call(form, "BarCheckItem_ConnTypeProgrammator_OnItemClick", null, null);
+                Assert.Null(Field<OfflineModeControl>(form, "_connectionSettingOfflineModeControl"));
+                Assert.False(Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl").ServerConnectionMode);
+            }
+        });
     }
 
     [Fact]
     public void TkamAddressScopeIsSavedAndReachesTheSerialSearch()
     {
-        using (var form = LoadedForm())
+        Ui.Run(() =>
         {
-            var online = Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl");
-            var serial = Field<SerialPortSettingsControl>(online, "serialPortSettingsControl");
+            using (var form = LoadedForm())
+            {
+                var online = Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl");
+                var serial = Field<SerialPortSettingsControl>(online, "serialPortSettingsControl");
 
-            Call(form, "BarCheckItem_TkamAddresses_OnItemClick", null, new ItemClickEventArgs(Field<BarCheckItem>(form, "barCheckItem_AllTkamAddresses"), null));
-            Assert.True(SavedSettings().AllTkamAddresses);
-            Assert.True(serial.EnableDiagnostics);
+                Call(form, "BarCheckItem_TkamAddresses_OnItemClick", null, new ItemClickEventArgs(Field<BarCheckItem>(form, "barCheckItem_AllTkamAddresses"), null));
+                Assert.True(SavedSettings().AllTkamAddresses);
+                Assert.True(serial.EnableDiagnostics);
 
-            Call(form, "BarCheckItem_TkamAddresses_OnItemClick", null, new ItemClickEventArgs(Field<BarCheckItem>(form, "barCheckItem_DefaultTkamAddresses"), null));
-            Assert.False(SavedSettings().AllTkamAddresses);
-            Assert.False(serial.EnableDiagnostics);
-        }
+                Call(form, "BarCheckItem_TkamAddresses_OnItemClick", null, new ItemClickEventArgs(Field<BarCheckItem>(form, "barCheckItem_DefaultTkamAddresses"), null));
+                Assert.False(SavedSettings().AllTkamAddresses);
+                Assert.False(serial.EnableDiagnostics);
+            }
+        });
     }
 
     [Fact]
     public void SkinChoiceAndWindowSizeAreAppliedSavedAndRestored()
     {
-        using (var form = LoadedForm())
+        Ui.Run(() =>
         {
-            var skins = Field<BarSubItem>(form, "barSubItem_Themes").ItemLinks.Cast<BarItemLink>().Select(l => l.Item).ToList();
-            Assert.Equal(new[] { "TK Dark", "TK Light" }, skins.Select(i => i.Caption).OrderBy(c => c));
-            Assert.Equal(CultureInfo.GetCultureInfo("ru-RU").NativeName, Field<BarSubItem>(form, "barSubItem_Lang").ItemLinks.Cast<BarItemLink>().First().Item.Caption);
+            using (var form = LoadedForm())
+            {
+                var skins = Field<BarSubItem>(form, "barSubItem_Themes").ItemLinks.Cast<BarItemLink>().Select(l => l.Item).ToList();
+                Assert.Equal(new[] { "TK Dark", "TK Light" }, skins.Select(i => i.Caption).OrderBy(c => c));
+                Assert.Equal(CultureInfo.GetCultureInfo("ru-RU").NativeName, Field<BarSubItem>(form, "barSubItem_Lang").ItemLinks.Cast<BarItemLink>().First().Item.Caption);
 
-            var light = (BarButtonItem)skins.Single(i => i.Caption == "TK Light");
-            Call(form, "SkinItem_OnItemClick", null, new ItemClickEventArgs(light, null));
-            Assert.Equal("TK Light", form.LookAndFeel.ActiveLookAndFeel.SkinName);
-            Assert.Equal("TK Light", SavedSettings().SkinName);
-            Assert.True(light.Down);
+                var light = (BarButtonItem)skins.Single(i => i.Caption == "TK Light");
+                Call(form, "SkinItem_OnItemClick", null, new ItemClickEventArgs(light, null));
+                Assert.Equal("TK Light", form.LookAndFeel.ActiveLookAndFeel.SkinName);
+                Assert.Equal("TK Light", SavedSettings().SkinName);
+                Assert.True(light.Down);
 
-            form.Size = new Size(900, 700);
-            Call(form, "FormResizeBegin", null, EventArgs.Empty);
-            Call(form, "FormResizeEnd", null, EventArgs.Empty);
-            Assert.Equal(new Size(900, 700), SavedSettings().MainFormSize);
-        }
+                form.Size = new Size(900, 700);
+                Call(form, "FormResizeBegin", null, EventArgs.Empty);
+                Call(form, "FormResizeEnd", null, EventArgs.Empty);
+                Assert.Equal(new Size(900, 700), SavedSettings().MainFormSize);
+            }
 
-        using (var form = LoadedForm())
-        {
-            Assert.Equal(new Size(900, 700), form.Size);
-        }
+            using (var form = LoadedForm())
+            {
+                Assert.Equal(new Size(900, 700), form.Size);
+            }
+        });
     }
 
     [Fact]
     public void EmptyLogFolderFallsBackToTheDataFolder()
     {
-        using (var form = new MainForm())
+        Ui.Run(() =>
         {
-            Call(form, "EditLog_EditValueChanging", null, new ChangingEventArgs("old", Path.Combine(_temp, "logs")));
-            Assert.Equal(Path.Combine(_temp, "logs"), SavedSettings().pathLog);
+            using (var form = new MainForm())
+            {
+                Call(form, "EditLog_EditValueChanging", null, new ChangingEventArgs("old", Path.Combine(_temp, "logs")));
+                Assert.Equal(Path.Combine(_temp, "logs"), SavedSettings().pathLog);
 
-            Call(form, "EditLog_EditValueChanging", null, new ChangingEventArgs("old", ""));
-            Assert.Equal(Path.Combine(AppServices.DataDirectory, "Logs"), AppServices.ProgramSettings.pathLog);
-        }
+                Call(form, "EditLog_EditValueChanging", null, new ChangingEventArgs("old", ""));
+                Assert.Equal(Path.Combine(AppServices.DataDirectory, "Logs"), AppServices.ProgramSettings.pathLog);
+            }
+        });
     }
 
     [Fact]
     public void PasswordStoreKeepsPasswordsInThePasswordFolder()
     {
-        var pathPassword = AppServices.ProgramSettings.pathPassword;
-        AppServices.ProgramSettings.pathPassword = Path.Combine(_temp, "passwords");
-        try
+        Ui.Run(() =>
         {
+            var pathPassword = AppServices.ProgramSettings.pathPassword;
+            AppServices.ProgramSettings.pathPassword = Path.Combine(_temp, "passwords");
             var receiver = new WireTkarDeviceManager(AppServices.CreateLogger("Test")).GetDevices((IProgress<int>)null).Single();
+            try
+            {
+                AppServices.PasswordStore.RemoveSavedDevicePassword(receiver);
+                Assert.Equal("testtest", AppServices.PasswordStore.GetPassword(receiver));
+                AppServices.PasswordStore.SavePassword(receiver, "tkar1234");
 
-            Assert.Equal("testtest", new FallbackPasswordStore(_temp).GetPassword(receiver));
-            new FallbackPasswordStore(_temp).SavePassword(receiver, "tkar1234");
-
-            Assert.Equal("tkar1234", File.ReadAllText(Path.Combine(_temp, "passwords", "13000001", "13000001pass.txt")));
-            Assert.Equal("tkar1234", new FallbackPasswordStore(_temp).GetPassword(receiver));
-        }
-        finally
-        {
-            AppServices.ProgramSettings.pathPassword = pathPassword;
-        }
+                Assert.Equal("tkar1234", File.ReadAllText(Path.Combine(_temp, "passwords", "13000001", "13000001pass.txt")));
+                Assert.Equal("tkar1234", AppServices.PasswordStore.GetPassword(receiver));
+            }
+            finally
+            {
+                AppServices.PasswordStore.RemoveSavedDevicePassword(receiver);
+                AppServices.ProgramSettings.pathPassword = pathPassword;
+            }
+        });
     }
 
     [Fact]
     public void MissingHelpFileIsReportedInTheStatusBar()
     {
-        using (var form = new MainForm())
-        using (var answerer = new DialogAnswerer(null))
+        Ui.Run(() =>
         {
-            Call(form, "HelpMenuItemClick", null, null);
-            Pump(Task.Delay(200));
+            using (var form = new MainForm())
+            using (var answerer = new DialogAnswerer(null))
+            {
+                Call(form, "HelpMenuItemClick", null, null);
+                Ui.WaitFor(() => StatusText(form) == Resources.StatusMessageHelpFileNotFound, "the missing help file in the status bar");
 
-            Assert.Equal(Resources.StatusMessageHelpFileNotFound, StatusText(form));
-            Assert.Empty(answerer.Texts);
-        }
+                Assert.Empty(answerer.Texts);
+            }
+        });
     }
 
     [Fact]
     public void ControlMessagesReachTheStatusBarAndDetailsAMessageBox()
     {
-        using (var form = LoadedForm())
-        using (var answerer = new DialogAnswerer(null, DialogResult.OK))
+        Ui.Run(() =>
         {
-            var online = Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl");
-            online.OnParentVisibleChanged(true);
+            using (var form = LoadedForm())
+            using (var answerer = new DialogAnswerer(null, DialogResult.OK))
+            {
+                var online = Field<SelectDeviceOnlineModeControl>(form, "_selectDeviceOnlineModeControl");
+                online.OnParentVisibleChanged(true);
 
-            online.PublishText("Список датчиков обновляется");
-            Assert.Equal("Список датчиков обновляется", StatusText(form));
+                online.PublishText("Список датчиков обновляется");
+                Assert.Equal("Список датчиков обновляется", StatusText(form));
 
-            online.PublishInfo(ControlMode.Error, "Ошибка связи", "Порт занят");
-            Pump(Task.Run(() => SpinWait.SpinUntil(() => answerer.Texts.Count > 0, 10000)));
-            Assert.Equal("Ошибка связи", StatusText(form));
-            Assert.Equal(new[] { "Порт занят" }, answerer.Texts);
-        }
+                online.PublishInfo(ControlMode.Error, "Ошибка связи", "Порт занят");
+                Ui.WaitFor(() => answerer.Texts.Count > 0, "the detail in a message box");
+                Assert.Equal("Ошибка связи", StatusText(form));
+                Assert.Equal(new[] { "Порт занят" }, answerer.Texts);
+            }
+        });
     }
 
     private void UseFeed(params string[] releases)
@@ -289,19 +313,6 @@ public class MainWindowTests : IDisposable
     private static string StatusText(MainForm form)
     {
         return Field<BarStaticItem>(form, "barStaticItem_Message").Caption;
-    }
-
-    private static void Pump(Task task)
-    {
-        var watch = Stopwatch.StartNew();
-        while (!task.IsCompleted && watch.ElapsedMilliseconds < 20000)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-
-        Assert.True(task.IsCompleted);
-        task.GetAwaiter().GetResult();
     }
 
     private static T Field<T>(object target, string name)

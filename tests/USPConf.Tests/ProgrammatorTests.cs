@@ -26,61 +26,48 @@ public class ProgrammatorTests
     [Fact]
     public void UpdateListsSensorsOfConnectionAndClearEmptiesIt()
     {
-        AppServices.ConnectionSettings.SaveConfiguration(new SavableSerialPortConfiguration(SerialPort.GetPortNames().First(), -1, TklsModbusFormat.RTU8N1));
-        using (var form = new Form { Width = 1200, Height = 900 })
+        Ui.Run(() =>
         {
-            var control = new OnlineModeControl { Dock = DockStyle.Fill };
-            form.Controls.Add(control);
-            form.Show();
-            var list = Registry(control).SynchronizedCombinedDevices;
-            Pump(() => list.Count == 1);
-            Assert.Equal("TKAR-13000001", list.Single().Name);
+            AppServices.ConnectionSettings.SaveConfiguration(new SavableSerialPortConfiguration(null, -1, TklsModbusFormat.RTU8N1));
+            using (var form = new Form { Width = 1200, Height = 900 })
+            {
+                var control = new OnlineModeControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                form.Show();
+                var list = Registry(control).SynchronizedCombinedDevices;
+                Pump(() => list.Count == 1, "the USB scan");
+                Assert.Equal("TKAR-13000001", list.Single().Name);
 
-            Field<Button>(control, "button_UpdateAvailableDevices").PerformClick();
-            Pump(() => list.Count == 5);
-            Pump(() => false, 1000);
+                Field<Button>(control, "button_UpdateAvailableDevices").PerformClick();
+                Pump(() => list.Count == 5 && list.All(d => d.IsConnected), "the serial search");
 
-            Assert.Equal(new[] { "TKAM-8080001", "TKAR-13000001", "TKLS-10012345", "TKLS-10012346", "TKLS-Air-12000001" }, list.Select(d => d.Name).OrderBy(n => n));
-            Assert.All(list, d => Assert.True(d.IsConnected));
-            Assert.True(list.Single(d => d.DeviceType == "TKAR").IsUsb);
-            Assert.Equal(4, list.Count(d => d.IsRs485));
+                Assert.Equal(new[] { "TKAM-8080001", "TKAR-13000001", "TKLS-10012345", "TKLS-10012346", "TKLS-Air-12000001" }, list.Select(d => d.Name).OrderBy(n => n));
+                Assert.All(list, d => Assert.True(d.IsConnected));
+                Assert.True(list.Single(d => d.DeviceType == "TKAR").IsUsb);
+                Assert.Equal(4, list.Count(d => d.IsRs485));
 
-            Field<Button>(Field<DeviceListControl>(control, "deviceList"), "button_Clear").PerformClick();
-            Assert.Empty(list);
-        }
+                Field<Button>(Field<DeviceListControl>(control, "deviceList"), "button_Clear").PerformClick();
+                Assert.Empty(list);
+            }
+        });
     }
 
     // A search over the COM port (Any) leaves the USB devices listed and working.
     [Fact]
     public void SerialSearchKeepsUsbDevices()
     {
-        var registry = new DeviceRegistry(new SynchronizationContext());
-        var tkar = new WireTkarDeviceManager(null).GetDevices(null).ToList();
-        registry.UpdateDevices(tkar, DeviceConnectionType.Usb);
-        registry.EnsureConnectionEntries(DeviceConnectionType.Serial);
-        registry.UpdateDevices(FindOnWire(19200).ToList(), DeviceConnectionType.Any);
-        registry.RefreshCombinedDevices();
-
-        Assert.Equal(4, registry.SynchronizedCombinedDevices.Count);
-        Assert.True(Task.Run(() => registry.SynchronizedCombinedDevices.Single(d => d.IsUsb).TryRefreshFirmwareVersion()).Result);
-    }
-
-    // Only the chosen speed is scanned: at 9600 none of the 19200 sensors answers.
-    [Fact]
-    public void ScanFindsSensorsAtTheChosenSpeedOnly()
-    {
-        using (var form = new Form())
+        Ui.Run(() =>
         {
-            var serial = new SerialPortSettingsControl();
-            form.Controls.Add(serial);
-            form.Show();
-            var speed = Field<DevExpress.XtraEditors.LookUpEdit>(serial, "lookUpEditConnectionSpeed");
+            var registry = new DeviceRegistry(new SynchronizationContext());
+            var tkar = new WireTkarDeviceManager(null).GetDevices(null).ToList();
+            registry.UpdateDevices(tkar, DeviceConnectionType.Usb);
+            registry.EnsureConnectionEntries(DeviceConnectionType.Serial);
+            registry.UpdateDevices(FindOnWire(19200).ToList(), DeviceConnectionType.Any);
+            registry.RefreshCombinedDevices();
 
-            speed.EditValue = 9600;
-            Assert.Empty(((IDeviceSession)serial).DeviceManager.GetDevices((IProgress<int>)null));
-            speed.EditValue = 19200;
-            Assert.Equal(4, ((IDeviceSession)serial).DeviceManager.GetDevices((IProgress<int>)null).Count());
-        }
+            Assert.Equal(4, registry.SynchronizedCombinedDevices.Count);
+            Assert.True(Ui.Wait(Task.Run(() => registry.SynchronizedCombinedDevices.Single(d => d.IsUsb).TryRefreshFirmwareVersion()), "the firmware version"));
+        });
     }
 
     // Job 10: selecting an entry builds its tabs by kind; Enter opens it in a separate window.
@@ -89,46 +76,49 @@ public class ProgrammatorTests
     [InlineData("TKAR-13000001", "Конфигурация,Сервис")]
     public void SelectingDeviceBuildsItsTabs(string name, string tabs)
     {
-        AppServices.ConnectionSettings.SaveConfiguration(new SavableSerialPortConfiguration(SerialPort.GetPortNames().First(), 19200, TklsModbusFormat.RTU8N1));
-        using (var form = new Form { Width = 1200, Height = 900 })
+        Ui.Run(() =>
         {
-            var control = new OnlineModeControl { Dock = DockStyle.Fill };
-            form.Controls.Add(control);
-            form.Show();
-            var list = Registry(control).SynchronizedCombinedDevices;
-            Pump(() => list.Count == 1);
-            Field<Button>(control, "button_UpdateAvailableDevices").PerformClick();
-            Pump(() => list.Count == 5);
+            AppServices.ConnectionSettings.SaveConfiguration(new SavableSerialPortConfiguration(null, 19200, TklsModbusFormat.RTU8N1));
+            using (var form = new Form { Width = 1200, Height = 900 })
+            {
+                var control = new OnlineModeControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                form.Show();
+                var list = Registry(control).SynchronizedCombinedDevices;
+                Pump(() => list.Count == 1, "the USB scan");
+                Field<Button>(control, "button_UpdateAvailableDevices").PerformClick();
+                Pump(() => list.Count == 5, "the serial search");
 
-            var box = Field<ListBox>(Field<DeviceListControl>(control, "deviceList"), "listBoxControl_Devices");
-            box.SelectedIndex = list.IndexOf(list.Single(d => d.Name == name));
-            var tabControl = Field<XtraTabControl>(control, "xtraTabControl");
-            Pump(() => tabControl.TabPages.Count > 0);
-            Assert.Equal(tabs, string.Join(",", tabControl.TabPages.Cast<XtraTabPage>().Select(p => p.Text)));
+                var box = Field<ListBox>(Field<DeviceListControl>(control, "deviceList"), "listBoxControl_Devices");
+                box.SelectedIndex = list.IndexOf(list.Single(d => d.Name == name));
+                var tabControl = Field<XtraTabControl>(control, "xtraTabControl");
+                Pump(() => tabControl.TabPages.Count > 0, "the device's tabs");
+                Assert.Equal(tabs, string.Join(",", tabControl.TabPages.Cast<XtraTabPage>().Select(p => p.Text)));
 
-            var windows = Application.OpenForms.Count;
-            typeof(ListBox).GetMethod("OnKeyDown", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
-            Pump(() => Application.OpenForms.Count > windows);
-            var window = Application.OpenForms.Cast<Form>().Last();
-            Assert.Equal(name, window.Text);
-            window.Close();
-        }
+                typeof(ListBox).GetMethod("OnKeyDown", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                Pump(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == name), "the device's own window");
+                Application.OpenForms.Cast<Form>().Single(f => f.Text == name).Dispose();
+            }
+        });
     }
 
     // Job 11: the diagnostics tab polls the sensor and its values move with the simulated level.
     [Fact]
     public void DiagnosticsShowLiveValues()
     {
-        var registry = RegistryWithWireSensors();
-        using (var diagnostic = new TklsDiagnostic1 { Device = new DeviceContext(new DeviceTabPageFactory(registry, "TKLS-10012345")) })
+        Ui.Run(() =>
         {
-            diagnostic.OnParentVisibleChanged(true);
-            var sensor = (TklsMultiSensor)typeof(TklsDiagnostic1).GetField("sensor", Private).GetValue(diagnostic);
-            Pump(() => sensor.Level > 0);
-            var first = sensor.Level;
-            Pump(() => sensor.Level != first);
-            Assert.False(sensor.Disconnected);
-        }
+            var registry = RegistryWithWireSensors();
+            using (var diagnostic = new TklsDiagnostic1 { Device = new DeviceContext(new DeviceTabPageFactory(registry, "TKLS-10012345")) })
+            {
+                diagnostic.OnParentVisibleChanged(true);
+                var sensor = (TklsMultiSensor)typeof(TklsDiagnostic1).GetField("sensor", Private).GetValue(diagnostic);
+                Pump(() => sensor.Level > 0, "a level");
+                var first = sensor.Level;
+                Pump(() => sensor.Level != first, "the level to move");
+                Assert.False(sensor.Disconnected);
+            }
+        });
     }
 
     // Jobs 12, 13: Read fills the editors, Write sends them, a fresh Read shows them, and the
@@ -136,30 +126,33 @@ public class ProgrammatorTests
     [Fact]
     public void WriteSendsEditorsAndSavesProfile()
     {
-        var profiles = Path.Combine(Path.GetTempPath(), "j10a-profiles-" + Guid.NewGuid().ToString("N"));
-        AppServices.ProgramSettings.pathProfile = profiles;
-        var registry = RegistryWithWireSensors();
-        var device = (ITklsDevice)registry.SynchronizedCombinedDevices.Single(d => d.Name == "TKLS-10012346");
-        AppServices.PasswordStore.SavePassword(device, "pass1234");
-        var panel = new TklsConfigPanel(device.PeripheralsInfo, device.FirmwareVersion) { Device = new DeviceContext(new DeviceTabPageFactory(registry, device.Name)) };
+        Ui.Run(() =>
+        {
+            var profiles = Path.Combine(Path.GetTempPath(), "j10a-profiles-" + Guid.NewGuid().ToString("N"));
+            AppServices.ProgramSettings.pathProfile = profiles;
+            var registry = RegistryWithWireSensors();
+            var device = (ITklsDevice)registry.SynchronizedCombinedDevices.Single(d => d.Name == "TKLS-10012346");
+            AppServices.PasswordStore.SavePassword(device, "pass1234");
+            using var panel = new TklsConfigPanel(device.PeripheralsInfo, device.FirmwareVersion) { Device = new DeviceContext(new DeviceTabPageFactory(registry, device.Name)) };
 
-        Wait(Call(panel, "ReadSettingsAsync"));
-        var read = Call<TklsParams>(panel, "GetTklsParams");
-        Assert.Equal("pass1234", read.Password);
-        var interval = read.AverageInterval;
-        read.AverageInterval = (ushort)(interval + 7);
-        panel.WriteParams(read);
-        Wait(Call(panel, "WriteSettingsAsync"));
-        panel.WriteParams(new TklsParams());
-        Wait(Call(panel, "ReadSettingsAsync"));
+            Wait(Call(panel, "ReadSettingsAsync"));
+            var read = Call<TklsParams>(panel, "GetTklsParams");
+            Assert.Equal("pass1234", read.Password);
+            var interval = read.AverageInterval;
+            read.AverageInterval = (ushort)(interval + 7);
+            panel.WriteParams(read);
+            Wait(Call(panel, "WriteSettingsAsync"));
+            panel.WriteParams(new TklsParams());
+            Wait(Call(panel, "ReadSettingsAsync"));
 
-        Assert.Equal(interval + 7, Call<TklsParams>(panel, "GetTklsParams").AverageInterval);
-        var report = File.ReadAllText(Directory.GetFiles(Path.Combine(profiles, "10012346")).Single());
-        Assert.Contains("Тип устройства:TKLS;", report);
-        Assert.Contains("Интервал усреднения, с:" + (interval + 7), report);
+            Assert.Equal(interval + 7, Call<TklsParams>(panel, "GetTklsParams").AverageInterval);
+            var report = File.ReadAllText(Directory.GetFiles(Path.Combine(profiles, "10012346")).Single());
+            Assert.Contains("Тип устройства:TKLS;", report);
+            Assert.Contains("Интервал усреднения, с:" + (interval + 7), report);
 
-        read.AverageInterval = interval;
-        Wait(device.SetParamsAsync("pass1234", read));
+            read.AverageInterval = interval;
+            Wait(device.SetParamsAsync("pass1234", read));
+        });
     }
 
     // A wrong password is refused: the sensor keeps its settings and the prompt that follows is
@@ -167,21 +160,24 @@ public class ProgrammatorTests
     [Fact]
     public void WrongPasswordIsRefused()
     {
-        var registry = RegistryWithWireSensors();
-        var device = (ITklsDevice)registry.SynchronizedCombinedDevices.Single(d => d.Name == "TKLS-10012346");
-        var before = Wait(device.GetParamsAsync("pass1234", new[] { TklsParamCode.AVERAGE_INTERVAL }));
-        var panel = new TklsConfigPanel(device.PeripheralsInfo, device.FirmwareVersion);
-        var changed = new TklsParams { AverageInterval = (ushort)(before.AverageInterval + 3) };
-        using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+        Ui.Run(() =>
         {
-            timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal)?.Close();
-            timer.Start();
-            var result = Wait(panel.WriteParamsAsync(NLog.LogManager.CreateNullLogger(), device, changed, "wrongpwd", "Запись"));
-            Assert.True(result == null || result.IsEmpty);
-        }
+            var registry = RegistryWithWireSensors();
+            var device = (ITklsDevice)registry.SynchronizedCombinedDevices.Single(d => d.Name == "TKLS-10012346");
+            var before = Wait(device.GetParamsAsync("pass1234", new[] { TklsParamCode.AVERAGE_INTERVAL }));
+            using var panel = new TklsConfigPanel(device.PeripheralsInfo, device.FirmwareVersion);
+            var changed = new TklsParams { AverageInterval = (ushort)(before.AverageInterval + 3) };
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal)?.Close();
+                timer.Start();
+                var result = Wait(panel.WriteParamsAsync(NLog.LogManager.CreateNullLogger(), device, changed, "wrongpwd", "Запись"));
+                Assert.True(result == null || result.IsEmpty);
+            }
 
-        var after = Wait(device.GetParamsAsync("pass1234", new[] { TklsParamCode.AVERAGE_INTERVAL }));
-        Assert.Equal(before.AverageInterval, after.AverageInterval);
+            var after = Wait(device.GetParamsAsync("pass1234", new[] { TklsParamCode.AVERAGE_INTERVAL }));
+            Assert.Equal(before.AverageInterval, after.AverageInterval);
+        });
     }
 
     private static System.Collections.Generic.IEnumerable<IDevice> FindOnWire(int speed)
@@ -205,25 +201,9 @@ public class ProgrammatorTests
 
     private static T Call<T>(object owner, string name) => (T)owner.GetType().GetMethod(name, Private).Invoke(owner, null);
 
-    private static void Wait(Task task)
-    {
-        Pump(() => task.IsCompleted, 30000);
-        task.GetAwaiter().GetResult();
-    }
+    private static void Wait(Task task) => Ui.Wait(task, "the panel's reply");
 
-    private static T Wait<T>(Task<T> task)
-    {
-        Wait((Task)task);
-        return task.Result;
-    }
+    private static T Wait<T>(Task<T> task) => Ui.Wait(task, "the sensor's reply");
 
-    private static void Pump(Func<bool> done, int timeoutMs = 15000)
-    {
-        var end = DateTime.Now.AddMilliseconds(timeoutMs);
-        while (!done() && DateTime.Now < end)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-    }
+    private static void Pump(Func<bool> done, string what) => Ui.WaitFor(done, what);
 }

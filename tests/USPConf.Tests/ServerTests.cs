@@ -30,29 +30,32 @@ public class ServerTests
     [Fact]
     public void SignInListsServerSensorsAndOpensThemWiredOrByRadio()
     {
-        using (var form = new Form())
+        Ui.Run(() =>
         {
-            var session = new ServerConnectionSettingsControl();
-            form.Controls.Add(session);
-            form.Show();
-            var auth = Field<AuthControl>(session, "authControl");
+            using (var form = new Form())
+            {
+                var session = new ServerConnectionSettingsControl();
+                form.Controls.Add(session);
+                form.Show();
+                var auth = Field<AuthControl>(session, "authControl");
 
-            SignIn(auth, "localhost", "demo", "demo123");
+                SignIn(auth, "localhost", "demo", "demo123");
 
-            Assert.True(WaitFor(() => session.DataLoader != null));
-            Assert.Contains(AppServices.ProgramSettings.Servers, s => s.addrServer == "localhost" && s.username == "demo" && !string.IsNullOrEmpty(s.refreshToken));
-            var serialNumbers = Field<LookUpEdit>(session, "lookUpEdit_DeviceSerialNumber");
-            serialNumbers.EditValue = 10054321;
-            var wired = ((IDeviceSession)session).DeviceManager.GetDevices(null).Single();
-            Assert.Equal("TKLS-10054321", wired.Name);
-            Assert.Equal(DeviceConnectionType.Internet, wired.ConnectionType);
-            serialNumbers.EditValue = 10054322;
-            Assert.Empty(((IDeviceSession)session).DeviceManager.GetDevices(null));
+                Ui.WaitFor(() => session.DataLoader != null && AppServices.ProgramSettings.Servers.Any(s => s.addrServer == "localhost" && s.username == "demo" && !string.IsNullOrEmpty(s.refreshToken)),
+                    "the signed-in server saved with its token");
+                var serialNumbers = Field<LookUpEdit>(session, "lookUpEdit_DeviceSerialNumber");
+                serialNumbers.EditValue = 10054321;
+                var wired = ((IDeviceSession)session).DeviceManager.GetDevices(null).Single();
+                Assert.Equal("TKLS-10054321", wired.Name);
+                Assert.Equal(DeviceConnectionType.Internet, wired.ConnectionType);
+                serialNumbers.EditValue = 10054322;
+                Assert.Empty(((IDeviceSession)session).DeviceManager.GetDevices(null));
 
-            ((IDeviceSession)session).IsBusy = true;
-            serialNumbers.EditValue = 12000002;
-            Assert.Equal("TKLS-Air-12000002", ((IDeviceSession)session).DeviceManager.GetDevices(null).Single().Name);
-        }
+                ((IDeviceSession)session).IsBusy = true;
+                serialNumbers.EditValue = 12000002;
+                Assert.Equal("TKLS-Air-12000002", ((IDeviceSession)session).DeviceManager.GetDevices(null).Single().Name);
+            }
+        });
     }
 
     [Theory]
@@ -60,52 +63,61 @@ public class ServerTests
     [InlineData("server.example", "demo123")]
     public void SignInRefusedWithTheCodesMessage(string host, string password)
     {
-        using (var form = new Form())
+        Ui.Run(() =>
         {
-            var auth = new AuthControl();
-            form.Controls.Add(auth);
-            form.Show();
-            string error = null;
-            auth.Error += (s, e) => error = e.Message;
+            using (var form = new Form())
+            {
+                var auth = new AuthControl();
+                form.Controls.Add(auth);
+                form.Show();
+                string error = null;
+                auth.Error += (s, e) => error = e.Message;
 
-            SignIn(auth, host, "demo", password);
+                SignIn(auth, host, "demo", password);
 
-            Assert.True(WaitFor(() => error != null));
-            Assert.Equal(host == "localhost" ? Resources.AuthControlAuthError : Resources.AuthControlNoConnection, error);
-        }
+                Ui.WaitFor(() => error != null, "the sign-in error");
+                Assert.Equal(host == "localhost" ? Resources.AuthControlAuthError : Resources.AuthControlNoConnection, error);
+            }
+        });
     }
 
     [Fact]
     public void EmptyPasswordFieldKeepsConnectDisabled()
     {
-        using (var form = new Form())
+        Ui.Run(() =>
         {
-            var auth = new AuthControl();
-            form.Controls.Add(auth);
-            form.Show();
+            using (var form = new Form())
+            {
+                var auth = new AuthControl();
+                form.Controls.Add(auth);
+                form.Show();
 
-            auth.ServerAddress = "localhost";
-            auth.Username = "demo";
-            auth.Password = "";
+                auth.ServerAddress = "localhost";
+                auth.Username = "demo";
+                auth.Password = "";
 
-            Assert.False(Field<SimpleButton>(auth, "button_Connect").Enabled);
-            Assert.Equal(Resources.AuthControlCantBeEmpty, Field<DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider>(auth, "dxErrorProvider").GetError(Field<TextEdit>(auth, "textEdit_Password")));
-        }
+                Assert.False(Field<SimpleButton>(auth, "button_Connect").Enabled);
+                Assert.Equal(Resources.AuthControlCantBeEmpty, Field<DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider>(auth, "dxErrorProvider").GetError(Field<TextEdit>(auth, "textEdit_Password")));
+            }
+        });
     }
 
     [Fact]
     public void OfflineSignInListsBillableSerialsAndOpensTheHostsStore()
     {
-        var store = ClearStore();
-        var deferred = new DeferredConfigControl();
-        deferred.DataLoader = SignedInLoader();
+        Ui.Run(() =>
+        {
+            var store = ClearStore();
+            using var deferred = new DeferredConfigControl();
+            deferred.DataLoader = SignedInLoader();
 
-        var serials = ((System.Collections.IEnumerable)Field<DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit>(deferred, "repositoryItemLookUpEdit_SerialNumber").DataSource)
-            .Cast<ValueDisplayPair<int, string>>().Select(p => p.Value);
-        Assert.Equal(new[] { 10054321, 12000002 }, serials);
-        var storage = Field<IDeviceCommandStorage>(deferred, "_commandStorage");
-        storage.AddCommand(10054321, 77);
-        Assert.True(File.Exists(store));
+            var serials = ((System.Collections.IEnumerable)Field<DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit>(deferred, "repositoryItemLookUpEdit_SerialNumber").DataSource)
+                .Cast<ValueDisplayPair<int, string>>().Select(p => p.Value);
+            Assert.Equal(new[] { 10054321, 12000002 }, serials);
+            var storage = Field<IDeviceCommandStorage>(deferred, "_commandStorage");
+            storage.AddCommand(10054321, 77);
+            Assert.True(File.Exists(store));
+        });
     }
 
     [Theory]
@@ -113,48 +125,54 @@ public class ServerTests
     [InlineData("wrongpwd", "IncorrectPassword")]
     public void DeferredCommandIsComposedSentTrackedKeptAndRemoved(string password, string reply)
     {
-        ClearStore();
-        var loader = SignedInLoader();
-        var offline = new OfflineModeControl();
-        var panel = Field<InternetConfigPanel>(offline, "internetConfigPanel");
-        var deferred = Field<DeferredConfigControl>(offline, "deferredConfigControl");
-        deferred.DataLoader = loader;
-
-        panel.LoadParams(5, 19200, password, new TklsParams { AverageInterval = 7 });
-        Call(panel, "simpleButton_MakeCommand_Click", null, EventArgs.Empty);
-        var row = Field<SynchronizedBindingList<CommandInfo>>(deferred, "_commandsList").Single();
-        row.SerialNumber = 10054321;
-        Call(deferred, "SendAll_Click", null, EventArgs.Empty);
-
-        Assert.True(row.QueryId >= 0);
-        Assert.True(WaitFor(() =>
+        Ui.Run(() =>
         {
-            Call(deferred, "CheckCommandsStatus_Click", null, EventArgs.Empty);
-            return row.ExtStatus == CommandInfo.ExtCommandStatus.Completed;
-        }, 12000));
-        Assert.Equal(reply == "Ok" ? Resources.CommandResultOk : Resources.CommandResultIncorrectPassword, ResponseText(deferred, 0));
+            ClearStore();
+            var loader = SignedInLoader();
+            using var offline = new OfflineModeControl();
+            var panel = Field<InternetConfigPanel>(offline, "internetConfigPanel");
+            var deferred = Field<DeferredConfigControl>(offline, "deferredConfigControl");
+            deferred.DataLoader = loader;
 
-        var reopened = new DeferredConfigControl();
-        reopened.DataLoader = loader;
-        Assert.Equal(row.QueryId, Field<SynchronizedBindingList<CommandInfo>>(reopened, "_commandsList").Single().QueryId);
-        Field<GridView>(reopened, "gridView").FocusedRowHandle = 0;
-        Call(reopened, "gridColumn_Remove_ButtonClick", null, null);
-        Assert.Empty(Field<SynchronizedBindingList<CommandInfo>>(reopened, "_commandsList"));
-        Assert.Empty(Field<IDeviceCommandStorage>(reopened, "_commandStorage").GetCommands(10054321));
+            panel.LoadParams(5, 19200, password, new TklsParams { AverageInterval = 7 });
+            Call(panel, "simpleButton_MakeCommand_Click", null, EventArgs.Empty);
+            var row = Field<SynchronizedBindingList<CommandInfo>>(deferred, "_commandsList").Single();
+            row.SerialNumber = 10054321;
+            Call(deferred, "SendAll_Click", null, EventArgs.Empty);
+
+            Assert.True(row.QueryId >= 0);
+            Ui.WaitFor(() =>
+            {
+                Call(deferred, "CheckCommandsStatus_Click", null, EventArgs.Empty);
+                return row.ExtStatus == CommandInfo.ExtCommandStatus.Completed;
+            }, "the command completed", 60);
+            Assert.Equal(reply == "Ok" ? Resources.CommandResultOk : Resources.CommandResultIncorrectPassword, ResponseText(deferred, 0));
+
+            using var reopened = new DeferredConfigControl();
+            reopened.DataLoader = loader;
+            Assert.Equal(row.QueryId, Field<SynchronizedBindingList<CommandInfo>>(reopened, "_commandsList").Single().QueryId);
+            Field<GridView>(reopened, "gridView").FocusedRowHandle = 0;
+            Call(reopened, "gridColumn_Remove_ButtonClick", null, null);
+            Assert.Empty(Field<SynchronizedBindingList<CommandInfo>>(reopened, "_commandsList"));
+            Assert.Empty(Field<IDeviceCommandStorage>(reopened, "_commandStorage").GetCommands(10054321));
+        });
     }
 
     [Fact]
     public void EmptySensorPasswordMakesNoCommand()
     {
-        var offline = new OfflineModeControl();
-        var panel = Field<InternetConfigPanel>(offline, "internetConfigPanel");
-        var deferred = Field<DeferredConfigControl>(offline, "deferredConfigControl");
+        Ui.Run(() =>
+        {
+            using var offline = new OfflineModeControl();
+            var panel = Field<InternetConfigPanel>(offline, "internetConfigPanel");
+            var deferred = Field<DeferredConfigControl>(offline, "deferredConfigControl");
 
-        panel.LoadParams(5, 19200, "", new TklsParams { AverageInterval = 7 });
-        Call(panel, "simpleButton_MakeCommand_Click", null, EventArgs.Empty);
+            panel.LoadParams(5, 19200, "", new TklsParams { AverageInterval = 7 });
+            Call(panel, "simpleButton_MakeCommand_Click", null, EventArgs.Empty);
 
-        Assert.Null(panel.BuildCommand());
-        Assert.Empty(Field<SynchronizedBindingList<CommandInfo>>(deferred, "_commandsList"));
+            Assert.Null(panel.BuildCommand());
+            Assert.Empty(Field<SynchronizedBindingList<CommandInfo>>(deferred, "_commandsList"));
+        });
     }
 
     private static void SignIn(AuthControl auth, string host, string username, string password)
@@ -184,17 +202,6 @@ public class ServerTests
     private static string ResponseText(DeferredConfigControl deferred, int rowHandle)
     {
         return (string)Field<GridView>(deferred, "gridView").GetRowCellValue(rowHandle, Field<GridColumn>(deferred, "gridColumn_Response"));
-    }
-
-    private static bool WaitFor(Func<bool> condition, int milliseconds = 15000)
-    {
-        var watch = Stopwatch.StartNew();
-        while (!condition() && watch.ElapsedMilliseconds < milliseconds)
-        {
-            Application.DoEvents();
-            Thread.Sleep(20);
-        }
-        return condition();
     }
 
     private static T Field<T>(object owner, string name)

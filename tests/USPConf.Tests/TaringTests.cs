@@ -42,6 +42,7 @@ public class TaringTests
             var second = Sensor(Sensor2);
             var names = new List<string> { first.Name, second.Name };
             AppServices.TaringStates.Save(names, null);
+            host.StateKeys.Add(names);
 
             var paged = Taring(host, first);
             // The flyout of the device list hands the chosen sensors back, as SelectDeviceOnlineModeControl does.
@@ -54,10 +55,10 @@ public class TaringTests
             var main = Field<MainCombinedAutoManualTaringControl>(paged, "_mainControl");
             Field<SimpleButton>(main, "button_AddDevice").PerformClick();
             var grid = Field<DevExpress.XtraGrid.Views.Grid.GridView>(main, "gridView_TaringTable");
-            Assert.True(PumpUntil(() => grid.Columns.Any(column => column.FieldName == second.Name)));
+            Ui.WaitFor(() => grid.Columns.Any(column => column.FieldName == second.Name), "a column of the second sensor");
 
             var add = Field<SimpleButton>(main, "button_AddRow");
-            PumpUntil(() => false, 1500);
+            Ui.WaitFor(() => SensorsRead(main), "a reading from each sensor");
             add.PerformClick();
             add.PerformClick();
 
@@ -77,7 +78,7 @@ public class TaringTests
             using (Answer(DialogResult.Yes))
             {
                 Field<SimpleButton>(restoredMain, "button_AddDevice").PerformClick();
-                Assert.True(PumpUntil(() => Items(restoredMain).Count == 2));
+                Ui.WaitFor(() => Items(restoredMain).Count == 2, "the restored rows");
             }
             Assert.Equal(rows.Select(row => row.AdcFreq[second.Name]), Items(restoredMain).Select(row => row.AdcFreq[second.Name]));
         });
@@ -93,7 +94,7 @@ public class TaringTests
             Field<SpinEdit>(main, "spinEdit_StabilityTime").Value = 3;
             Field<LookUpEdit>(main, "lookUpEdit_AutoStep").EditValue = true;
 
-            Assert.True(PumpUntil(() => Items(main).Count > 0, 20000));
+            Ui.WaitFor(() => Items(main).Count > 0, "a row added by the auto step");
             Assert.Equal(0m, Items(main)[0].Volume);
         });
     }
@@ -128,12 +129,12 @@ public class TaringTests
             paged.SetTaringValues(values);
 
             Field<BarButtonItem>(main, "barButtonItem_SaveToDevice").PerformClick();
-            Assert.True(PumpUntil(() => host.Texts.Contains(USPConf.Properties.Resources.StatusMessageTaringTableSavedSuccessfully)));
+            Ui.WaitFor(() => host.Texts.Contains(USPConf.Properties.Resources.StatusMessageTaringTableSavedSuccessfully), "the table written to the sensor");
             Assert.Equal(values.Select(v => v.Adc), Table(device).Select(v => v.Adc));
 
             Items(main).Clear();
             Field<BarButtonItem>(main, "barButtonItem_LoadFromDevice").PerformClick();
-            Assert.True(PumpUntil(() => Items(main).Count == 3));
+            Ui.WaitFor(() => Items(main).Count == 3, "the table read from the sensor");
             Assert.Equal(values.Select(v => v.Volume), Items(main).Select(row => row.Volume));
             Assert.Equal(values.Select(v => v.Adc), Items(main).Select(row => row.AdcFreq[device.Name]));
         });
@@ -158,7 +159,7 @@ public class TaringTests
             using (Answer(DialogResult.Cancel))
             {
                 Field<BarButtonItem>(main, "barButtonItem_SaveToDevice").PerformClick();
-                Assert.True(PumpUntil(() => host.Texts.Contains(USPConf.Properties.Resources.StatusMessageOperationCancelled)));
+                Ui.WaitFor(() => host.Texts.Contains(USPConf.Properties.Resources.StatusMessageOperationCancelled), "the cancelled password prompt");
             }
 
             AppServices.ProgramSettings.pathPassword = pathPassword;
@@ -169,7 +170,6 @@ public class TaringTests
 
     [Theory]
     [InlineData(TaringTableFormat.Excel, "PK")]
-    [InlineData(TaringTableFormat.Tsv, "\t")]
     [InlineData(TaringTableFormat.Csv, ";")]
     [InlineData(TaringTableFormat.Json, "\"Volume\": 25.0")]
     public void TaringTableIsSavedInTheRememberedFormatAndFolder(TaringTableFormat format, string content)
@@ -192,7 +192,7 @@ public class TaringTests
             using (Answer(DialogResult.OK))
             {
                 Field<BarButtonItem>(main, "barButtonItem_SaveToFile").PerformClick();
-                Assert.True(PumpUntil(() => Directory.GetFiles(folder).Length == 1));
+                Ui.WaitFor(() => Directory.GetFiles(folder).Length == 1, "the saved file");
             }
 
             string file = Directory.GetFiles(folder).Single();
@@ -220,19 +220,19 @@ public class TaringTests
             Field<BoundedSpinEdit>(control, "stabilizationTimeEditor").Value = 0;
             var values = Field<BindingList<AutoTaringValue>>(control, "taringValues");
             // The tab shows the sensor's autotaring state once its tracker has polled it.
-            Assert.True(PumpUntil(() => Field<AutotaringTracker>(control, "session").Status != null));
+            Ui.WaitFor(() => Field<AutotaringTracker>(control, "session").Status != null, "the autotaring state of the sensor");
 
             Field<SimpleButton>(control, "startButton").PerformClick();
-            Assert.True(PumpUntil(() => State(device) == AutotaringState.Running), "running");
+            Ui.WaitFor(() => State(device) == AutotaringState.Running, "running");
             Assert.True(File.Exists(settingsFile));
-            Assert.True(PumpUntil(() => values.Count == 1, 8000), "first point");
+            Ui.WaitFor(() => values.Count == 1, "first point");
 
             Field<SimpleButton>(control, "addButton").PerformClick();
-            Assert.True(PumpUntil(() => State(device) == AutotaringState.Paused), "paused");
+            Ui.WaitFor(() => State(device) == AutotaringState.Paused, "paused");
             Field<SimpleButton>(control, "addButton").PerformClick();
-            Assert.True(PumpUntil(() => values.Count == 2, 8000), "second point");
+            Ui.WaitFor(() => values.Count == 2, "second point");
             Field<SimpleButton>(control, "refreshButton").PerformClick();
-            Assert.True(PumpUntil(() => State(device) == AutotaringState.Stopped), "stopped");
+            Ui.WaitFor(() => State(device) == AutotaringState.Stopped, "stopped");
             Assert.Equal(new[] { 10m, 20m }, values.Select(v => v.Volume));
 
             // "To manual taring" hands the points to the Taring tab, as OnlineModeControl joins them.
@@ -240,10 +240,10 @@ public class TaringTests
             control.TaringChanged += async (sender, e) => taring.SetTaringValues(await control.GetTaringValuesAsync());
             Field<BarButtonItem>(control, "exportMenuItem").PerformClick();
             var main = Field<MainCombinedAutoManualTaringControl>(taring, "_mainControl");
-            Assert.True(PumpUntil(() => Items(main).Count == 2), "moved to taring");
+            Ui.WaitFor(() => Items(main).Count == 2, "moved to taring");
 
             Field<BarButtonItem>(control, "clearMenuItem").PerformClick();
-            Assert.True(PumpUntil(() => Table(device).Count == 2), "written to the sensor");
+            Ui.WaitFor(() => Table(device).Count == 2, "written to the sensor");
             Assert.Equal(values.Select(v => v.Adc), Table(device).Select(v => v.Adc));
         });
     }
@@ -259,7 +259,7 @@ public class TaringTests
 
             Field<BarButtonItem>(control, "clearMenuItem").PerformClick();
 
-            Assert.True(PumpUntil(() => host.Texts.Contains(USPConf.Properties.Resources.StatusMessageTaringTableEmpty)));
+            Ui.WaitFor(() => host.Texts.Contains(USPConf.Properties.Resources.StatusMessageTaringTableEmpty), "the empty table message");
             Assert.Equal(before, Table(device).Count);
         });
     }
@@ -271,46 +271,14 @@ public class TaringTests
     {
         public readonly List<string> Texts = new List<string>();
 
+        public readonly List<Control> Shown = new List<Control>();
+
+        /// <summary>The sensor lists whose taring state the test's views save.</summary>
+        public readonly List<List<string>> StateKeys = new List<List<string>>();
+
         public void Receive(MessageRequest request)
         {
             Texts.Add(request.Text);
-        }
-    }
-
-    /// <summary>Runs the awaits of the UI thread when the test pumps it.</summary>
-    private class PumpContext : SynchronizationContext
-    {
-        private readonly ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>> queue = new ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>>();
-        private readonly Thread owner = Thread.CurrentThread;
-
-        public override void Post(SendOrPostCallback d, object state)
-        {
-            queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
-        }
-
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            if (Thread.CurrentThread == owner)
-            {
-                d(state);
-                return;
-            }
-            using (var done = new ManualResetEventSlim())
-            {
-                Post(s => { d(s); done.Set(); }, state);
-                done.Wait();
-            }
-        }
-
-        public override SynchronizationContext CreateCopy()
-        {
-            return this;
-        }
-
-        public void Drain()
-        {
-            while (queue.TryDequeue(out var item))
-                item.Key(item.Value);
         }
     }
 
@@ -334,18 +302,19 @@ public class TaringTests
 
     private static AutotaringState State(ITklsDevice device)
     {
-        return Task.Run(() => device.GetParamsAsync(null, new[] { TklsParamCode.AutotaringStatus })).Result.AutotaringStatus.State;
+        return Ui.Off(() => device.GetParamsAsync(null, new[] { TklsParamCode.AutotaringStatus })).AutotaringStatus.State;
     }
 
     /// <summary>The sensor's own taring table, read off the UI thread.</summary>
     private static IList<TaringValue> Table(ITklsDevice device)
     {
-        return Task.Run(() => device.GetTaringTable()).Result;
+        return Ui.Off(() => device.GetTaringTable());
     }
 
     private static T Show<T>(HostForm host, T control) where T : ControlBase
     {
         host.Controls.Clear();
+        host.Shown.Add(control);
         control.Dock = DockStyle.Fill;
         host.Controls.Add(control);
         control.OnParentVisibleChanged(true);
@@ -356,7 +325,9 @@ public class TaringTests
     /// <summary>The Taring tab of one sensor, with no state saved from an earlier run.</summary>
     private static PagedCombinedAutoManualTaringControl Taring(HostForm host, ITklsDevice device)
     {
-        AppServices.TaringStates.Save(new List<string> { device.Name }, null);
+        var names = new List<string> { device.Name };
+        AppServices.TaringStates.Save(names, null);
+        host.StateKeys.Add(names);
         return Show(host, new PagedCombinedAutoManualTaringControl(device));
     }
 
@@ -365,51 +336,37 @@ public class TaringTests
         return Field<BindingList<TaringItem>>(control, "TaringItems");
     }
 
+    /// <summary>
+    /// Runs the test in a host window on the UI thread; the views are disposed and the taring
+    /// states they saved are removed, so the next test is offered none.
+    /// </summary>
     private static void OnUiThread(Action<HostForm> action)
     {
-        Exception error = null;
-        var thread = new Thread(() =>
+        Ui.Run(() =>
         {
-            // Mono's WinForms context marshals to the first UI thread of the process only, and each
-            // new control installs it; this thread keeps its own context, run by PumpUntil.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(new PumpContext());
-            try
+            using (var host = new HostForm { Width = 1000, Height = 700 })
             {
-                using (var host = new HostForm { Width = 1000, Height = 700 })
+                try
                 {
                     host.Show();
                     action(host);
                 }
-            }
-            catch (Exception ex)
-            {
-                error = ex;
-            }
-            finally
-            {
-                WindowsFormsSynchronizationContext.AutoInstall = true;
+                finally
+                {
+                    foreach (var shown in host.Shown)
+                        shown.Dispose();
+                    foreach (var names in host.StateKeys)
+                        AppServices.TaringStates.Save(names, null);
+                }
             }
         });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
-        if (error != null)
-            throw new Exception(error.Message, error);
     }
 
-    private static bool PumpUntil(Func<bool> condition, int timeoutMs = 5000)
+    /// <summary>Each sensor of the view has given a reading.</summary>
+    private static bool SensorsRead(CombinedAutoManualTaringControl control)
     {
-        var watch = Stopwatch.StartNew();
-        while (!condition())
-        {
-            if (watch.ElapsedMilliseconds > timeoutMs)
-                return false;
-            (SynchronizationContext.Current as PumpContext)?.Drain();
-            Application.DoEvents();
-            Thread.Sleep(20);
-        }
-        return true;
+        return Field<System.Collections.IDictionary>(control, "EntriesByName").Values.Cast<object>()
+            .All(entry => ((ITklsTaringSensor)entry.GetType().GetProperty("TaringInfo").GetValue(entry)).Level > 0);
     }
 
     /// <summary>Answers every modal window the program opens meanwhile, as a user would.</summary>

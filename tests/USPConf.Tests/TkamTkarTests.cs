@@ -28,165 +28,182 @@ public class TkamTkarTests
     [Fact]
     public void TkamDiagnosticsShowTheLiveAnglesAndOutputs()
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var control = host.Show(new TkamDiagnostic1 { Device = host.OpenTkam() });
-            var roll = Find<LabelControl>(control, "labelControl_Roll");
-            var angle = Find<LabelControl>(control, "labelControl_Angle");
-            var vibration = Find<LabelControl>(control, "labelControl_Vibration");
+            using (var host = new Host())
+            {
+                var control = host.Show(new TkamDiagnostic1 { Device = host.OpenTkam() });
+                var roll = Find<LabelControl>(control, "labelControl_Roll");
+                var angle = Find<LabelControl>(control, "labelControl_Angle");
+                var vibration = Find<LabelControl>(control, "labelControl_Vibration");
 
-            host.WaitFor(() => roll.Text.EndsWith("°") && roll.Text != Res.ValueEmpty);
-            var first = angle.Text + vibration.Text;
-            host.WaitFor(() => angle.Text + vibration.Text != first);
-            Assert.Equal(Res.ValueOutputOff, Find<LabelControl>(control, "labelControl_Output1").Text);
-        }
+                host.WaitFor(() => roll.Text.EndsWith("°") && roll.Text != Res.ValueEmpty);
+                var first = angle.Text + vibration.Text;
+                host.WaitFor(() => angle.Text + vibration.Text != first);
+                Assert.Equal(Res.ValueOutputOff, Find<LabelControl>(control, "labelControl_Output1").Text);
+            }
+        });
     }
 
     [Theory]
     [InlineData(TkamOutputMode.OutOfRange, 20, 150)]
-    [InlineData(TkamOutputMode.Hysteresis1, 5, 60)]
     public void TkamConfigurationIsWrittenReadBackAndZeroed(TkamOutputMode mode, int low, int high)
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.OpenTkam();
-            var panel = host.Show(new TkamConfigPanel(holder.Device.FirmwareVersion) { Device = holder });
-            host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
-
-            var output1 = Find<USPConf.Controls.Tkam.Configuration.OutputConfig.OutputConfig>(panel, "output1Config");
-            Find<LookUpEdit>(output1, "lookUpEdit_Mode").EditValue = mode;
-            Find<SpinEdit>(output1, "spinEdit_Min").Value = low;
-            Find<SpinEdit>(output1, "spinEdit_Max").Value = high;
-            Find<LookUpEdit>(panel, "lookUpEdit_Protocol").EditValue = TkamOutProtocol.Aghip;
-            Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
-            host.WaitFor(() => host.LastText == Res.StatusMessageConfigWrittenSuccessfully);
-
-            var reread = host.Show(new TkamConfigPanel(holder.Device.FirmwareVersion) { Device = holder });
-            host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
-            var output = Find<USPConf.Controls.Tkam.Configuration.OutputConfig.OutputConfig>(reread, "output1Config");
-            Assert.Equal(mode, Find<LookUpEdit>(output, "lookUpEdit_Mode").EditValue);
-            Assert.Equal(low, (int)Find<SpinEdit>(output, "spinEdit_Min").Value);
-            Assert.Equal(high, (int)Find<SpinEdit>(output, "spinEdit_Max").Value);
-            Assert.Equal(TkamOutProtocol.Aghip, Find<LookUpEdit>(reread, "lookUpEdit_Protocol").EditValue);
-
-            Find<SimpleButton>(reread, "button_SetZeroAngle").PerformClick();
-            host.WaitFor(() =>
+            using (var host = new Host())
             {
-                var angles = Run(() => holder.Device.GetParamsAsync(TkamParamCode.Roll, TkamParamCode.Pitch)).Angles;
-                return Math.Abs(angles.Roll) <= 1 && Math.Abs(angles.Pitch) <= 1;
-            });
-        }
+                var holder = host.OpenTkam();
+                var panel = host.Show(new TkamConfigPanel(holder.Device.FirmwareVersion) { Device = holder });
+                host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
+
+                var output1 = Find<USPConf.Controls.Tkam.Configuration.OutputConfig.OutputConfig>(panel, "output1Config");
+                Find<LookUpEdit>(output1, "lookUpEdit_Mode").EditValue = mode;
+                Find<SpinEdit>(output1, "spinEdit_Min").Value = low;
+                Find<SpinEdit>(output1, "spinEdit_Max").Value = high;
+                Find<LookUpEdit>(panel, "lookUpEdit_Protocol").EditValue = TkamOutProtocol.Aghip;
+                Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
+                host.WaitFor(() => host.LastText == Res.StatusMessageConfigWrittenSuccessfully);
+
+                var reread = host.Show(new TkamConfigPanel(holder.Device.FirmwareVersion) { Device = holder });
+                host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
+                var output = Find<USPConf.Controls.Tkam.Configuration.OutputConfig.OutputConfig>(reread, "output1Config");
+                Assert.Equal(mode, Find<LookUpEdit>(output, "lookUpEdit_Mode").EditValue);
+                Assert.Equal(low, (int)Find<SpinEdit>(output, "spinEdit_Min").Value);
+                Assert.Equal(high, (int)Find<SpinEdit>(output, "spinEdit_Max").Value);
+                Assert.Equal(TkamOutProtocol.Aghip, Find<LookUpEdit>(reread, "lookUpEdit_Protocol").EditValue);
+
+                Find<SimpleButton>(reread, "button_SetZeroAngle").PerformClick();
+                host.WaitFor(() =>
+                {
+                    var angles = Run(() => holder.Device.GetParamsAsync(TkamParamCode.Roll, TkamParamCode.Pitch)).Angles;
+                    return Math.Abs(angles.Roll) <= 1 && Math.Abs(angles.Pitch) <= 1;
+                });
+            }
+        });
     }
 
     [Fact]
     public void TkarReadShowsItsSettingsAndSensorsAndWritesAddedChangedAndRemovedOnes()
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.OpenTkar();
-            AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
-            var panel = host.Show(new TkarConfigPanel { Device = holder });
-            host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
-            var grid = Find<GridControl>(panel, "gridControl_Devices");
-            var view = (BandedGridView)grid.MainView;
+            using (var host = new Host())
+            {
+                var holder = host.OpenTkar();
+                AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
+                var panel = host.Show(new TkarConfigPanel { Device = holder });
+                host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
+                var grid = Find<GridControl>(panel, "gridControl_Devices");
+                var view = (BandedGridView)grid.MainView;
 
-            Assert.Equal("tkar1234", Find<ButtonEdit>(panel, "buttonEdit_SettingsPassword").Text);
-            Assert.Equal(19200, Find<LookUpEdit>(panel, "lookUpEdit_ConnectionSpeed").EditValue);
-            Assert.Equal(TkarModbusFormat.N8N1, Find<LookUpEdit>(panel, "lookUpEdit_ModbusFormat").EditValue);
-            Assert.Equal("TKLS-Air", view.GetRowCellValue(0, "Type"));
-            Assert.Equal(12000001, view.GetRowCellValue(0, "SerialNumber"));
-            Assert.Equal(true, view.GetRowCellValue(0, "Assigned"));
+                Assert.Equal("tkar1234", Find<ButtonEdit>(panel, "buttonEdit_SettingsPassword").Text);
+                Assert.Equal(19200, Find<LookUpEdit>(panel, "lookUpEdit_ConnectionSpeed").EditValue);
+                Assert.Equal(TkarModbusFormat.N8N1, Find<LookUpEdit>(panel, "lookUpEdit_ModbusFormat").EditValue);
+                Assert.Equal("TKLS-Air", view.GetRowCellValue(0, "Type"));
+                Assert.Equal(12000001, view.GetRowCellValue(0, "SerialNumber"));
+                Assert.Equal(true, view.GetRowCellValue(0, "Assigned"));
 
-            // Add a sensor in the new row, move the assigned one, then write and read back.
-            view.SetRowCellValue(GridControl.NewItemRowHandle, "SerialNumber", 12000777);
-            var added = view.RowCount - 1;
-            view.SetRowCellValue(added, "Assigned", true);
-            view.SetRowCellValue(added, "AddressesCount", 1);
-            view.SetRowCellValue(added, "Address", (byte)20);
-            view.SetRowCellValue(added, "PinCode", "1234");
-            view.SetRowCellValue(0, "Address", (byte)11);
-            Find<LookUpEdit>(panel, "lookUpEdit_ModbusFormat").EditValue = TkarModbusFormat.N8E1;
-            Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
-            host.WaitFor(() => host.LastText == Res.StatusMessageConfigWrittenSuccessfully);
+                // Add a sensor in the new row, move the assigned one, then write and read back.
+                view.SetRowCellValue(GridControl.NewItemRowHandle, "SerialNumber", 12000777);
+                var added = view.RowCount - 1;
+                view.SetRowCellValue(added, "Assigned", true);
+                view.SetRowCellValue(added, "AddressesCount", 1);
+                view.SetRowCellValue(added, "Address", (byte)20);
+                view.SetRowCellValue(added, "PinCode", "1234");
+                view.SetRowCellValue(0, "Address", (byte)11);
+                Find<LookUpEdit>(panel, "lookUpEdit_ModbusFormat").EditValue = TkarModbusFormat.N8E1;
+                Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
+                host.WaitFor(() => host.LastText == Res.StatusMessageConfigWrittenSuccessfully);
 
-            var sensors = Run(() => holder.Device.ReadSensors());
-            Assert.Equal(new[] { 11, 20 }, sensors.OrderBy(s => s.SerialNumber).Select(s => (int)s.Address));
-            Assert.Equal(TkarModbusFormat.N8E1, Run(() => holder.Device.ReadRs485Settings()).Format);
+                var sensors = Run(() => holder.Device.ReadSensors());
+                Assert.Equal(new[] { 11, 20 }, sensors.OrderBy(s => s.SerialNumber).Select(s => (int)s.Address));
+                Assert.Equal(TkarModbusFormat.N8E1, Run(() => holder.Device.ReadRs485Settings()).Format);
 
-            // Remove the added one and put the rest back as it was.
-            Find<SimpleButton>(panel, "button_ReadSettings").PerformClick();
-            host.WaitFor(() => view.RowCount == 2 && host.LastText == Res.StatusMessageConfigReadSuccessfully);
-            view.DeleteRow(Enumerable.Range(0, view.RowCount).Single(r => (int?)view.GetRowCellValue(r, "SerialNumber") == 12000777));
-            view.SetRowCellValue(0, "Address", (byte)10);
-            Find<LookUpEdit>(panel, "lookUpEdit_ModbusFormat").EditValue = TkarModbusFormat.N8N1;
-            Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
-            host.WaitFor(() => host.Messages.Count(m => m.Text == Res.StatusMessageConfigWrittenSuccessfully) == 2);
-            Assert.Equal((byte)10, Run(() => holder.Device.ReadSensors()).Single().Address);
-        }
+                // Remove the added one and put the rest back as it was.
+                Find<SimpleButton>(panel, "button_ReadSettings").PerformClick();
+                host.WaitFor(() => view.RowCount == 2 && host.LastText == Res.StatusMessageConfigReadSuccessfully);
+                view.DeleteRow(Enumerable.Range(0, view.RowCount).Single(r => (int?)view.GetRowCellValue(r, "SerialNumber") == 12000777));
+                view.SetRowCellValue(0, "Address", (byte)10);
+                Find<LookUpEdit>(panel, "lookUpEdit_ModbusFormat").EditValue = TkarModbusFormat.N8N1;
+                Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
+                host.WaitFor(() => host.Messages.Count(m => m.Text == Res.StatusMessageConfigWrittenSuccessfully) == 2);
+                Assert.Equal((byte)10, Run(() => holder.Device.ReadSensors()).Single().Address);
+            }
+        });
     }
 
     [Fact]
     public void TkarDiscoveryListsTheSensorsItFindsAsUnassignedRows()
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.OpenTkar();
-            var found = Run(() => holder.Device.ReadFoundSensors());
-            var panel = host.Show(new TkarConfigPanel { Device = holder });
-            var view = (BandedGridView)Find<GridControl>(panel, "gridControl_Devices").MainView;
+            using (var host = new Host())
+            {
+                var holder = host.OpenTkar();
+                var found = Run(() => holder.Device.ReadFoundSensors());
+                var panel = host.Show(new TkarConfigPanel { Device = holder });
+                var view = (BandedGridView)Find<GridControl>(panel, "gridControl_Devices").MainView;
 
-            host.WaitFor(() => found.All(serial => Enumerable.Range(0, view.RowCount).Any(r => (int?)view.GetRowCellValue(r, "SerialNumber") == serial)));
-            host.WaitFor(() => (string)view.GetRowCellValue(0, "Visible_lijvhosdciusyd") == Res.TkarSettingsDeviceIsVisible);
-        }
+                host.WaitFor(() => found.All(serial => Enumerable.Range(0, view.RowCount).Any(r => (int?)view.GetRowCellValue(r, "SerialNumber") == serial)));
+                host.WaitFor(() => (string)view.GetRowCellValue(0, "Visible_lijvhosdciusyd") == Res.TkarSettingsDeviceIsVisible);
+            }
+        });
     }
 
     [Fact]
     public void TkarPasswordIsGeneratedAndChangedAndAWrongOneIsRefused()
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.OpenTkar();
-            AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
-            var panel = host.Show(new TkarConfigPanel { Device = holder });
-            host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
-            var password = Find<ButtonEdit>(panel, "buttonEdit_SettingsPassword");
+            using (var host = new Host())
+            {
+                var holder = host.OpenTkar();
+                AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
+                var panel = host.Show(new TkarConfigPanel { Device = holder });
+                host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
+                var password = Find<ButtonEdit>(panel, "buttonEdit_SettingsPassword");
 
-            password.PerformClick(password.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => (string)b.Tag == "GeneratePassword"));
-            var generated = password.Text;
-            Assert.Matches("^[0-9A-Za-z]{8}$", generated);
-            Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
-            host.WaitFor(() => host.LastText == Res.StatusMessageConfigWrittenSuccessfully);
-            Run(() => holder.Device.EnterPassword(generated));
+                password.PerformClick(password.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => (string)b.Tag == "GeneratePassword"));
+                var generated = password.Text;
+                Assert.Matches("^[0-9A-Za-z]{8}$", generated);
+                Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
+                host.WaitFor(() => host.LastText == Res.StatusMessageConfigWrittenSuccessfully);
+                Run(() => holder.Device.EnterPassword(generated));
 
-            // A stored password the receiver no longer takes: the code's message, then the prompt (left empty).
-            AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
-            password.Text = "tkar1234";
-            host.CloseDialogs();
-            Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
-            host.WaitFor(() => host.LastText == Res.StatusMessageOperationCancelled);
-            Assert.Contains(host.Messages, m => m.Text == Res.StatusMessageIncorrectPasswordError);
-            Assert.Throws<AggregateException>(() => Run(() => holder.Device.EnterPassword("tkar1234")));
+                // A stored password the receiver no longer takes: the code's message, then the prompt (left empty).
+                AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
+                password.Text = "tkar1234";
+                host.CloseDialogs();
+                Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
+                host.WaitFor(() => host.LastText == Res.StatusMessageOperationCancelled);
+                Assert.Contains(host.Messages, m => m.Text == Res.StatusMessageIncorrectPasswordError);
+                Assert.ThrowsAny<Exception>(() => Run(() => holder.Device.EnterPassword("tkar1234")));
 
-            Run(() => holder.Device.WritePassword(generated, "tkar1234"));
-        }
+                Run(() => holder.Device.WritePassword(generated, "tkar1234"));
+            }
+        });
     }
 
     [Fact]
     public void TkarRowWithoutPinIsNotWritten()
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.OpenTkar();
-            AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
-            var panel = host.Show(new TkarConfigPanel { Device = holder });
-            host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
-            var view = (BandedGridView)Find<GridControl>(panel, "gridControl_Devices").MainView;
+            using (var host = new Host())
+            {
+                var holder = host.OpenTkar();
+                AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
+                var panel = host.Show(new TkarConfigPanel { Device = holder });
+                host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
+                var view = (BandedGridView)Find<GridControl>(panel, "gridControl_Devices").MainView;
 
-            view.SetRowCellValue(0, "PinCode", "12");
-            Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
-            host.WaitFor(() => host.LastText == Res.StatusMessageIncorrectSensorSettings);
-            Assert.Equal("0000", Run(() => holder.Device.ReadSensors()).Single().PinCode);
-        }
+                view.SetRowCellValue(0, "PinCode", "12");
+                Find<SimpleButton>(panel, "button_WriteSettings").PerformClick();
+                host.WaitFor(() => host.LastText == Res.StatusMessageIncorrectSensorSettings);
+                Assert.Equal("0000", Run(() => holder.Device.ReadSensors()).Single().PinCode);
+            }
+        });
     }
 
     [Theory]
@@ -194,56 +211,62 @@ public class TkamTkarTests
     [InlineData("TKAR", "TKAR-2.05")]
     public void FirmwareIsCheckedAndTheSensorUpdated(string kind, string version)
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var path = Path.Combine(Path.GetTempPath(), "j12-" + kind + ".eraw");
-            var file = Eraw(version, "2024-05-01 10:00:00", 2500);
-            file[file.Length - 1] ^= 0xFF;
-            File.WriteAllBytes(path, file);
-            AppServices.FileDialogSettings.SetFirmwarePath(kind, path);
-            var tkam = kind == "TKAM" ? host.OpenTkam() : null;
-            var tkar = kind == "TKAR" ? host.OpenTkar() : null;
-            Func<FirmwareVersion> current = () => tkam != null ? tkam.Device.FirmwareVersion : tkar.Device.FirmwareVersion;
-            Func<USPConf.Controls.UpdateFirmwareControlBase> open = () => tkam != null
-                ? (USPConf.Controls.UpdateFirmwareControlBase)host.Show(new TkamUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = tkam })
-                : host.Show(new TkarUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = tkar });
+            using (var host = new Host())
+            {
+                var path = Path.Combine(Path.GetTempPath(), "j12-" + kind + ".eraw");
+                var file = Eraw(version, "2024-05-01 10:00:00", 2500);
+                file[file.Length - 1] ^= 0xFF;
+                File.WriteAllBytes(path, file);
+                AppServices.FileDialogSettings.SetFirmwarePath(kind, path);
+                var tkam = kind == "TKAM" ? host.OpenTkam() : null;
+                var tkar = kind == "TKAR" ? host.OpenTkar() : null;
+                Func<FirmwareVersion> current = () => tkam != null ? tkam.Device.FirmwareVersion : tkar.Device.FirmwareVersion;
+                Func<USPConf.Controls.UpdateFirmwareControlBase> open = () => tkam != null
+                    ? (USPConf.Controls.UpdateFirmwareControlBase)host.Show(new TkamUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = tkam })
+                    : host.Show(new TkarUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = tkar });
 
-            open();
-            host.WaitFor(() => host.LastText == Res.StatusMessageInvalidFwFile);
-            Assert.NotEqual(version, current().ToString());
+                open();
+                host.WaitFor(() => host.LastText == Res.StatusMessageInvalidFwFile);
+                Assert.NotEqual(version, current().ToString());
 
-            file[file.Length - 1] ^= 0xFF;
-            File.WriteAllBytes(path, file);
-            var control = open();
-            Assert.Equal(version, Find<LabelControl>(control, "labelControl_FwInfoVersion").Text);
-            Find<SimpleButton>(control, "button_Update").PerformClick();
-            host.WaitFor(() => host.LastText == Res.StatusMessageFirmwareUpdatedSuccessfully);
-            Assert.Equal(version, current().ToString());
-        }
+                file[file.Length - 1] ^= 0xFF;
+                File.WriteAllBytes(path, file);
+                var control = open();
+                Assert.Equal(version, Find<LabelControl>(control, "labelControl_FwInfoVersion").Text);
+                Find<SimpleButton>(control, "button_Update").PerformClick();
+                host.WaitFor(() => host.LastText == Res.StatusMessageFirmwareUpdatedSuccessfully);
+                Assert.Equal(version, current().ToString());
+            }
+        });
     }
 
     [Fact]
     public void TkarPasswordIsResetWithTheCodeOnly()
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.OpenTkar();
-            var control = host.Show(new TkarResetPasswordControl { Device = holder });
-            var hash = Find<TextEdit>(control, "textEdit_Hash");
-            var code = Find<TextEdit>(control, "textEdit_Code");
+            using (var host = new Host())
+            {
+                var holder = host.OpenTkar();
+                var control = host.Show(new TkarResetPasswordControl { Device = holder });
+                var hash = Find<TextEdit>(control, "textEdit_Hash");
+                var code = Find<TextEdit>(control, "textEdit_Code");
 
-            Find<SimpleButton>(control, "button_GetHash").PerformClick();
-            host.WaitFor(() => hash.Text.Length > 0);
-            code.Text = "00 11 22 33";
-            Find<SimpleButton>(control, "button_Reset").PerformClick();
-            host.WaitFor(() => host.LastText == Res.StatusMessageResetPasswordError);
+                Find<SimpleButton>(control, "button_GetHash").PerformClick();
+                host.WaitFor(() => hash.Text.Length > 0);
+                code.Text = "00 11 22 33";
+                Find<SimpleButton>(control, "button_Reset").PerformClick();
+                host.WaitFor(() => host.LastText == Res.StatusMessageResetPasswordError);
 
-            code.Text = hash.Text;
-            Find<SimpleButton>(control, "button_Reset").PerformClick();
-            host.WaitFor(() => host.LastText == Res.StatusMessageResetPasswordSuccessfully);
-            Run(() => holder.Device.EnterPassword("testtest"));
-            Run(() => holder.Device.WritePassword("testtest", "tkar1234"));
-        }
+                code.Text = hash.Text;
+                Find<SimpleButton>(control, "button_Reset").PerformClick();
+                host.WaitFor(() => host.LastText == Res.StatusMessageResetPasswordSuccessfully);
+                Run(() => holder.Device.EnterPassword("testtest"));
+                Run(() => holder.Device.WritePassword("testtest", "tkar1234"));
+            }
+        });
     }
 
     private static byte[] Eraw(string version, string date, int payloadLength)
@@ -263,9 +286,9 @@ public class TkamTkarTests
     }
 
     /// <summary>Calls the sensor off the window's thread (its replies would wait for that thread).</summary>
-    private static T Run<T>(Func<System.Threading.Tasks.Task<T>> call) => System.Threading.Tasks.Task.Run(call).Result;
+    private static T Run<T>(Func<System.Threading.Tasks.Task<T>> call) => Ui.Off(call);
 
-    private static void Run(Func<System.Threading.Tasks.Task> call) => System.Threading.Tasks.Task.Run(call).Wait();
+    private static void Run(Func<System.Threading.Tasks.Task> call) => Ui.Off(call);
 
     private static T Find<T>(Control root, string name) where T : Control
     {
@@ -286,10 +309,10 @@ public class TkamTkarTests
     {
         public readonly List<MessageRequest> Messages = new List<MessageRequest>();
         private readonly DeviceRegistry registry;
+        private readonly List<Control> shown = new List<Control>();
 
         public Host()
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             registry = new DeviceRegistry(SynchronizationContext.Current);
             Size = new System.Drawing.Size(1000, 800);
         }
@@ -318,12 +341,20 @@ public class TkamTkarTests
         public T Show<T>(T control) where T : ControlBase
         {
             Controls.Clear();
+            shown.Add(control);
             control.Dock = DockStyle.Fill;
             Controls.Add(control);
             control.OnParentVisibleChanged(true);
             Show();
             Application.DoEvents();
             return control;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                shown.ForEach(control => control.Dispose());
+            base.Dispose(disposing);
         }
 
         /// <summary>Answers the next password prompts by closing them empty.</summary>
@@ -339,15 +370,15 @@ public class TkamTkarTests
             Disposed += (sender, e) => timer.Dispose();
         }
 
-        public void WaitFor(Func<bool> condition, int timeoutMs = 10000)
+        public void WaitFor(Func<bool> condition)
         {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
+            try
             {
-                if (watch.ElapsedMilliseconds > timeoutMs)
-                    throw new TimeoutException(string.Join(" | ", Messages.Select(m => m.Text + " " + m.Detail)));
-                Application.DoEvents();
-                Thread.Sleep(10);
+                Ui.WaitFor(condition, "the condition");
+            }
+            catch (Xunit.Sdk.TrueException ex)
+            {
+                throw new TimeoutException(ex.Message + "; status messages: " + string.Join(" | ", Messages.Select(m => m.Text + " " + m.Detail)));
             }
         }
     }

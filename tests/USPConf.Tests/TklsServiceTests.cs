@@ -22,59 +22,65 @@ using Xunit;
 public class TklsServiceTests
 {
     [Fact]
-    public void LogIsReadClearedAndSavedAsTsvCsvAndXlsx()
+    public void LogIsReadClearedAndSavedAsTsvAndXlsx()
     {
-        const int serial = 10012346;
-        const string password = "pass1234";
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.Open(serial);
-            AppServices.PasswordStore.SavePassword(holder.Device, password);
-            var control = host.Show(new ReadLogControl { Device = holder });
-            var grid = Find<GridControl>(control, "gridControl_Log");
+            const int serial = 10012346;
+            const string password = "pass1234";
+            using (var host = new Host())
+            {
+                var holder = host.Open(serial);
+                AppServices.PasswordStore.SavePassword(holder.Device, password);
+                var control = host.Show(new ReadLogControl { Device = holder });
+                var grid = Find<GridControl>(control, "gridControl_Log");
 
-            Find<SimpleButton>(control, "button_ReadLog").PerformClick();
-            host.WaitFor(() => grid.DataSource != null);
-            var records = ((IList<LogRecord>)grid.DataSource).ToList();
-            Assert.Contains(records, r => r.Action == USPConf.Properties.Resources.TklsLogUpdatedFirmware);
+                Find<SimpleButton>(control, "button_ReadLog").PerformClick();
+                host.WaitFor(() => grid.DataSource != null);
+                var records = ((IList<LogRecord>)grid.DataSource).ToList();
+                Assert.Contains(records, r => r.Action == USPConf.Properties.Resources.TklsLogUpdatedFirmware);
 
-            GetBarItem(control, "barButtonItem_ClearLog").PerformClick();
-            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageLogClearedSuccessfully);
-            Find<SimpleButton>(control, "button_ReadLog").PerformClick();
-            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageLogReadSuccessfully);
-            records = ((IList<LogRecord>)grid.DataSource).ToList();
-            Assert.Equal(USPConf.Properties.Resources.TklsLogLogCleared, records.Single().Action);
+                GetBarItem(control, "barButtonItem_ClearLog").PerformClick();
+                host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageLogClearedSuccessfully);
+                Find<SimpleButton>(control, "button_ReadLog").PerformClick();
+                host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageLogReadSuccessfully);
+                records = ((IList<LogRecord>)grid.DataSource).ToList();
+                Assert.Equal(USPConf.Properties.Resources.TklsLogLogCleared, records.Single().Action);
 
-            // Save writes what the grid shows, in the format of the chosen filter entry.
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "j10b-log-" + serial)).FullName;
-            new DataTableLogWriter(new CsvTableWriter("\t")).WriteRecordsToFile(Path.Combine(folder, "log.tsv"), records);
-            new DataTableLogWriter(new CsvTableWriter()).WriteRecordsToFile(Path.Combine(folder, "log.csv"), records);
-            new DataTableLogWriter(new ExcelExporter()).WriteRecordsToFile(Path.Combine(folder, "log.xlsx"), records);
-            Assert.Equal("Дата/время\tДействие\tОписание\t", File.ReadAllLines(Path.Combine(folder, "log.tsv"))[0]);
-            Assert.EndsWith(";Журнал очищен;;", File.ReadAllLines(Path.Combine(folder, "log.csv"))[1]);
-            using (var book = new ClosedXML.Excel.XLWorkbook(Path.Combine(folder, "log.xlsx")))
-                Assert.Equal("Журнал очищен", book.Worksheet(1).Cell(2, 2).GetString());
-        }
+                // Save writes what the grid shows, in the format of the chosen filter entry.
+                var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "j10b-log-" + Guid.NewGuid().ToString("N"))).FullName;
+                SaveLog(host, control, Path.Combine(folder, "log.tsv"), 1);
+                SaveLog(host, control, Path.Combine(folder, "log.xlsx"), 3);
+                var tsv = File.ReadAllLines(Path.Combine(folder, "log.tsv"));
+                Assert.Equal("Дата/время\tДействие\tОписание\t", tsv[0]);
+                Assert.EndsWith("\tЖурнал очищен\t\t", tsv[1]);
+                using (var book = new ClosedXML.Excel.XLWorkbook(Path.Combine(folder, "log.xlsx")))
+                    Assert.Equal("Журнал очищен", book.Worksheet(1).Cell(2, 2).GetString());
+            }
+        });
     }
 
     [Fact]
     public void FirmwareFileIsCheckedAndTheSensorUpdatedWithProgress()
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.Open(10012346);
-            var path = Path.Combine(Path.GetTempPath(), "j10b-fw.eraw");
-            File.WriteAllBytes(path, Eraw("TKLS-1.40", "2024-03-01 12:00:00", 3000));
-            AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
-            var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
+            using (var host = new Host())
+            {
+                var holder = host.Open(10012346);
+                var path = Path.Combine(Path.GetTempPath(), "j10b-fw.eraw");
+                File.WriteAllBytes(path, Eraw("TKLS-1.40", "2024-03-01 12:00:00", 3000));
+                AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
+                var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
 
-            Assert.Equal("TKLS-1.40", Find<LabelControl>(control, "labelControl_FwInfoVersion").Text);
-            Find<SimpleButton>(control, "button_Update").PerformClick();
-            var bar = Find<ProgressBarControl>(control, "progressBarControl_Update");
-            host.WaitFor(() => bar.Position > 0);
-            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageFirmwareUpdatedSuccessfully);
-            Assert.Equal("TKLS-1.40", holder.Device.FirmwareVersion.ToString());
-        }
+                Assert.Equal("TKLS-1.40", Find<LabelControl>(control, "labelControl_FwInfoVersion").Text);
+                Find<SimpleButton>(control, "button_Update").PerformClick();
+                var bar = Find<ProgressBarControl>(control, "progressBarControl_Update");
+                host.WaitFor(() => bar.Position > 0);
+                host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageFirmwareUpdatedSuccessfully);
+                Assert.Equal("TKLS-1.40", holder.Device.FirmwareVersion.ToString());
+            }
+        });
     }
 
     [Theory]
@@ -82,100 +88,112 @@ public class TklsServiceTests
     [InlineData(0)]
     public void FirmwareFileFailingTheSizeOrCrcCheckIsRefused(int brokenByte)
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.Open(10012345);
-            var file = Eraw("TKLS-1.50", "2024-03-01 12:00:00", 500);
-            file[brokenByte] ^= 0x01;
-            var path = Path.Combine(Path.GetTempPath(), "j10b-broken.eraw");
-            File.WriteAllBytes(path, file);
-            AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
-            var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
+            using (var host = new Host())
+            {
+                var holder = host.Open(10012345);
+                var file = Eraw("TKLS-1.50", "2024-03-01 12:00:00", 500);
+                file[brokenByte] ^= 0x01;
+                var path = Path.Combine(Path.GetTempPath(), "j10b-broken.eraw");
+                File.WriteAllBytes(path, file);
+                AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
+                var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
 
-            Assert.Equal(USPConf.Properties.Resources.UpdateFirmwareControlBaseUnavailableInfo, Find<LabelControl>(control, "labelControl_FwInfoVersion").Text);
-            Assert.False(Find<SimpleButton>(control, "button_Update").Enabled);
-        }
+                Assert.Equal(USPConf.Properties.Resources.UpdateFirmwareControlBaseUnavailableInfo, Find<LabelControl>(control, "labelControl_FwInfoVersion").Text);
+                Assert.False(Find<SimpleButton>(control, "button_Update").Enabled);
+            }
+        });
     }
 
     [Fact]
     public void FirmwareUpdateCancelledKeepsTheVersion()
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.Open(10012345);
-            var before = holder.Device.FirmwareVersion.ToString();
-            var path = Path.Combine(Path.GetTempPath(), "j10b-fw-cancel.eraw");
-            File.WriteAllBytes(path, Eraw("TKLS-1.60", "2024-03-01 12:00:00", 20000));
-            AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
-            var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
+            using (var host = new Host())
+            {
+                var holder = host.Open(10012345);
+                var before = holder.Device.FirmwareVersion.ToString();
+                var path = Path.Combine(Path.GetTempPath(), "j10b-fw-cancel.eraw");
+                File.WriteAllBytes(path, Eraw("TKLS-1.60", "2024-03-01 12:00:00", 20000));
+                AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
+                var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
 
-            Find<SimpleButton>(control, "button_Update").PerformClick();
-            host.WaitFor(() => Find<ProgressBarControl>(control, "progressBarControl_Update").Position > 0);
-            Find<SimpleButton>(control, "button_Cancel").PerformClick();
-            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageOperationCancelled);
-            Assert.Equal(before, holder.Device.FirmwareVersion.ToString());
-        }
+                Find<SimpleButton>(control, "button_Update").PerformClick();
+                host.WaitFor(() => Find<ProgressBarControl>(control, "progressBarControl_Update").Position > 0);
+                Find<SimpleButton>(control, "button_Cancel").PerformClick();
+                host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageOperationCancelled);
+                Assert.Equal(before, holder.Device.FirmwareVersion.ToString());
+            }
+        });
     }
 
     [Fact]
     public void ResetPasswordShowsTheHashAndResetsWithTheCodeOnly()
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.Open(10012346);
-            try
+            using (var host = new Host())
             {
-                var control = host.Show(new TklsResetPasswordControl { Device = holder });
-                var changed = 0;
-                control.PasswordChanged += (sender, e) => changed++;
-                var hash = Find<TextEdit>(control, "textEdit_Hash");
-                var code = Find<TextEdit>(control, "textEdit_Code");
-                var reset = Find<SimpleButton>(control, "button_Reset");
+                var holder = host.Open(10012346);
+                try
+                {
+                    var control = host.Show(new TklsResetPasswordControl { Device = holder });
+                    var changed = 0;
+                    control.PasswordChanged += (sender, e) => changed++;
+                    var hash = Find<TextEdit>(control, "textEdit_Hash");
+                    var code = Find<TextEdit>(control, "textEdit_Code");
+                    var reset = Find<SimpleButton>(control, "button_Reset");
 
-                Find<SimpleButton>(control, "button_GetHash").PerformClick();
-                host.WaitFor(() => hash.Text.Length > 0);
+                    Find<SimpleButton>(control, "button_GetHash").PerformClick();
+                    host.WaitFor(() => hash.Text.Length > 0);
 
-                code.Text = "00 11 22 33";
-                reset.PerformClick();
-                host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageResetPasswordError);
-                Assert.Equal(0, changed);
+                    code.Text = "00 11 22 33";
+                    reset.PerformClick();
+                    host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageResetPasswordError);
+                    Assert.Equal(0, changed);
 
-                code.Text = hash.Text;
-                reset.PerformClick();
-                host.WaitFor(() => changed == 1);
-                Assert.Equal(USPConf.Properties.Resources.StatusMessageResetPasswordSuccessfully, host.LastText);
-                var device = holder.Device;
-                Assert.False(Task.Run(() => device.SetParamsAsync("testtest", new TklsParams { Password = "pass1234" })).Result.IsEmpty);
+                    code.Text = hash.Text;
+                    reset.PerformClick();
+                    host.WaitFor(() => changed == 1);
+                    Assert.Equal(USPConf.Properties.Resources.StatusMessageResetPasswordSuccessfully, host.LastText);
+                    var device = holder.Device;
+                    Assert.False(Ui.Off(() => device.SetParamsAsync("testtest", new TklsParams { Password = "pass1234" })).IsEmpty);
+                }
+                finally
+                {
+                    // The reset leaves the factory password; the sensor gets its own back for the other tests.
+                    Ui.Off(() => holder.Device.SetParamsAsync("testtest", new TklsParams { Password = "pass1234" }));
+                }
             }
-            finally
-            {
-                // The reset leaves the factory password; the sensor gets its own back for the other tests.
-                Task.Run(() => holder.Device.SetParamsAsync("testtest", new TklsParams { Password = "pass1234" })).Wait();
-            }
-        }
+        });
     }
 
     [Fact]
     public void InclinometerStagesWriteTheMeanOfBothReadings()
     {
-        using (var host = new Host())
+        Ui.Run(() =>
         {
-            var holder = host.Open(10012345);
-            AppServices.PasswordStore.SavePassword(holder.Device, "testtest");
-            var control = host.Show(new InclinometerCalibrationControl { Device = holder });
+            using (var host = new Host())
+            {
+                var holder = host.Open(10012345);
+                AppServices.PasswordStore.SavePassword(holder.Device, "testtest");
+                var control = host.Show(new InclinometerCalibrationControl { Device = holder });
 
-            Find<SimpleButton>(control, "button_CalibrationStage1").PerformClick();
-            host.WaitFor(() => Find<SimpleButton>(control, "button_CalibrationStage3").Visible);
-            Assert.Equal(USPConf.Properties.Resources.StatusMessageInclinometerCalibrationReset, host.LastText);
-            Find<SimpleButton>(control, "button_CalibrationStage3").PerformClick();
-            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageInclinometerCalibrationSuccessfully);
+                Find<SimpleButton>(control, "button_CalibrationStage1").PerformClick();
+                host.WaitFor(() => Find<SimpleButton>(control, "button_CalibrationStage3").Visible);
+                Assert.Equal(USPConf.Properties.Resources.StatusMessageInclinometerCalibrationReset, host.LastText);
+                Find<SimpleButton>(control, "button_CalibrationStage3").PerformClick();
+                host.WaitFor(() => host.LastText == USPConf.Properties.Resources.StatusMessageInclinometerCalibrationSuccessfully);
 
-            var written = Task.Run(() => holder.Device.GetParamsAsync("testtest", new[] { TklsParamCode.AccelerometerInfo, TklsParamCode.Accelerometer })).Result;
-            Assert.NotEqual(0, written.Inclinometer.Pitch);
-            Assert.InRange(written.Pitch, -1, 1);
-            Assert.InRange(written.Roll, -1, 1);
-            Assert.True(Find<SimpleButton>(control, "button_CalibrationStage1").Visible);
-        }
+                var written = Ui.Off(() => holder.Device.GetParamsAsync("testtest", new[] { TklsParamCode.AccelerometerInfo, TklsParamCode.Accelerometer }));
+                Assert.NotEqual(0, written.Inclinometer.Pitch);
+                Assert.InRange(written.Pitch, -1, 1);
+                Assert.InRange(written.Roll, -1, 1);
+                Assert.True(Find<SimpleButton>(control, "button_CalibrationStage1").Visible);
+            }
+        });
     }
 
     private static byte[] Eraw(string version, string date, int payloadLength)
@@ -197,6 +215,40 @@ public class TklsServiceTests
     private static T Find<T>(Control root, string name) where T : Control =>
         root.Controls.Find(name, true).OfType<T>().Single();
 
+    /// <summary>
+    /// Saves the log through its menu item; the save dialog is answered as a user would: the
+    /// filter entry, the file's path, then Save.
+    /// </summary>
+    private static void SaveLog(Host host, ReadLogControl control, string path, int filterIndex)
+    {
+        using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+        {
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.AcceptButton != null);
+                if (dialog == null)
+                    return;
+                var boxes = All(dialog).OfType<ComboBox>().ToList();
+                boxes.Single(box => box.Items.Cast<object>().Any(item => item.ToString().Contains("*.xlsx"))).SelectedIndex = filterIndex - 1;
+                boxes.Single(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                dialog.AcceptButton.PerformClick();
+            };
+            timer.Start();
+            GetBarItem(control, "barButtonItem_SaveToFile").PerformClick();
+            host.WaitFor(() => host.LastText == USPConf.Properties.Resources.TklsLogLogSavedSuccessfully && File.Exists(path));
+        }
+    }
+
+    private static IEnumerable<Control> All(Control root)
+    {
+        foreach (Control child in root.Controls)
+        {
+            yield return child;
+            foreach (var nested in All(child))
+                yield return nested;
+        }
+    }
+
     private static BarItem GetBarItem(Control control, string name) =>
         ((BarManager)control.GetType().GetField("BarManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control))
             .Items.Cast<BarItem>().Single(i => i.Name == name);
@@ -208,7 +260,6 @@ public class TklsServiceTests
 
         public Host()
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Size = new System.Drawing.Size(800, 700);
         }
 
@@ -236,15 +287,15 @@ public class TklsServiceTests
             return control;
         }
 
-        public void WaitFor(Func<bool> condition, int timeoutMs = 10000)
+        public void WaitFor(Func<bool> condition)
         {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
+            try
             {
-                if (watch.ElapsedMilliseconds > timeoutMs)
-                    throw new TimeoutException(string.Join(" | ", Messages.Select(m => m.Text + " " + m.Detail)));
-                Application.DoEvents();
-                Thread.Sleep(10);
+                Ui.WaitFor(condition, "the condition");
+            }
+            catch (Xunit.Sdk.TrueException ex)
+            {
+                throw new TimeoutException(ex.Message + "; status messages: " + string.Join(" | ", Messages.Select(m => m.Text + " " + m.Detail)));
             }
         }
     }

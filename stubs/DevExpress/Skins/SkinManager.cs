@@ -28,20 +28,14 @@ namespace DevExpress.Skins
     }
 
     /// <summary>
-    /// The skins the application can use: a few built-in ones plus the skins of every assembly
+    /// The skins the application can use: the built-in default skin plus the skins of every assembly
     /// registered with <see cref="RegisterAssembly"/>.
     /// </summary>
     public class SkinManager
     {
         public static readonly string[] BuiltInSkinNames =
         {
-            "DevExpress Style",
-            "DevExpress Dark Style",
-            "Office 2019 Colorful",
-            "Office 2019 Black",
-            "Basic",
-            "The Bezier",
-            "WXI"
+            "DevExpress Style"
         };
 
         public SkinManager()

@@ -153,19 +153,6 @@ namespace DevExpress.Utils
             return new SolidBrush(foreColor.IsEmpty ? SystemColors.ControlText : foreColor);
         }
 
-        public static StringAlignment ToStringAlignment(HorzAlignment alignment)
-        {
-            if ((alignment & HorzAlignment.Center) != 0)
-            {
-                return StringAlignment.Center;
-            }
-            if ((alignment & HorzAlignment.Far) != 0)
-            {
-                return StringAlignment.Far;
-            }
-            return StringAlignment.Near;
-        }
-
         public void Assign(AppearanceObject source)
         {
             if (source == null)

@@ -49,8 +49,6 @@ namespace DevExpress.Utils
 
         public List<string> Items { get; }
 
-        public bool AllowHtmlText { get; set; }
-
         public override string ToString()
         {
             return string.Join(Environment.NewLine, Items);
@@ -78,15 +76,7 @@ namespace DevExpress.Utils
             set => toolTip.AutoPopDelay = value;
         }
 
-        public int InitialDelay
-        {
-            get => toolTip.InitialDelay;
-            set => toolTip.InitialDelay = value;
-        }
-
         public ToolTipType ToolTipType { get; set; }
-
-        public bool AllowHtmlText { get; set; }
 
         public void SetToolTip(Control control, string text)
         {

@@ -41,8 +41,6 @@ namespace DevExpress.XtraBars
             }
         }
 
-        public int EditWidth { get; set; }
-
         public int EditHeight { get; set; }
 
         public int CaptionToEditorIndent { get; set; } = 4;
@@ -162,7 +160,7 @@ namespace DevExpress.XtraBars
             {
                 // label.Visible reads false until the menu shows; the caption's text tells whether it is shown
                 var labelWidth = label.Text.Length > 0 ? label.PreferredWidth + item.CaptionToEditorIndent : 0;
-                var editorWidth = link?.Width > 0 ? link.Width - labelWidth : item.EditWidth > 0 ? item.EditWidth : item.Edit is RepositoryItemProgressBar ? 150 : 220;
+                var editorWidth = link?.Width > 0 ? link.Width - labelWidth : item.Edit is RepositoryItemProgressBar ? 150 : 220;
                 var height = Math.Max(Math.Max(20, Font.Height + 8), editor?.PreferredSize.Height ?? 20);
                 if (item.EditHeight > 0)
                     height = item.EditHeight;

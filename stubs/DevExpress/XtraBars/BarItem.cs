@@ -276,7 +276,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>
-    /// A check item: a click toggles Checked; items with the same non-zero GroupIndex check like radio buttons.
+    /// A check item: a click toggles Checked.
     /// </summary>
     public class BarCheckItem : BarItem
     {
@@ -297,10 +297,6 @@ namespace DevExpress.XtraBars
         {
         }
 
-        public int GroupIndex { get; set; }
-
-        public bool AllowAllUp { get; set; } = true;
-
         public event ItemClickEventHandler CheckedChanged;
 
         public bool Checked
@@ -311,14 +307,6 @@ namespace DevExpress.XtraBars
                 if (isChecked == value)
                     return;
                 isChecked = value;
-                if (value && GroupIndex != 0 && Manager != null)
-                {
-                    foreach (var other in Manager.Items.OfType<BarCheckItem>())
-                    {
-                        if (other != this && other.GroupIndex == GroupIndex)
-                            other.Checked = false;
-                    }
-                }
                 UpdateStripItems();
                 CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
             }
@@ -335,8 +323,7 @@ namespace DevExpress.XtraBars
 
         internal override void OnClick(BarItemLink link)
         {
-            if (!isChecked || GroupIndex == 0 || AllowAllUp)
-                Checked = GroupIndex != 0 ? true : !isChecked;
+            Checked = !isChecked;
             base.OnClick(link);
         }
     }

@@ -38,8 +38,6 @@ namespace DevExpress.XtraEditors
 
         public event CustomDisplayTextEventHandler CustomDisplayText;
 
-        public event EventHandler Modified;
-
         public RepositoryItem Properties => properties;
 
         public virtual string EditorTypeName => properties.EditorTypeName;
@@ -177,7 +175,6 @@ namespace DevExpress.XtraEditors
             if (fromUser)
             {
                 IsModified = true;
-                Modified?.Invoke(this, EventArgs.Empty);
             }
             UpdateDisplay();
             OnEditValueChanged();

@@ -309,11 +309,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public object GetSelectedDataRow()
-        {
-            return Properties.GetRowByKeyValue(EditValue);
-        }
-
         protected override RepositoryItem CreateRepositoryItem()
         {
             return new RepositoryItemLookUpEdit();

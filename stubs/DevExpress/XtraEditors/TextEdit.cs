@@ -75,11 +75,6 @@ namespace DevExpress.XtraEditors
             maskBox.SelectAll();
         }
 
-        public void DeselectAll()
-        {
-            maskBox.DeselectAll();
-        }
-
         public void Select(int start, int length)
         {
             maskBox.Select(start, length);

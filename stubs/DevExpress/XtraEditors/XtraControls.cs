@@ -333,8 +333,6 @@ namespace DevExpress.XtraEditors
         {
             Appearance = new AppearanceObject();
             AppearanceDisabled = new AppearanceObject();
-            AppearanceHovered = new AppearanceObject();
-            AppearancePressed = new AppearanceObject();
             ImageOptions = new LabelControlImageOptions();
             LookAndFeel = new UserLookAndFeel(this);
             Appearance.Changed += (s, e) => OnAppearanceChanged();
@@ -348,10 +346,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; }
 
         public AppearanceObject AppearanceDisabled { get; }
-
-        public AppearanceObject AppearanceHovered { get; }
-
-        public AppearanceObject AppearancePressed { get; }
 
         public LabelControlImageOptions ImageOptions { get; }
 

@@ -617,14 +617,11 @@ namespace DevExpress.XtraLayout
         {
             Items = new LayoutGroupItemCollection(this);
             OptionsItemText = new OptionsItemText();
-            AppearanceGroup = new AppearanceObject();
         }
 
         public LayoutGroupItemCollection Items { get; }
 
         public OptionsItemText OptionsItemText { get; }
-
-        public AppearanceObject AppearanceGroup { get; }
 
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
 
@@ -861,8 +858,6 @@ namespace DevExpress.XtraLayout
 
         public event LayoutTabPageChangedEventHandler SelectedPageChanged;
 
-        public event LayoutTabPageChangingEventHandler SelectedPageChanging;
-
         public TabbedGroupPageCollection TabPages { get; }
 
         public LayoutControlGroup SelectedTabPage
@@ -873,15 +868,6 @@ namespace DevExpress.XtraLayout
                 if (selectedTabPage == value)
                 {
                     return;
-                }
-                if (SelectedPageChanging != null)
-                {
-                    LayoutTabPageChangingEventArgs changing = new LayoutTabPageChangingEventArgs(value, selectedTabPage);
-                    SelectedPageChanging(this, changing);
-                    if (changing.Cancel)
-                    {
-                        return;
-                    }
                 }
                 LayoutControlGroup previous = selectedTabPage;
                 selectedTabPage = value;
@@ -917,19 +903,4 @@ namespace DevExpress.XtraLayout
             return selectedTabPage == null ? Enumerable.Empty<BaseLayoutItem>() : new BaseLayoutItem[] { selectedTabPage };
         }
     }
-
-    public class LayoutTabPageChangingEventArgs : CancelEventArgs
-    {
-        public LayoutTabPageChangingEventArgs(LayoutControlGroup page, LayoutControlGroup prevPage)
-        {
-            Page = page;
-            PrevPage = prevPage;
-        }
-
-        public LayoutControlGroup Page { get; }
-
-        public LayoutControlGroup PrevPage { get; }
-    }
-
-    public delegate void LayoutTabPageChangingEventHandler(object sender, LayoutTabPageChangingEventArgs e);
 }

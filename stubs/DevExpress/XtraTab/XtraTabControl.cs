@@ -184,8 +184,6 @@ namespace DevExpress.XtraTab
 
         public event TabPageEventHandler PageRemoved;
 
-        public event TabPageEventHandler PageAdded;
-
         public UserLookAndFeel LookAndFeel { get; }
 
         public new XtraTabPageCollection TabPages { get; }
@@ -275,7 +273,6 @@ namespace DevExpress.XtraTab
 
         protected virtual void OnTabPageAdded(XtraTabPage page)
         {
-            PageAdded?.Invoke(this, new TabPageEventArgs(page));
         }
 
         protected virtual void OnTabPageRemoved(XtraTabPage page)

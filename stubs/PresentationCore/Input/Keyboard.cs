@@ -6,9 +6,8 @@ namespace System.Windows.Input
     public static class Keyboard
     {
         /// <summary>
-        /// Whether a modifier key is down. Windows Forms reports modifiers without their side, so
-        /// the left and the right key of a pair are both down when either is; other keys are
-        /// reported up.
+        /// Whether a Ctrl key is down. Windows Forms reports modifiers without their side, so the
+        /// left and the right Ctrl are both down when either is; other keys are reported up.
         /// </summary>
         public static bool IsKeyDown(Key key)
         {
@@ -18,12 +17,6 @@ namespace System.Windows.Input
                 case Key.LeftCtrl:
                 case Key.RightCtrl:
                     return (modifiers & Keys.Control) == Keys.Control;
-                case Key.LeftShift:
-                case Key.RightShift:
-                    return (modifiers & Keys.Shift) == Keys.Shift;
-                case Key.LeftAlt:
-                case Key.RightAlt:
-                    return (modifiers & Keys.Alt) == Keys.Alt;
                 default:
                     return false;
             }

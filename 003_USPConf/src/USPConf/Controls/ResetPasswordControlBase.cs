@@ -1,4 +1,3 @@
-// Stands in for the password reset page shared by TKLS and TKAR (base of TkarResetPasswordControl, TklsResetPasswordControl).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -16,8 +15,8 @@ using USPConf.Properties;
 namespace USPConf.Controls
 {
     /// <summary>
-    /// Сброс пароля датчика: датчик выдаёт хэш-код, пользователь получает по нему код сброса и
-    /// вводит его; датчик, приняв код, сбрасывает пароль. Неверный код датчик отвергает.
+    /// Password reset page: the sensor gives out a hash code, the user gets a reset code for it and
+    /// enters it; the sensor resets its password when it accepts the code and rejects a wrong one.
     /// </summary>
     internal abstract class ResetPasswordControlBase : ControlBase
     {

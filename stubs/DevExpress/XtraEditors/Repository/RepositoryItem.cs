@@ -261,8 +261,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public DefaultBoolean AllowNullInput { get; set; }
 
-        public CharacterCasing CharacterCasing { get; set; }
-
         public HorzAlignment HAlignment { get; set; }
 
         public int MaxLength
@@ -662,8 +660,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public PopupWidthMode PopupWidthMode { get; set; }
 
-        public SearchMode SearchMode { get; set; }
-
         /// <summary>The rows of the data source.</summary>
         public IList<object> GetRows()
         {
@@ -801,14 +797,6 @@ namespace DevExpress.XtraEditors.Repository
             FieldInfo field = row.GetType().GetField(member, BindingFlags.Public | BindingFlags.Instance);
             return field?.GetValue(row);
         }
-    }
-
-    public enum SearchMode
-    {
-        OnlyInPopup,
-        AutoComplete,
-        AutoFilter,
-        AutoSearch
     }
 
     public class RepositoryItemComboBox : RepositoryItemPopupBase
@@ -1019,8 +1007,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public int Step { get; set; } = 10;
 
-        public bool PercentView { get; set; } = true;
-
         protected override BaseEdit CreateEditorCore()
         {
             return new ProgressBarControl();
@@ -1028,7 +1014,7 @@ namespace DevExpress.XtraEditors.Repository
 
         protected override string FormatValue(object editValue)
         {
-            return editValue == null ? string.Empty : editValue + (PercentView ? "%" : string.Empty);
+            return editValue == null ? string.Empty : editValue + "%";
         }
     }
 

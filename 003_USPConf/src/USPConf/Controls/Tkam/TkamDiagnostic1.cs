@@ -1,4 +1,3 @@
-// Stands in for the TKAM diagnostics tab that OnlineModeControl creates; assembled from the diagnostics pieces in the files.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -11,9 +10,8 @@ using USPConf.Sensors;
 namespace USPConf.Controls.Tkam
 {
     /// <summary>
-    /// Вкладка диагностики ТКАМ: сверху температура, питание, связь, вибрация, состояние выходов и
-    /// ошибка (<see cref="TkamInfoControl"/>), под ними угол, крен и дифферент. Обе панели следуют
-    /// одному опросу <see cref="TkamSensor"/>, который работает только пока вкладка видна.
+    /// Diagnostics tab for a tilt sensor: the info panel on top, the angle, roll and pitch below it.
+    /// Sensor polling runs only while the tab is visible.
     /// </summary>
     internal class TkamDiagnostic1 : ControlBase
     {

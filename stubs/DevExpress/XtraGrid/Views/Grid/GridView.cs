@@ -46,7 +46,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool posting;
         private bool clickOnCurrentCell;
         private RepositoryItem defaultRepositoryItem;
-        private int lastFocusedRowHandle = GridControl.InvalidRowHandle;
         private int columnPanelRowHeight = -1;
         private int indicatorWidth = -1;
         private object newItemRow;
@@ -84,7 +83,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CancelEventHandler ShowingEditor;
         public event EventHandler ShownEditor;
         public event EventHandler HiddenEditor;
-        public event FocusedRowChangedEventHandler FocusedRowChanged;
 
         #endregion
 
@@ -445,7 +443,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
             }
             grid.Invalidate();
-            RaiseFocusedRowChanged();
         }
 
         private void SyncRows()
@@ -804,7 +801,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 catch (InvalidOperationException)
                 {
                 }
-                RaiseFocusedRowChanged();
             }
         }
 
@@ -847,16 +843,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var index = HandleToRowIndex(rowHandle);
             if (grid != null && index >= 0 && index < grid.RowCount)
                 grid.Rows[index].Selected = true;
-        }
-
-        private void RaiseFocusedRowChanged()
-        {
-            var handle = FocusedRowHandle;
-            if (handle == lastFocusedRowHandle)
-                return;
-            var previous = lastFocusedRowHandle;
-            lastFocusedRowHandle = handle;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, handle));
         }
 
         #endregion
@@ -1179,7 +1165,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (activeEditor != null && (grid.CurrentCell == null || grid.CurrentCell.RowIndex != editorRow || ColumnAt(grid.CurrentCell.ColumnIndex) != editorColumn))
                 HideEditor();
-            RaiseFocusedRowChanged();
         }
 
         private void Grid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)

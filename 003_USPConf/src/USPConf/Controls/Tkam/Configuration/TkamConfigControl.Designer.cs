@@ -80,7 +80,7 @@ namespace USPConf.Controls.Tkam.Configuration
 			// 
 			resources.ApplyResources(this.output2Config, "output2Config");
 			this.output2Config.Name = "output2Config";
-			this.output2Config.Direction = PumpState.Second;
+			this.output2Config.Direction = PumpState.On;
 			this.output2Config.Context = null;
 			this.output2Config.Changed += new System.EventHandler(this.XtraUserControl_SizeChanged);
 			// 

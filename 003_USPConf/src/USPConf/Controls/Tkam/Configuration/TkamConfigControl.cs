@@ -52,12 +52,12 @@ namespace USPConf.Controls.Tkam.Configuration
 			switch (tkamDeviceType)
 			{
 				case TkamDeviceType.Wit:
-					output1Config.SignalKind = ValveState.Analog;
-					output2Config.SignalKind = ValveState.Frequency;
+					output1Config.SignalKind = ValveState.Open;
+					output2Config.SignalKind = ValveState.Closed;
 					break;
 				case TkamDeviceType.NotDefined:
-					output1Config.SignalKind = ValveState.Frequency;
-					output2Config.SignalKind = ValveState.Frequency;
+					output1Config.SignalKind = ValveState.Closed;
+					output2Config.SignalKind = ValveState.Closed;
 					break;
 				default:
 					throw new NotSupportedException("Unsupported TKAM device type");

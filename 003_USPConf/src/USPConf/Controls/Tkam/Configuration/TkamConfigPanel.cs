@@ -1,4 +1,3 @@
-// Stands in for the TKAM configuration tab that OnlineModeControl creates; it hosts the existing TkamConfigControl.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -15,8 +14,8 @@ using USPConf.Properties;
 namespace USPConf.Controls.Tkam.Configuration
 {
     /// <summary>
-    /// Панель вкладки настроек ТКАМ: в ней размещён <see cref="TkamConfigControl"/> (связь, выходы,
-    /// показания и установка нулевого угла), а также кнопки чтения и записи настроек.
+    /// Configuration tab for a tilt sensor: hosts TkamConfigControl (connection, outputs, readings and
+    /// zero angle) with buttons that read and write the settings.
     /// </summary>
     internal class TkamConfigPanel : ControlBase
     {

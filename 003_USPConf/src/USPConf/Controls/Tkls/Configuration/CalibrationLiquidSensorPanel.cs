@@ -1,28 +1,23 @@
-// Stands in for the liquid panel of LiquidSensorCalibrationControl; gives the two names ComplexConfigControl sets on it.
-
 namespace USPConf.Controls.Tkls.Configuration
 {
-    /// <summary>
-    /// Вертикальная панель уровня на панели калибровки.
-    /// </summary>
-    internal class CalibrationLiquidSensorPanel : VerticalLiquidSensorPanel
-    {
-        /// <summary>
-        /// Аналоговый датчик: показывать напряжение на выходе (<see cref="USPConf.Controls.Sensors.LiquidSensorPanel.ShowAlternateLayout"/>).
-        /// </summary>
-        public bool gvx
-        {
-            get => ShowAlternateLayout;
-            set => ShowAlternateLayout = value;
-        }
+	internal class CalibrationLiquidSensorPanel : VerticalLiquidSensorPanel
+	{
+		/// <summary>
+		/// Аналоговый датчик: показывать напряжение на выходе (<see cref="USPConf.Controls.Sensors.LiquidSensorPanel.ShowAlternateLayout"/>).
+		/// </summary>
+		public bool gvx
+		{
+			get => ShowAlternateLayout;
+			set => ShowAlternateLayout = value;
+		}
 
-        /// <summary>
-        /// Прошивка LSWL: показывать дополнительные графы (<see cref="USPConf.Controls.Sensors.LiquidSensorPanel.ShowFrame"/>);
-        /// ApplyMinimumHeight оставляет под них место.
-        /// </summary>
-        public bool gvy
-        {
-            set => ShowFrame = value;
-        }
-    }
+		/// <summary>
+		/// Прошивка LSWL: показывать дополнительные графы (<see cref="USPConf.Controls.Sensors.LiquidSensorPanel.ShowFrame"/>);
+		/// ApplyMinimumHeight оставляет под них место.
+		/// </summary>
+		public bool gvy
+		{
+			set => ShowFrame = value;
+		}
+	}
 }

@@ -1,4 +1,3 @@
-// Stands in for the TKLS password reset page that OnlineModeControl creates.
 using System.ComponentModel;
 using Devices;
 using Devices.Tkls;

@@ -13,7 +13,7 @@ internal class DeviceTypeResolver : DeviceResolverBase
 	/// Maps serial ranges, lower bound inclusive and upper bound exclusive, to a model name. For
 	/// example, 10095000 gives "TKLS-Ex", while 10100000 gives "TKLS".
 	/// </summary>
-	public string GetDeviceModel(int serialNumber)
+	public override string GetDeviceModel(int serialNumber)
 	{
 		if (serialNumber >= 10000000 && serialNumber < 10090000) {
 			return "TKLS";

@@ -69,16 +69,17 @@ internal static class DeviceWriteExtensions
                 {
                     logger.Info("Settings writing started");
 
+                    var sentTklsParams = writableTklsParams;
                     if (deviceHasAutoSettingsValidation)
                     {
                         var data = new TklsAirParams();
                         data.WriteParams(writableTklsParams);
-                        writableTklsParams = data;
+                        sentTklsParams = data;
                     }
 
-                    writeResult = await device.SetParamsAsync(password, writableTklsParams);
+                    writeResult = await device.SetParamsAsync(password, sentTklsParams);
                     var writeResponse = writeResult.ToArray();
-                    var localParams = writableTklsParams.ToArray();
+                    var localParams = sentTklsParams.ToArray();
 
 
                     // An empty result means the device rejected the password; only a non-empty

@@ -97,6 +97,18 @@ namespace DevExpress.XtraEditors
         {
         }
 
+        protected override void SetItemsCore(System.Collections.IList items)
+        {
+            // Mono's list box drops the selection of an emptied bound list without raising
+            // SelectedIndexChanged; the suite's list box raises it.
+            bool selected = SelectedIndex >= 0;
+            base.SetItemsCore(items);
+            if (selected && items.Count == 0)
+            {
+                OnSelectedIndexChanged(EventArgs.Empty);
+            }
+        }
+
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
         {
             ScaleHelper.MultiplyScaleFactor = factor;

@@ -340,12 +340,17 @@ namespace DevExpress.XtraEditors
             control.Text = button.GetDisplayText();
             control.Width = button.Width > 0 ? button.Width : Math.Max(18, TextRenderer.MeasureText(control.Text, Font).Width + 8);
             control.Enabled = button.Enabled;
-            control.Image = button.ImageOptions.GetImage();
+            // Only a Glyph button shows its image; the other kinds show their sign.
+            control.Image = button.Kind == ButtonPredefines.Glyph ? button.ImageOptions.GetImage() : null;
             if (control.Image != null)
             {
                 control.Text = string.Empty;
                 control.Width = Math.Max(control.Width, control.Image.Width + 6);
             }
+            // Mono's button draws no text in a bar as low as an editor's, so the sign is drawn here.
+            string sign = control.Text;
+            control.Text = string.Empty;
+            control.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, sign, control.Font, control.ClientRectangle, control.Enabled ? control.ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
             if (!string.IsNullOrEmpty(button.ToolTip))
             {
                 new ToolTip().SetToolTip(control, button.ToolTip);

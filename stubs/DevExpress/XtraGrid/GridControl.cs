@@ -130,6 +130,24 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>
+        /// Mono scrolls the columns a whole column at a time over a scroll bar whose range is in
+        /// pixels and can end before the last column shows; the range is made to reach every column.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int width = 0;
+            foreach (DataGridViewColumn column in Columns)
+            {
+                if (column.Visible)
+                {
+                    width += column.Width;
+                }
+            }
+            HorizontalScrollBar.Maximum = width + HorizontalScrollBar.LargeChange - 1;
+        }
+
+        /// <summary>
         /// The columns share the grid's width in the ratio of their designed widths (ColumnAutoWidth);
         /// fixed-width columns keep theirs.
         /// </summary>

@@ -6,8 +6,5 @@
 public abstract class DeviceResolverBase
 {
     /// <summary>The model of a known sensor with this serial number, or null.</summary>
-    public string GetDeviceModel(int serialNumber)
-    {
-        return Devices.Simulation.SensorStore.Find(serialNumber)?.Type;
-    }
+    public abstract string GetDeviceModel(int serialNumber);
 }

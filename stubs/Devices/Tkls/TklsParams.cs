@@ -259,6 +259,7 @@ namespace Devices.Tkls
 
         public BluetoothInfo BluetoothInfo { get => Get<BluetoothInfo>(TklsParamCode.RADIO) ?? new BluetoothInfo(); set => Set(TklsParamCode.RADIO, value); }
 
+        [Description("Bluetooth")]
         public bool BluetoothPower { get => Get<bool>(TklsParamCode.BluetoothPower); set => Set(TklsParamCode.BluetoothPower, value); }
 
         [Description("Акселерометр")]

@@ -54,11 +54,11 @@ namespace Devices.Tkls
 
     public enum TklsOutputFormat
     {
-        [Description("Уровень")]
+        [Description("Попугаи")]
         Level,
         [Description("Проценты")]
         Percent,
-        [Description("Объём")]
+        [Description("Литры")]
         Volume,
         [Description("CAN")]
         TklsCAN
@@ -74,9 +74,14 @@ namespace Devices.Tkls
         RTU8O1,
         [Description("8E1")]
         RTU8E1,
+        // A value's name may come out as its alias, so the aliases carry the description too.
+        [Description("8N1")]
         OneStopBit = RTU8N1,
+        [Description("8N2")]
         TwoStopBits = RTU8N2,
+        [Description("8O1")]
         Odd = RTU8O1,
+        [Description("8E1")]
         Even = RTU8E1
     }
 

@@ -1312,8 +1312,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 value, e.FormattedValue as string);
             e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.SelectionBackground);
             CustomDrawCell(this, args);
+            // A cell of a button editor shows the signs of its buttons: beside its text, or in its middle when the text is hidden.
+            var buttons = GetRowCellRepositoryItem(handle, column) as RepositoryItemButtonEdit;
+            var hideText = buttons?.TextEditStyle == TextEditStyles.HideTextEditor;
             if (!args.Handled)
-                e.Paint(e.ClipBounds, DataGridViewPaintParts.ContentBackground | DataGridViewPaintParts.ContentForeground | DataGridViewPaintParts.ErrorIcon);
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.ContentBackground | (hideText ? DataGridViewPaintParts.None : DataGridViewPaintParts.ContentForeground) | DataGridViewPaintParts.ErrorIcon);
+            if (!args.Handled && buttons != null && buttons.TextEditStyle != TextEditStyles.Standard)
+                TextRenderer.DrawText(e.Graphics, string.Join(" ", buttons.Buttons.Where(b => b.Visible).Select(b => b.GetDisplayText())), e.CellStyle.Font, Rectangle.Inflate(e.CellBounds, -3, 0), appearance.ForeColor,
+                    (hideText ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Right) | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
             var key = Tuple.Create(e.RowIndex, e.ColumnIndex);
             if (cell.ViewInfo.ShowErrorIcon && cell.ViewInfo.ErrorIcon is Image icon)
             {

@@ -98,6 +98,10 @@ public class ProgrammatorTests
                 typeof(ListBox).GetMethod("OnKeyDown", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
                 Pump(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == name), "the device's own window");
                 Application.OpenForms.Cast<Form>().Single(f => f.Text == name).Dispose();
+
+                // An emptied list drops the selection, and the device's tabs close with it.
+                Field<Button>(Field<DeviceListControl>(control, "deviceList"), "button_Clear").PerformClick();
+                Pump(() => tabControl.TabPages.Count == 0, "the tabs closed with the emptied list");
             }
         });
     }
@@ -149,6 +153,8 @@ public class ProgrammatorTests
             var report = File.ReadAllText(Directory.GetFiles(Path.Combine(profiles, "10012346")).Single());
             Assert.Contains("Тип устройства:TKLS;", report);
             Assert.Contains("Интервал усреднения, с:" + (interval + 7), report);
+            Assert.Contains("Формат Modbus:8N1;", report);
+            Assert.DoesNotContain(report.Split('\n'), line => line.StartsWith(":"));
 
             read.AverageInterval = interval;
             Wait(device.SetParamsAsync("pass1234", read));
@@ -177,6 +183,22 @@ public class ProgrammatorTests
 
             var after = Wait(device.GetParamsAsync("pass1234", new[] { TklsParamCode.AVERAGE_INTERVAL }));
             Assert.Equal(before.AverageInterval, after.AverageInterval);
+        });
+    }
+
+    // A TKLS-Air gets its parameters repacked for the write; the password it accepted still
+    // lands on the caller's parameters, which the profile report takes.
+    [Fact]
+    public void AirWriteKeepsTheAcceptedPassword()
+    {
+        Ui.Run(() =>
+        {
+            var device = (ITklsDevice)RegistryWithWireSensors().SynchronizedCombinedDevices.Single(d => d.Name == "TKLS-Air-12000001");
+            using var panel = new TklsConfigPanel(device.PeripheralsInfo, device.FirmwareVersion);
+            var written = new TklsParams { AverageInterval = 10, Password = "" };
+
+            Assert.False(Wait(panel.WriteParamsAsync(NLog.LogManager.CreateNullLogger(), device, written, "airpass1", "Запись")).IsEmpty);
+            Assert.Equal("airpass1", written.Password);
         });
     }
 

@@ -107,6 +107,7 @@ public class TkamTkarTests
                 // Add a sensor in the new row, move the assigned one, then write and read back.
                 view.SetRowCellValue(GridControl.NewItemRowHandle, "SerialNumber", 12000777);
                 var added = view.RowCount - 1;
+                Assert.Equal("TKLS-Air", view.GetRowCellValue(added, "Type"));
                 view.SetRowCellValue(added, "Assigned", true);
                 view.SetRowCellValue(added, "AddressesCount", 1);
                 view.SetRowCellValue(added, "Address", (byte)20);

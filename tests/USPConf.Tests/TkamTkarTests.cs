@@ -90,10 +90,7 @@ public class TkamTkarTests
         {
             using (var host = new Host())
             {
-                var holder = host.OpenTkar();
-                AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
-                var panel = host.Show(new TkarConfigPanel { Device = holder });
-                host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
+                var panel = host.ReadTkar(out var holder);
                 var grid = Find<GridControl>(panel, "gridControl_Devices");
                 var view = (BandedGridView)grid.MainView;
 
@@ -159,10 +156,7 @@ public class TkamTkarTests
         {
             using (var host = new Host())
             {
-                var holder = host.OpenTkar();
-                AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
-                var panel = host.Show(new TkarConfigPanel { Device = holder });
-                host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
+                var panel = host.ReadTkar(out var holder);
                 var password = Find<ButtonEdit>(panel, "buttonEdit_SettingsPassword");
 
                 password.PerformClick(password.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => (string)b.Tag == "GeneratePassword"));
@@ -193,10 +187,7 @@ public class TkamTkarTests
         {
             using (var host = new Host())
             {
-                var holder = host.OpenTkar();
-                AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
-                var panel = host.Show(new TkarConfigPanel { Device = holder });
-                host.WaitFor(() => host.LastText == Res.StatusMessageConfigReadSuccessfully);
+                var panel = host.ReadTkar(out var holder);
                 var view = (BandedGridView)Find<GridControl>(panel, "gridControl_Devices").MainView;
 
                 view.SetRowCellValue(0, "PinCode", "12");
@@ -356,6 +347,16 @@ public class TkamTkarTests
             if (disposing)
                 shown.ForEach(control => control.Dispose());
             base.Dispose(disposing);
+        }
+
+        /// <summary>The TKAR's configuration, read with its password stored.</summary>
+        public TkarConfigPanel ReadTkar(out TkarTabProvider holder)
+        {
+            holder = OpenTkar();
+            AppServices.PasswordStore.SavePassword(holder.Device, "tkar1234");
+            var panel = Show(new TkarConfigPanel { Device = holder });
+            WaitFor(() => LastText == Res.StatusMessageConfigReadSuccessfully);
+            return panel;
         }
 
         /// <summary>Answers the next password prompts by closing them empty.</summary>

@@ -70,6 +70,7 @@ public class MainWindowTests : IDisposable
         {
             var errors = process.StandardError.ReadToEndAsync();
             Assert.True(process.WaitForExit(120000), "the updated hook did not end within 120 s");
+            Assert.True(errors.Wait(30000), "the updated hook's error output did not end");
             Assert.True(process.ExitCode == 0, errors.Result);
         }
 

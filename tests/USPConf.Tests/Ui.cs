@@ -15,6 +15,9 @@ internal static class Ui
 {
     private static readonly SynchronizationContext Context;
 
+    /// <summary>Set when the last test's body has ended on the UI thread.</summary>
+    private static ManualResetEventSlim last;
+
     static Ui()
     {
         // The thread must not touch this class's fields while its static constructor waits.
@@ -39,8 +42,9 @@ internal static class Ui
     /// </summary>
     public static void Run(Action body, int timeoutSeconds = 240)
     {
+        Xunit.Assert.True(last == null || last.IsSet, "The UI thread is still held by a test that did not end in time.");
         ExceptionDispatchInfo error = null;
-        var done = new ManualResetEventSlim();
+        var done = last = new ManualResetEventSlim();
         Context.Post(state =>
         {
             try

@@ -373,15 +373,21 @@ public class TaringTests
     private static IDisposable Answer(DialogResult result)
     {
         var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        var answered = new HashSet<Form>();
         timer.Tick += (sender, e) =>
         {
-            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
+            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.Visible && !answered.Contains(form));
             if (dialog == null)
                 return;
-            if (result == DialogResult.OK && dialog.AcceptButton != null)
-                dialog.AcceptButton.PerformClick();
-            else
-                dialog.DialogResult = result;
+            // Each window is answered once, after the tick, so a box the answer opens gets a later tick.
+            answered.Add(dialog);
+            dialog.BeginInvoke((Action)(() =>
+            {
+                if (result == DialogResult.OK && dialog.AcceptButton != null)
+                    dialog.AcceptButton.PerformClick();
+                else
+                    dialog.DialogResult = result;
+            }));
         };
         timer.Start();
         return timer;

@@ -223,15 +223,17 @@ public class TklsServiceTests
     {
         using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
         {
+            var answered = new HashSet<Form>();
             timer.Tick += (sender, e) =>
             {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.AcceptButton != null);
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.Visible && form.AcceptButton != null && !answered.Contains(form));
                 if (dialog == null)
                     return;
+                answered.Add(dialog);
                 var boxes = All(dialog).OfType<ComboBox>().ToList();
                 boxes.Single(box => box.Items.Cast<object>().Any(item => item.ToString().Contains("*.xlsx"))).SelectedIndex = filterIndex - 1;
                 boxes.Single(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                dialog.AcceptButton.PerformClick();
+                dialog.BeginInvoke((Action)(() => dialog.AcceptButton.PerformClick()));
             };
             timer.Start();
             GetBarItem(control, "barButtonItem_SaveToFile").PerformClick();

@@ -99,9 +99,12 @@ public class ProgrammatorTests
                 Pump(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == name), "the device's own window");
                 Application.OpenForms.Cast<Form>().Single(f => f.Text == name).Dispose();
 
-                // An emptied list drops the selection, and the device's tabs close with it.
+                // An emptied list drops the selection, and the device's tabs close with it, also from
+                // a tab after the configuration, whose pages were never shown.
+                tabControl.SelectedTabPageIndex = tabControl.TabPages.Count - 1;
                 Field<Button>(Field<DeviceListControl>(control, "deviceList"), "button_Clear").PerformClick();
                 Pump(() => tabControl.TabPages.Count == 0, "the tabs closed with the emptied list");
+                Assert.True(form.Visible, "the window stays open");
             }
         });
     }

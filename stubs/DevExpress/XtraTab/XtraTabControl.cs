@@ -247,6 +247,10 @@ namespace DevExpress.XtraTab
                 updateCount--;
             }
             ResumeLayout(true);
+            if (updateCount == 0 && SelectedIndex < 0 && TabCount > 0)
+            {
+                SelectedIndex = 0;
+            }
         }
 
         public void BeginInit()
@@ -300,6 +304,13 @@ namespace DevExpress.XtraTab
             {
                 OnTabPageRemoved(page);
             }
+        }
+
+        /// <summary>No page is shown while the control is being updated, so a removed page's neighbour isn't created on the way out.</summary>
+        protected override void OnSelecting(TabControlCancelEventArgs e)
+        {
+            e.Cancel = updateCount > 0;
+            base.OnSelecting(e);
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)

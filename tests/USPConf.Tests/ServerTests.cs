@@ -163,11 +163,18 @@ public class ServerTests
     {
         Ui.Run(() =>
         {
-            using var offline = new OfflineModeControl();
+            using var form = new Form();
+            var offline = new OfflineModeControl { Dock = DockStyle.Fill };
+            form.Controls.Add(offline);
+            form.Show();
             var panel = Field<InternetConfigPanel>(offline, "internetConfigPanel");
             var deferred = Field<DeferredConfigControl>(offline, "deferredConfigControl");
 
-            panel.LoadParams(5, 19200, "", new TklsParams { AverageInterval = 7 });
+            panel.LoadParams(5, 19200, "server12", new TklsParams { AverageInterval = 7 });
+            // The password is deleted from the keyboard, as the editor's text box receives it.
+            var password = Field<TextEdit>(panel, "textEdit_Password").MaskBox;
+            while (password.TextLength > 0)
+                password.Text = password.Text.Substring(0, password.TextLength - 1);
             Call(panel, "simpleButton_MakeCommand_Click", null, EventArgs.Empty);
 
             Assert.Null(panel.BuildCommand());

@@ -60,10 +60,13 @@ namespace DevExpress.XtraEditors.Mask
 
         public bool IsNumeric => maskType == MaskType.Numeric && editMask.Length > 0;
 
-        /// <summary>Whether the whole text matches the mask (always, for masks that are not expressions).</summary>
+        /// <summary>
+        /// Whether the whole text matches the mask (always, for masks that are not expressions). An
+        /// empty text matches too: the suite ignores a blank mask by default (IgnoreMaskBlank).
+        /// </summary>
         public bool IsMatch(string text)
         {
-            if (!IsRegularExpression)
+            if (!IsRegularExpression || string.IsNullOrEmpty(text))
             {
                 return true;
             }

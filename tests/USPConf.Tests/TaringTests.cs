@@ -215,10 +215,11 @@ public class TaringTests
             File.Delete(settingsFile);
 
             var control = Show(host, new AutotaringControl { Device = new DeviceContext(new SensorProvider(device)) });
-            Field<BoundedSpinEdit>(control, "pointsCountEditor").Value = 5;
-            Field<BoundedSpinEdit>(control, "totalVolumeEditor").Value = 50;
+            Field<BoundedSpinEdit>(control, "pointsCountEditor").Value = 2;
+            Field<BoundedSpinEdit>(control, "totalVolumeEditor").Value = 20;
             Field<BoundedSpinEdit>(control, "stabilizationTimeEditor").Value = 0;
             var values = Field<BindingList<AutoTaringValue>>(control, "taringValues");
+            var addButton = Field<SimpleButton>(control, "addButton");
             // The tab shows the sensor's autotaring state once its tracker has polled it.
             Ui.WaitFor(() => Field<AutotaringTracker>(control, "session").Status != null, "the autotaring state of the sensor");
 
@@ -227,12 +228,11 @@ public class TaringTests
             Assert.True(File.Exists(settingsFile));
             Ui.WaitFor(() => values.Count == 1, "first point");
 
-            Field<SimpleButton>(control, "addButton").PerformClick();
-            Ui.WaitFor(() => State(device) == AutotaringState.Paused, "paused");
-            Field<SimpleButton>(control, "addButton").PerformClick();
-            Ui.WaitFor(() => values.Count == 2, "second point");
-            Field<SimpleButton>(control, "refreshButton").PerformClick();
-            Ui.WaitFor(() => State(device) == AutotaringState.Stopped, "stopped");
+            // «Продолжить» is pressed once the tab shows the pause, as the user sees it.
+            addButton.PerformClick();
+            Ui.WaitFor(() => addButton.Text == USPConf.Properties.Resources.Continue, "the tab showing the pause");
+            addButton.PerformClick();
+            Ui.WaitFor(() => values.Count == 2 && State(device) == AutotaringState.Completed, "the run completed");
             Assert.Equal(new[] { 10m, 20m }, values.Select(v => v.Volume));
 
             // "To manual taring" hands the points to the Taring tab, as OnlineModeControl joins them.
@@ -245,6 +245,17 @@ public class TaringTests
             Field<BarButtonItem>(control, "clearMenuItem").PerformClick();
             Ui.WaitFor(() => Table(device).Count == 2, "written to the sensor");
             Assert.Equal(values.Select(v => v.Adc), Table(device).Select(v => v.Adc));
+
+            // After a completed run, «Старт» holds a new run at its start and «Продолжить» collects its own table.
+            Field<BoundedSpinEdit>(control, "pointsCountEditor").Value = 10;
+            Field<BoundedSpinEdit>(control, "totalVolumeEditor").Value = 200;
+            Field<SimpleButton>(control, "startButton").PerformClick();
+            Ui.WaitFor(() => addButton.Text == USPConf.Properties.Resources.Continue && values.Count == 0, "the new run held at its start");
+            addButton.PerformClick();
+            Ui.WaitFor(() => values.Count >= 2, "the new run's points");
+            Field<SimpleButton>(control, "refreshButton").PerformClick();
+            Ui.WaitFor(() => State(device) == AutotaringState.Stopped, "stopped");
+            Assert.Equal(new[] { 20m, 40m }, values.Take(2).Select(v => v.Volume));
         });
     }
 

@@ -383,9 +383,13 @@ namespace Devices.Simulation
                     runActive = true;
                     break;
                 case AutotaringState.Paused:
-                    if (autotaringState != AutotaringState.Running)
+                    // After a completed run, Paused is a new run held at its start with the parameters just sent.
+                    if (autotaringState == AutotaringState.Completed)
+                        runTime = TimeSpan.Zero;
+                    else if (autotaringState != AutotaringState.Running)
                         return;
-                    runTime += now - resumedAt;
+                    else
+                        runTime += now - resumedAt;
                     break;
                 case AutotaringState.Stopped:
                 case AutotaringState.Off:

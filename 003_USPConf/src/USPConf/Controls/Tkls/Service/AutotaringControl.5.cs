@@ -108,6 +108,8 @@ namespace USPConf.Controls.Tkls.Service
 
             logger.Info("Start taring");
             await ControlDialogs.RunWithWaitCursorAsync(this, runner.RunAsync);
+            // The table is read again from the sensor's first point, so a new run shows only its own points.
+            await ClearTaringValuesAsync();
         }
 
         private async Task PauseAutotaringAsync()

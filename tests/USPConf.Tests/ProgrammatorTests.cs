@@ -116,8 +116,12 @@ public class ProgrammatorTests
         Ui.Run(() =>
         {
             var registry = RegistryWithWireSensors();
-            using (var diagnostic = new TklsDiagnostic1 { Device = new DeviceContext(new DeviceTabPageFactory(registry, "TKLS-10012345")) })
+            using (var form = new Form { Width = 1000, Height = 700 })
             {
+                // Shown in a window, as on its tab, so the sensor's updates reach the labels on the UI thread.
+                var diagnostic = new TklsDiagnostic1 { Device = new DeviceContext(new DeviceTabPageFactory(registry, "TKLS-10012345")), Dock = DockStyle.Fill };
+                form.Controls.Add(diagnostic);
+                form.Show();
                 diagnostic.OnParentVisibleChanged(true);
                 var sensor = (TklsMultiSensor)typeof(TklsDiagnostic1).GetField("sensor", Private).GetValue(diagnostic);
                 Pump(() => sensor.Level > 0, "a level");

@@ -177,9 +177,7 @@ public class TaringTests
         OnUiThread(host =>
         {
             var device = Sensor(Sensor1);
-            string folder = Path.Combine(Path.GetTempPath(), "j11-taring-" + format);
-            if (Directory.Exists(folder))
-                Directory.Delete(folder, true);
+            string folder = Path.Combine(Path.GetTempPath(), "j11-taring-" + format + "-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             AppServices.FileDialogSettings.TaringTableDirectory = folder;
             AppServices.FileDialogSettings.TaringTableFormat = format;

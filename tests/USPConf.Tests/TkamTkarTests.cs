@@ -207,7 +207,7 @@ public class TkamTkarTests
         {
             using (var host = new Host())
             {
-                var path = Path.Combine(Path.GetTempPath(), "j12-" + kind + ".eraw");
+                var path = Path.Combine(Path.GetTempPath(), "j12-" + kind + "-" + Guid.NewGuid().ToString("N") + ".eraw");
                 var file = Eraw(version, "2024-05-01 10:00:00", 2500);
                 file[file.Length - 1] ^= 0xFF;
                 File.WriteAllBytes(path, file);

@@ -68,7 +68,7 @@ public class TklsServiceTests
             using (var host = new Host())
             {
                 var holder = host.Open(10012346);
-                var path = Path.Combine(Path.GetTempPath(), "j10b-fw.eraw");
+                var path = Path.Combine(Path.GetTempPath(), "j10b-fw-" + Guid.NewGuid().ToString("N") + ".eraw");
                 File.WriteAllBytes(path, Eraw("TKLS-1.40", "2024-03-01 12:00:00", 3000));
                 AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
                 var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
@@ -95,7 +95,7 @@ public class TklsServiceTests
                 var holder = host.Open(10012345);
                 var file = Eraw("TKLS-1.50", "2024-03-01 12:00:00", 500);
                 file[brokenByte] ^= 0x01;
-                var path = Path.Combine(Path.GetTempPath(), "j10b-broken.eraw");
+                var path = Path.Combine(Path.GetTempPath(), "j10b-broken-" + Guid.NewGuid().ToString("N") + ".eraw");
                 File.WriteAllBytes(path, file);
                 AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
                 var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });
@@ -115,7 +115,7 @@ public class TklsServiceTests
             {
                 var holder = host.Open(10012345);
                 var before = holder.Device.FirmwareVersion.ToString();
-                var path = Path.Combine(Path.GetTempPath(), "j10b-fw-cancel.eraw");
+                var path = Path.Combine(Path.GetTempPath(), "j10b-fw-cancel-" + Guid.NewGuid().ToString("N") + ".eraw");
                 File.WriteAllBytes(path, Eraw("TKLS-1.60", "2024-03-01 12:00:00", 20000));
                 AppServices.FileDialogSettings.SetFirmwarePath("TKLS", path);
                 var control = host.Show(new TklsUpdateFirmwareControl(new AsyncReaderWriterLock()) { Device = holder });

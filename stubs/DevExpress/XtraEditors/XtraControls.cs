@@ -85,6 +85,15 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; }
 
+        /// <inheritdoc cref="InvokeRequiredOnParent.Get"/>
+        public new bool InvokeRequired => InvokeRequiredOnParent.Get(this);
+
+        /// <summary>Runs the call on the UI thread, through the nearest parent with a handle, as on .NET.</summary>
+        public new object Invoke(Delegate method, params object[] args)
+        {
+            return InvokeRequired ? EndInvoke(BeginInvoke(method, args)) : method.DynamicInvoke(args);
+        }
+
         private void ApplyAppearance()
         {
             if (Appearance.Options.UseBackColor)
@@ -99,6 +108,23 @@ namespace DevExpress.XtraEditors
             {
                 Font = Appearance.Font;
             }
+        }
+    }
+
+    internal static class InvokeRequiredOnParent
+    {
+        /// <summary>
+        /// Whether a call must go to the UI thread. As on .NET, a control whose handle is not created
+        /// yet answers for the nearest parent that has one; Mono answers false until the control's own
+        /// handle exists, so a sensor's timer thread would draw a hidden page's labels itself.
+        /// </summary>
+        public static bool Get(Control control)
+        {
+            while (control != null && !control.IsHandleCreated)
+            {
+                control = control.Parent;
+            }
+            return control != null && control.InvokeRequired;
         }
     }
 
@@ -342,6 +368,9 @@ namespace DevExpress.XtraEditors
             AutoSize = true;
             BackColor = Color.Transparent;
         }
+
+        /// <inheritdoc cref="InvokeRequiredOnParent.Get"/>
+        public new bool InvokeRequired => InvokeRequiredOnParent.Get(this);
 
         public AppearanceObject Appearance { get; }
 

@@ -42,7 +42,6 @@ public class ProgrammatorTests
                 Pump(() => list.Count == 5 && list.All(d => d.IsConnected), "the serial search");
 
                 Assert.Equal(new[] { "TKAM-8080001", "TKAR-13000001", "TKLS-10012345", "TKLS-10012346", "TKLS-Air-12000001" }, list.Select(d => d.Name).OrderBy(n => n));
-                Assert.All(list, d => Assert.True(d.IsConnected));
                 Assert.True(list.Single(d => d.DeviceType == "TKAR").IsUsb);
                 Assert.Equal(4, list.Count(d => d.IsRs485));
 

@@ -28,14 +28,10 @@ public class ProgrammatorTests
     {
         Ui.Run(() =>
         {
-            AppServices.ConnectionSettings.SaveConfiguration(new SavableSerialPortConfiguration(null, -1, TklsModbusFormat.RTU8N1));
             using (var form = new Form { Width = 1200, Height = 900 })
             {
-                var control = new OnlineModeControl { Dock = DockStyle.Fill };
-                form.Controls.Add(control);
-                form.Show();
+                var control = ShowOnlineMode(form, -1);
                 var list = Registry(control).SynchronizedCombinedDevices;
-                Pump(() => list.Count == 1, "the USB scan");
                 Assert.Equal("TKAR-13000001", list.Single().Name);
 
                 Field<Button>(control, "button_UpdateAvailableDevices").PerformClick();
@@ -77,14 +73,10 @@ public class ProgrammatorTests
     {
         Ui.Run(() =>
         {
-            AppServices.ConnectionSettings.SaveConfiguration(new SavableSerialPortConfiguration(null, 19200, TklsModbusFormat.RTU8N1));
             using (var form = new Form { Width = 1200, Height = 900 })
             {
-                var control = new OnlineModeControl { Dock = DockStyle.Fill };
-                form.Controls.Add(control);
-                form.Show();
+                var control = ShowOnlineMode(form, 19200);
                 var list = Registry(control).SynchronizedCombinedDevices;
-                Pump(() => list.Count == 1, "the USB scan");
                 Field<Button>(control, "button_UpdateAvailableDevices").PerformClick();
                 Pump(() => list.Count == 5, "the serial search");
 
@@ -222,6 +214,17 @@ public class ProgrammatorTests
     }
 
     private static DeviceRegistry Registry(OnlineModeControl control) => Field<DeviceRegistry>(control, "deviceConnector");
+
+    /// <summary>The program's device panel in a shown window at the given port speed, once its USB scan has listed the TKAR.</summary>
+    private static OnlineModeControl ShowOnlineMode(Form form, int speed)
+    {
+        AppServices.ConnectionSettings.SaveConfiguration(new SavableSerialPortConfiguration(null, speed, TklsModbusFormat.RTU8N1));
+        var control = new OnlineModeControl { Dock = DockStyle.Fill };
+        form.Controls.Add(control);
+        form.Show();
+        Pump(() => Registry(control).SynchronizedCombinedDevices.Count == 1, "the USB scan");
+        return control;
+    }
 
     private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);
 

@@ -171,6 +171,9 @@ internal class DeviceRegistry {
                 }
             }
 
+            // RS-485 devices that timed out above leave their entries empty; as in
+            // RefreshCombinedDevices, those are removed before the states are updated.
+            RemoveEmptyCombinedDevices();
             foreach (var test in CombinedDeviceList) {
                 test.UpdateState();
             }

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
 using Devices;
 using Devices.Rs485;
@@ -16,6 +17,7 @@ using USPConf.CombinedDevices;
 using USPConf.Controls;
 using USPConf.Controls.Tkls.ConfigurationTab;
 using USPConf.Controls.Tkls.DiagnosticTab;
+using USPConf.Controls.Tkls.Service;
 using Xunit;
 
 public class ProgrammatorTests
@@ -76,26 +78,66 @@ public class ProgrammatorTests
             using (var form = new Form { Width = 1200, Height = 900 })
             {
                 var control = ShowOnlineMode(form, 19200);
+                var tabControl = OpenFromList(control, name);
+                var searched = DateTime.Now;
                 var list = Registry(control).SynchronizedCombinedDevices;
-                Field<Button>(control, "button_UpdateAvailableDevices").PerformClick();
-                Pump(() => list.Count == 5, "the serial search");
-
                 var box = Field<ListBox>(Field<DeviceListControl>(control, "deviceList"), "listBoxControl_Devices");
-                box.SelectedIndex = list.IndexOf(list.Single(d => d.Name == name));
-                var tabControl = Field<XtraTabControl>(control, "xtraTabControl");
-                Pump(() => tabControl.TabPages.Count > 0, "the device's tabs");
                 Assert.Equal(tabs, string.Join(",", tabControl.TabPages.Cast<XtraTabPage>().Select(p => p.Text)));
 
                 typeof(ListBox).GetMethod("OnKeyDown", Private).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
                 Pump(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == name), "the device's own window");
                 Application.OpenForms.Cast<Form>().Single(f => f.Text == name).Dispose();
 
-                // An emptied list drops the selection, and the device's tabs close with it, also from
-                // a tab after the configuration, whose pages were never shown.
+                // A refresh once the RS-485 entries have timed out lists them all again and keeps the
+                // open device selected with its tabs; the list emptied after it drops the selection,
+                // and the tabs close with it, also from a tab after the configuration, whose pages
+                // were never shown.
+                Pump(() => DateTime.Now > searched.AddSeconds(21), "the RS-485 entries to time out");
+                Field<Button>(control, "button_UpdateAvailableDevices").PerformClick();
+                Pump(() => Field<LayoutControlItem>(control, "layoutControlItem_UpdateAvailableDevices").Enabled, "the refresh");
+                var posted = control.BeginInvoke(new Action(() => { }));
+                Pump(() => posted.IsCompleted, "the list's changes");
+                Assert.Equal(5, list.Count);
+                Assert.Equal(name, ((IDevice)box.SelectedItem)?.Name);
+                Assert.Equal(tabs.Split(',').Length, tabControl.TabPages.Count);
                 tabControl.SelectedTabPageIndex = tabControl.TabPages.Count - 1;
                 Field<Button>(Field<DeviceListControl>(control, "deviceList"), "button_Clear").PerformClick();
                 Pump(() => tabControl.TabPages.Count == 0, "the tabs closed with the emptied list");
                 Assert.True(form.Visible, "the window stays open");
+            }
+        });
+    }
+
+    // A page shown when the list empties stops polling its sensor with its tab.
+    [Theory]
+    [InlineData("Автотарирование", null)]
+    [InlineData("Сервис", "Калибровка инклинометра")]
+    public void ShownPageStopsPollingWhenTheListEmpties(string tab, string serviceTab)
+    {
+        Ui.Run(() =>
+        {
+            using (var form = new Form { Width = 1200, Height = 900 })
+            {
+                var control = ShowOnlineMode(form, 19200);
+                var tabControl = OpenFromList(control, "TKLS-10012345");
+                var page = tabControl.TabPages.Cast<XtraTabPage>().Single(p => p.Text == tab);
+                tabControl.SelectedTabPage = page;
+                UpdatableSensor sensor;
+                if (serviceTab == null)
+                {
+                    sensor = Field<UpdatableSensor>(TklsServiceTests.All(page).OfType<AutotaringControl>().Single(), "session");
+                }
+                else
+                {
+                    var service = TklsServiceTests.All(page).OfType<XtraTabControl>().Single();
+                    service.SelectedTabPage = service.TabPages.Cast<XtraTabPage>().Single(p => p.Text == serviceTab);
+                    sensor = Field<UpdatableSensor>(TklsServiceTests.All(page).OfType<InclinometerCalibrationControl>().Single(), "tkls");
+                }
+                Pump(() => sensor.Enabled, "the page polling its sensor");
+
+                Field<Button>(Field<DeviceListControl>(control, "deviceList"), "button_Clear").PerformClick();
+                Pump(() => tabControl.TabPages.Count == 0, "the tabs closed with the emptied list");
+                Assert.False(sensor.Enabled, "the page's sensor still polls");
             }
         });
     }
@@ -224,6 +266,19 @@ public class ProgrammatorTests
         form.Show();
         Pump(() => Registry(control).SynchronizedCombinedDevices.Count == 1, "the USB scan");
         return control;
+    }
+
+    /// <summary>Searches the COM port of a shown device panel and selects the named device in its list, once its tabs are built.</summary>
+    private static XtraTabControl OpenFromList(OnlineModeControl control, string name)
+    {
+        var list = Registry(control).SynchronizedCombinedDevices;
+        Field<Button>(control, "button_UpdateAvailableDevices").PerformClick();
+        Pump(() => list.Count == 5, "the serial search");
+        var box = Field<ListBox>(Field<DeviceListControl>(control, "deviceList"), "listBoxControl_Devices");
+        box.SelectedIndex = list.IndexOf(list.Single(d => d.Name == name));
+        var tabControl = Field<XtraTabControl>(control, "xtraTabControl");
+        Pump(() => tabControl.TabPages.Count > 0, "the device's tabs");
+        return tabControl;
     }
 
     private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);

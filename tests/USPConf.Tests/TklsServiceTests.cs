@@ -241,7 +241,7 @@ public class TklsServiceTests
         }
     }
 
-    private static IEnumerable<Control> All(Control root)
+    internal static IEnumerable<Control> All(Control root)
     {
         foreach (Control child in root.Controls)
         {

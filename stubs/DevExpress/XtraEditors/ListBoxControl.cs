@@ -99,11 +99,25 @@ namespace DevExpress.XtraEditors
 
         protected override void SetItemsCore(System.Collections.IList items)
         {
-            // Mono's list box drops the selection of an emptied bound list without raising
-            // SelectedIndexChanged; the suite's list box raises it.
-            bool selected = SelectedIndex >= 0;
+            // Mono's list box rebuilds its items on each change of the bound list and drops the
+            // selection without raising SelectedIndexChanged; the suite's list box keeps the
+            // selected items and raises it when one of them leaves the list.
+            object[] selected = SelectedItems.Cast<object>().ToArray();
             base.SetItemsCore(items);
-            if (selected && items.Count == 0)
+            bool left = false;
+            foreach (object item in selected)
+            {
+                int index = items.IndexOf(item);
+                if (index >= 0)
+                {
+                    SetSelected(index, true);
+                }
+                else
+                {
+                    left = true;
+                }
+            }
+            if (left)
             {
                 OnSelectedIndexChanged(EventArgs.Empty);
             }

@@ -87,13 +87,5 @@ namespace USPConf.Controls.Tkls.Service
                 layoutControl.EndUpdate();
             }
         }
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

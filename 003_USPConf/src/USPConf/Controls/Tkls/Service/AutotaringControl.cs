@@ -285,5 +285,20 @@ namespace USPConf.Controls.Tkls.Service
         {
             SettingsFormHelper.DrawRowIndicator(sender, e);
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            // As in the Device setter, null tears the tracker down, so a page removed while shown
+            // stops polling its sensor.
+            if (disposing)
+            {
+                Device = null;
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -4,11 +4,17 @@ namespace USPConf.Controls.Tkls.Service
     {
         protected override void Dispose(bool disposing)
         {
-            // Only components is disposed here; the TklsMultiSensor made in the Device setter is
-            // not disposed by this method.
+            // The TklsMultiSensor made in the Device setter is disposed too, so a page removed
+            // while shown stops polling its sensor.
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
+            }
+
+            if (disposing)
+            {
+                this.tkls?.Dispose();
+                this.tkls = null;
             }
 
             base.Dispose(disposing);

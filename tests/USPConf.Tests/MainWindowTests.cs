@@ -69,7 +69,10 @@ public class MainWindowTests : IDisposable
         using (var process = Process.Start(start))
         {
             var errors = process.StandardError.ReadToEndAsync();
-            Assert.True(process.WaitForExit(120000), "the updated hook did not end within 120 s");
+            var ended = process.WaitForExit(120000);
+            if (!ended)
+                process.Kill();
+            Assert.True(ended, "the updated hook did not end within 120 s");
             Assert.True(errors.Wait(30000), "the updated hook's error output did not end");
             Assert.True(process.ExitCode == 0, errors.Result);
         }

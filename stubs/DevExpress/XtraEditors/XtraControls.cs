@@ -2,6 +2,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
@@ -74,6 +75,8 @@ namespace DevExpress.XtraEditors
     /// <summary>A user control with a look and feel and an appearance.</summary>
     public class XtraUserControl : UserControl, ISupportLookAndFeel
     {
+        private readonly Thread madeOn = Thread.CurrentThread;
+
         public XtraUserControl()
         {
             LookAndFeel = new UserLookAndFeel(this);
@@ -86,7 +89,7 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; }
 
         /// <inheritdoc cref="InvokeRequiredOnParent.Get"/>
-        public new bool InvokeRequired => InvokeRequiredOnParent.Get(this);
+        public new bool InvokeRequired => InvokeRequiredOnParent.Get(this, madeOn);
 
         /// <summary>Runs the call on the UI thread, through the nearest parent with a handle, as on .NET.</summary>
         public new object Invoke(Delegate method, params object[] args)
@@ -116,15 +119,17 @@ namespace DevExpress.XtraEditors
         /// <summary>
         /// Whether a call must go to the UI thread. As on .NET, a control whose handle is not created
         /// yet answers for the nearest parent that has one; Mono answers false until the control's own
-        /// handle exists, so a sensor's timer thread would draw a hidden page's labels itself.
+        /// handle exists, and also while that handle is being created, so a sensor's timer thread
+        /// would draw a hidden page's labels itself. A thread other than the one the control was
+        /// made on therefore always goes to the UI thread once a handle exists.
         /// </summary>
-        public static bool Get(Control control)
+        public static bool Get(Control control, Thread madeOn)
         {
             while (control != null && !control.IsHandleCreated)
             {
                 control = control.Parent;
             }
-            return control != null && control.InvokeRequired;
+            return control != null && (control.InvokeRequired || Thread.CurrentThread != madeOn);
         }
     }
 
@@ -354,9 +359,12 @@ namespace DevExpress.XtraEditors
         private BaseControlPainter painter;
         private LabelAutoSizeMode autoSizeMode = LabelAutoSizeMode.Default;
         private int boundsWidth;
+        private readonly Thread madeOn = Thread.CurrentThread;
+        private readonly SynchronizationContext madeOnContext;
 
         public LabelControl()
         {
+            madeOnContext = SynchronizationContext.Current;
             Appearance = new AppearanceObject();
             AppearanceDisabled = new AppearanceObject();
             ImageOptions = new LabelControlImageOptions();
@@ -370,7 +378,25 @@ namespace DevExpress.XtraEditors
         }
 
         /// <inheritdoc cref="InvokeRequiredOnParent.Get"/>
-        public new bool InvokeRequired => InvokeRequiredOnParent.Get(this);
+        public new bool InvokeRequired => InvokeRequiredOnParent.Get(this, madeOn);
+
+        /// <summary>
+        /// Text set on another thread is handed to the UI thread the label was made on, as the
+        /// text is measured and laid out: Mono's libgdiplus must not measure on two threads at once.
+        /// </summary>
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                if (Thread.CurrentThread != madeOn && madeOnContext != null)
+                {
+                    madeOnContext.Post(state => { if (!IsDisposed) base.Text = value; }, null);
+                    return;
+                }
+                base.Text = value;
+            }
+        }
 
         public AppearanceObject Appearance { get; }
 

@@ -76,6 +76,7 @@ namespace DevExpress.XtraEditors
     public class XtraUserControl : UserControl, ISupportLookAndFeel
     {
         private readonly Thread madeOn = Thread.CurrentThread;
+        private readonly object makingHandle = new object();
 
         public XtraUserControl()
         {
@@ -89,7 +90,16 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; }
 
         /// <inheritdoc cref="InvokeRequiredOnParent.Get"/>
-        public new bool InvokeRequired => InvokeRequiredOnParent.Get(this, madeOn);
+        public new bool InvokeRequired => InvokeRequiredOnParent.Get(this, madeOn, makingHandle);
+
+        /// <summary>Held while the handle is made; see <see cref="InvokeRequiredOnParent.Get"/>.</summary>
+        protected override void CreateHandle()
+        {
+            lock (makingHandle)
+            {
+                base.CreateHandle();
+            }
+        }
 
         /// <summary>Runs the call on the UI thread, through the nearest parent with a handle, as on .NET.</summary>
         public new object Invoke(Delegate method, params object[] args)
@@ -121,10 +131,18 @@ namespace DevExpress.XtraEditors
         /// yet answers for the nearest parent that has one; Mono answers false until the control's own
         /// handle exists, and also while that handle is being created, so a sensor's timer thread
         /// would draw a hidden page's labels itself. A thread other than the one the control was
-        /// made on therefore always goes to the UI thread once a handle exists.
+        /// made on therefore always goes to the UI thread once a handle exists. Mono's own Invoke
+        /// runs a call in place until the handle's thread is recorded, at the end of CreateHandle,
+        /// so such a thread first waits for a handle being made (<paramref name="makingHandle"/>).
         /// </summary>
-        public static bool Get(Control control, Thread madeOn)
+        public static bool Get(Control control, Thread madeOn, object makingHandle)
         {
+            if (Thread.CurrentThread != madeOn)
+            {
+                lock (makingHandle)
+                {
+                }
+            }
             while (control != null && !control.IsHandleCreated)
             {
                 control = control.Parent;
@@ -361,6 +379,7 @@ namespace DevExpress.XtraEditors
         private int boundsWidth;
         private readonly Thread madeOn = Thread.CurrentThread;
         private readonly SynchronizationContext madeOnContext;
+        private readonly object makingHandle = new object();
 
         public LabelControl()
         {
@@ -378,7 +397,16 @@ namespace DevExpress.XtraEditors
         }
 
         /// <inheritdoc cref="InvokeRequiredOnParent.Get"/>
-        public new bool InvokeRequired => InvokeRequiredOnParent.Get(this, madeOn);
+        public new bool InvokeRequired => InvokeRequiredOnParent.Get(this, madeOn, makingHandle);
+
+        /// <summary>Held while the handle is made; see <see cref="InvokeRequiredOnParent.Get"/>.</summary>
+        protected override void CreateHandle()
+        {
+            lock (makingHandle)
+            {
+                base.CreateHandle();
+            }
+        }
 
         /// <summary>
         /// Text set on another thread is handed to the UI thread the label was made on, as the

@@ -32,7 +32,7 @@ internal static class AppCleanup
         script.AppendLine(":loop");
         // Polls every two seconds; find sets errorlevel 0 while the process id still appears in
         // the task list.
-        script.AppendLine("tasklist | find \"" + processId.ToString() + "\" >nul");
+        script.AppendLine("tasklist /FI \"PID eq " + processId.ToString() + "\" /FO CSV /NH | find \"\"\"" + processId.ToString() + "\"\"\" >nul");
         script.AppendLine("if not errorlevel 1 (");
         script.AppendLine("    timeout /t 2 >nul");
         script.AppendLine("    goto :loop");

@@ -207,6 +207,12 @@ class SensorStatusLabel : LabelControl
             _sensor.Changed -= OnSignal;
         }
 
+        if (disposing)
+        {
+            _blinkTimer.Elapsed -= _timer_Elapsed;
+            _blinkTimer.Dispose();
+        }
+
         base.Dispose(disposing);
     }
     #endregion

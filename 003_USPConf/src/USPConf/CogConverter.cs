@@ -17,12 +17,12 @@ namespace USPConf
 
 		public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
 		{
-			return serializer.Deserialize(reader, typeof(PeripheralsInfo));
+			return new JsonSerializer().Deserialize(reader, typeof(PeripheralsInfo));
 		}
 	
 		public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
 		{
-			serializer.Serialize(writer, value);
+			new JsonSerializer().Serialize(writer, value);
 		}
 	}
 }

@@ -120,9 +120,9 @@ namespace USPConf.Controls
 
 		private static void ScaleTemplate(ItemTemplateBase template, SizeF factor)
 		{
-			// Template lengths change only when this returns true; any factor away from 1 within
-			// 0.001 leaves them as they are.
-			if (!IsUnitScale(factor))
+			// Template lengths are left as they are when the factor is within 0.001 of 1; any
+			// other factor changes them.
+			if (IsUnitScale(factor))
 			{
 				return;
 			}
@@ -140,7 +140,7 @@ namespace USPConf.Controls
 
 		private static void UnscaleTemplate(ItemTemplateBase template, SizeF factor)
 		{
-			if (!IsUnitScale(factor))
+			if (IsUnitScale(factor))
 			{
 				return;
 			}

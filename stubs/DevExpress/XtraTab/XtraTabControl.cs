@@ -218,9 +218,10 @@ namespace DevExpress.XtraTab
             }
         }
 
+        /// <summary>Null while Mono's selected index still points past a page just removed, before it moves the index.</summary>
         public XtraTabPage SelectedTabPage
         {
-            get => SelectedTab as XtraTabPage;
+            get => SelectedIndex < TabCount ? SelectedTab as XtraTabPage : null;
             set => SelectedTab = value;
         }
 

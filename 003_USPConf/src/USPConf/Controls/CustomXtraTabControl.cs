@@ -21,6 +21,8 @@ namespace USPConf.Controls
 
 		private SkinContainer clonedSkin;
 
+		private UserLookAndFeel subscribedLookAndFeel;
+
 		public override TabHeaderLocation HeaderLocation
 		{
 			get
@@ -46,10 +48,16 @@ namespace USPConf.Controls
 		private void HandleParentChanged(object sender, EventArgs e)
 		{
 			DevExpress.LookAndFeel.ISupportLookAndFeel parent = base.Parent as DevExpress.LookAndFeel.ISupportLookAndFeel;
+			if (subscribedLookAndFeel != null)
+			{
+				subscribedLookAndFeel.StyleChanged -= HandleStyleChanged;
+				subscribedLookAndFeel = null;
+			}
 			if (parent != null)
 			{
-				// Handlers are added on every parent change and never removed.
-				parent.LookAndFeel.ActiveLookAndFeel.StyleChanged += HandleStyleChanged;
+				// The handler follows the current parent only.
+				subscribedLookAndFeel = parent.LookAndFeel.ActiveLookAndFeel;
+				subscribedLookAndFeel.StyleChanged += HandleStyleChanged;
 			}
 			UpdateSkin();
 		}
@@ -136,9 +144,8 @@ namespace USPConf.Controls
 			{
 				foreach (IParentDependentVisibilityControl item in xtraTabPage.Controls.OfType<IParentDependentVisibilityControl>())
 				{
-					// Page TabIndex is compared with the selected index, so the two must stay in
-					// step.
-					item.OnParentVisibleChanged(parentVisible && SelectedTabPageIndex == xtraTabPage.TabIndex);
+					// Each page is compared with the selected page.
+					item.OnParentVisibleChanged(parentVisible && SelectedTabPage == xtraTabPage);
 				}
 			}
 		}

@@ -537,6 +537,7 @@ namespace USPConf.Controls
             if (!match.Success) return null;
 
             var data = match.Groups["data"].Value;
+            if (data.Length % 2 != 0) return null;
             return GetBytesFrom(data);
         }
 

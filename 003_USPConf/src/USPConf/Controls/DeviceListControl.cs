@@ -62,6 +62,8 @@ partial class DeviceListControl : XtraUserControl {
 
     private AsyncReaderWriterLock selectionLock = new();
 
+    private readonly Dictionary<string, Bitmap?> imageCache = new();
+
     public DeviceListControl() {
         InitializeComponent();
         LookAndFeel.StyleChanged += LookAndFeelStyleChanged;
@@ -89,7 +91,11 @@ partial class DeviceListControl : XtraUserControl {
     private void OnUpdateTimerCallback(object? state) {
         if (IsDisposed) return;
         if (InvokeRequired) {
-            Invoke(new Action<object?>(OnUpdateTimerCallback), state);
+            try {
+                Invoke(new Action<object?>(OnUpdateTimerCallback), state);
+            }
+            catch (InvalidOperationException) {
+            }
             return;
         }
         listBoxControl_Devices.Refresh();
@@ -108,6 +114,7 @@ partial class DeviceListControl : XtraUserControl {
         normalDevicePalette = SvgPaletteHelper.GetSvgPalette(LookAndFeel, ObjectState.Normal);
         disabledDevicePalette = SvgPaletteHelper.GetSvgPalette(LookAndFeel, ObjectState.Disabled);
         selectedDevicePalette = normalDevicePalette?.Clone();
+        ClearImageCache();
 
         if (selectedDevicePalette is null) return;
         var paletteColor = selectedDevicePalette.Colors.FirstOrDefault(static v => v.Name.Equals("black", StringComparison.OrdinalIgnoreCase));
@@ -117,6 +124,13 @@ partial class DeviceListControl : XtraUserControl {
         if (element is null) return;
         var selectedTextColor = element.Properties.GetColor("SelectedTextColor");
         paletteColor.Value = selectedTextColor;
+    }
+
+    private void ClearImageCache() {
+        foreach (var cached in imageCache.Values) {
+            cached?.Dispose();
+        }
+        imageCache.Clear();
     }
     
     private void CustomizeItem_CustomItemTemplate(object? sender, CustomItemTemplateEventArgs e) {
@@ -140,10 +154,17 @@ partial class DeviceListControl : XtraUserControl {
 
         var element = e.TemplatedItem.Elements["ConnectionType"];
 
-        // Icons are rebuilt on every customize pass, so the selected row gets the palette whose
+        // Icons are looked up on every customize pass, so the selected row gets the palette whose
         // text colour matches the selection.
         var isSelected = (e.Index == listBoxControl_Devices.SelectedIndex);
-        element.ImageOptions.Image = GetImages(device, isSelected) as Image;
+        var key = device is null
+            ? string.Empty
+            : $"{device.IsConnected}|{isSelected}|{device.IsUsb}|{device.IsRs485}|{device.IsBluetooth}|{device.IsNfc}|{device.IsInternet}";
+        if (!imageCache.TryGetValue(key, out var image)) {
+            image = GetImages(device, isSelected);
+            imageCache[key] = image;
+        }
+        element.ImageOptions.Image = image;
     }
 
     private Bitmap? GetImages(ICombinedDevice? device, bool isSelected) {
@@ -289,6 +310,9 @@ partial class DeviceListControl : XtraUserControl {
         updateTimer.Dispose();
         if (disposing && (components != null)) {
             components.Dispose();
+        }
+        if (disposing) {
+            ClearImageCache();
         }
         base.Dispose(disposing);
     }

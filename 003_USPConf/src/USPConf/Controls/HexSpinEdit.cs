@@ -62,9 +62,9 @@ namespace USPConf.Controls
 
 		private void OnCustomDisplayText(object source, CustomDisplayTextEventArgs args)
 		{
-			if (!base.IsEditorActive)
+			if (!base.IsEditorActive && args.Value is decimal decimalValue)
 			{
-				int num = (int)(decimal)args.Value;
+				int num = (int)decimalValue;
 				string displayText = GetStringRepresentation(num);
 				args.DisplayText = displayText;
 			}

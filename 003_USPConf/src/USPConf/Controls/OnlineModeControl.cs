@@ -452,6 +452,8 @@ internal class OnlineModeControl : ControlBase
             .Buffer(TimeSpan.FromMilliseconds(500))
             .ObserveOn(syncContext);
 
+        var searchDone = new ManualResetEventSlim();
+
         observable.Subscribe(OnDevicesFound, error =>
         {
             logger.Error(error, "Device list updating error");
@@ -459,11 +461,14 @@ internal class OnlineModeControl : ControlBase
             {
                 lastError = error;
             }
-        });
 
-        // This check sees lastError only if the observable has already failed by the time
-        // Subscribe returns. The rethrow then becomes the updateError seen by
-        // UpdateDevicesListAsync.
+            searchDone.Set();
+        }, () => searchDone.Set());
+
+        searchDone.Wait();
+
+        // This check runs after the observable has completed or failed. The rethrow then becomes
+        // the updateError seen by UpdateDevicesListAsync.
         if (lastError != null)
         {
             throw lastError;

@@ -75,6 +75,7 @@ namespace USPConf.Controls.Panels
                     return;
 
                 _serverAddress = value;
+                _refreshToken = null;
                 // A new address invalidates saved credentials. Username is cleared first because
                 // its setter also clears Password.
                 Username = null;
@@ -129,6 +130,7 @@ namespace USPConf.Controls.Panels
                     return;
 
                 _username = value;
+                _refreshToken = null;
                 // A password belongs to one user name, so any change of name drops it. Callers
                 // that need both must set Username before Password.
                 Password = null;
@@ -336,7 +338,9 @@ namespace USPConf.Controls.Panels
                             // An entry is matched on both address and user name, so one address
                             // can be saved with several accounts.
                             int index = AppServices.ProgramSettings.Servers.FindIndex(_ => _.addrServer == _serverAddress && _.username == _username);
-                            var serv = new Server(_serverAddress, "2231", _username, _refreshToken);
+                            // A replaced entry keeps its combo item's address instance, since selection
+                            // compares addresses by reference.
+                            var serv = new Server(index >= 0 ? Servers[index].addrServer : _serverAddress, "2231", _username, _refreshToken);
                             if (index >= 0)
                             {
                                 Servers[index] = serv;
@@ -361,7 +365,7 @@ namespace USPConf.Controls.Panels
                 if (index >= 0)
                 {
                     Servers.RemoveAt(index);
-                    textEdit_ServerAddress.Properties.Items.Remove(_serverAddress);
+                    textEdit_ServerAddress.Properties.Items.RemoveAt(index);
                     AppServices.ProgramSettings.Servers = Servers;
                 }
                 _refreshToken = null;

@@ -115,6 +115,10 @@ namespace USPConf.Controls
         }
 
         protected override void Dispose(bool disposing) {
+            if (disposing) {
+                Application.RemoveMessageFilter(_messageFilter);
+                _messageFilter.KeyPressed -= _messageFilter_KeyPressed;
+            }
             if (disposing && ((components != null))) {
                 components.Dispose();
             }

@@ -16,10 +16,10 @@ namespace USPConf.Controls.Sensors
 
 		public static readonly Color BlackColor = Color.Black;
 		public static readonly Color WhiteColor = Color.White;
-		public static readonly Color AccentColorOne = Color.FromArgb(0xD04D2F);
-		public static readonly Color AccentColorTwo = Color.FromArgb(0x4DAE89);
-		public static readonly Color AccentColorThree = Color.FromArgb(0x377AB5);
-		public static readonly Color HighlightColor = Color.FromArgb(0xEEB764);
+		public static readonly Color AccentColorOne = Color.FromArgb(255, Color.FromArgb(0xD04D2F));
+		public static readonly Color AccentColorTwo = Color.FromArgb(255, Color.FromArgb(0x4DAE89));
+		public static readonly Color AccentColorThree = Color.FromArgb(255, Color.FromArgb(0x377AB5));
+		public static readonly Color HighlightColor = Color.FromArgb(255, Color.FromArgb(0xEEB764));
 		/// <summary>
 		/// Hides the inherited default so sensor controls start with black text.
 		/// </summary>
@@ -46,6 +46,7 @@ namespace USPConf.Controls.Sensors
 			// The value is static, so all sensor controls share it and the most recent scaling
 			// call wins. For example, a 1.25 width factor gives ScaleFactor 1.25.
 			ScaleFactor = factor.Width;
+			base.ScaleControl(factor, specified);
 		}
 
 		protected override void Dispose(bool disposing)

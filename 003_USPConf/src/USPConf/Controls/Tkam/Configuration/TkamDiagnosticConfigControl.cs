@@ -84,6 +84,10 @@ namespace USPConf.Controls.Tkam.Configuration
                     // change.
                     this.config.Enabled = this.isParentVisible;
                 }
+                else
+                {
+                    this.UpdateData();
+                }
             }
         }
 

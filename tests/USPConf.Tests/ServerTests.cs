@@ -11,6 +11,8 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Devices;
 using Devices.Tkls;
+using Devices.Tkls.Internal;
+using Devices.Tkls.Rs485;
 using ServerProtocol.Structure;
 using ServerProtocol.Structure.Version5;
 using ServerProtocol.Universal;
@@ -135,8 +137,13 @@ public class ServerTests
             deferred.DataLoader = loader;
 
             panel.LoadParams(5, 19200, password, new TklsParams { AverageInterval = 7 });
+            var bluetooth = Field<InternetBluetoothParametersControl>(Field<InternetComplexConfigControl>(panel, "internetComplexConfigControl"), "internetBluetoothParametersControl");
+            Field<CheckEdit>(bluetooth, "useBluetoothPowerCheckEdit").Checked = true;
+            Field<LookUpEdit>(bluetooth, "bluetoothLookUp").EditValue = true;
             Call(panel, "simpleButton_MakeCommand_Click", null, EventArgs.Empty);
             var row = Field<SynchronizedBindingList<CommandInfo>>(deferred, "_commandsList").Single();
+            var sent = ((WriteConfigInternalRequest)((UniRequest)row.RequestInfo.Request).InternalRequest).Parameters;
+            Assert.True(sent.GetInitializedParamCodes().Contains(TklsParamCode.BluetoothPower) && sent.BluetoothPower, "the ticked Bluetooth power is in the command");
             row.SerialNumber = 10054321;
             Call(deferred, "SendAll_Click", null, EventArgs.Empty);
 

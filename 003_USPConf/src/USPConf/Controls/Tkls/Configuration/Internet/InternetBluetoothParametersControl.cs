@@ -94,22 +94,15 @@ internal class InternetBluetoothParametersControl : BluetoothParametersControl
 
     public override void SaveParams(ref TklsParams @params)
     {
-        // Null or empty params reset the section instead of applying values.
-        if (@params == null || @params.IsEmpty)
-        {
-            ClearInputs();
+        // Null params have nothing to receive values.
+        if (@params == null)
             return;
-        }
 
-        TklsParamCode[] codes = @params.GetInitializedParamCodes();
-        // An unchecked box leaves the lookup as it is.
+        // An unchecked box leaves the params as they are.
         if (!useBluetoothPowerCheckEdit.Checked)
             return;
 
-        if (!codes.Contains(TklsParamCode.BluetoothPower))
-            return;
-
-        bluetoothLookUp.EditValue = BluetoothEnabled && @params.BluetoothPower;
+        @params.BluetoothPower = Convert.ToBoolean(bluetoothLookUp.EditValue);
     }
     
     public override void LoadParams(TklsParams @params)

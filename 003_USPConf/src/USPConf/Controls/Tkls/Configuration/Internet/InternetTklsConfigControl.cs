@@ -203,8 +203,8 @@ namespace USPConf.Controls.Tkls.Configuration.Internet
             if (_address_CB.Checked)
             {
                 // The casts below truncate without range checks; the editor masks ("##0", "N00")
-                // limit input, and the value 300 in AddressEdit would wrap to 44 as a byte.
-                prms.Address = (byte)AddressEdit.Value;
+                // limit input, and a value above 255 in AddressEdit is capped at 255 before its cast.
+                prms.Address = (byte)Math.Min(AddressEdit.Value, byte.MaxValue);
             }
             if (_rs485Speed_CB.Checked)
             {

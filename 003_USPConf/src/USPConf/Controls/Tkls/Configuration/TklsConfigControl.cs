@@ -179,6 +179,7 @@ namespace USPConf.Controls.Tkls.Configuration
 			// edited before the device is identified.
 			if (fv == null)
 			{
+				isLswlFirmware = false;
 				isGeneratorAssetModelValid = true;
 				isFrequencyControlValid = true;
 				isCanControlValid = true;
@@ -333,9 +334,9 @@ namespace USPConf.Controls.Tkls.Configuration
 			unitParams.AverageInterval = (ushort) AvgIntervalEdit.Value;
 
 			// The output format is written only for firmware 1.32 or later, the same threshold
-			// that hides its editor on LSWL firmware. This dereferences _firmwareVersion, so
-			// reading needs SetDeviceInfo to have been called with non-null firmware.
-			if (_firmwareVersion.Version >= new Version(1, 32))
+			// that hides its editor on LSWL firmware. With no firmware info it is written as
+			// well, since its editor stays visible.
+			if (_firmwareVersion == null || _firmwareVersion.Version >= new Version(1, 32))
 			{
 				unitParams.OutputFormat = ((TklsOutputFormat?) OutputFormatEdit?.EditValue).GetValueOrDefault();
 			}
@@ -380,7 +381,7 @@ namespace USPConf.Controls.Tkls.Configuration
 
 			// The accelerometer flag is read only on LSWL firmware with acceleration, the same
 			// condition that shows its editor.
-			if (_peripheralsInfo.Acceleration && isLswlFirmware)
+			if (isLswlFirmware && _peripheralsInfo.Acceleration)
 				unitParams.TurningOnAccelerometer = (bool) AccelerometerEdit.EditValue;
 		}
 

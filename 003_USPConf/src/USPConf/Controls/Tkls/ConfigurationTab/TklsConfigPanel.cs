@@ -121,6 +121,7 @@ namespace USPConf.Controls.Tkls.ConfigurationTab
                 // Reset runs before the new holder reaches the child control and before the read,
                 // so the previous sensor's values are cleared while the new ones load.
                 this.Reset();
+                this.ControlsEnabled = false;
                 this.complexConfigControl.Device = this.deviceHolder;
                 // Not awaited: the setter returns at once and the read finishes on its own,
                 // reporting through the status messages.

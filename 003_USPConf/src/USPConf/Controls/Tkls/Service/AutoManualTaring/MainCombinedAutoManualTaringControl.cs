@@ -308,7 +308,7 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
         }
         private void lookUpEdit_TaringParameter_EditValueChanged(object sender, EventArgs e)
         {
-            TaringParameter = (AutoManualTaringParameter)lookUpEdit_TaringParameter.EditValue;
+            SetTaringParameterValue((AutoManualTaringParameter)lookUpEdit_TaringParameter.EditValue);
         }
         private void lookUpEdit_TaringParameter_EditValueChanging(object sender, ChangingEventArgs e)
         {
@@ -533,15 +533,15 @@ namespace USPConf.Controls.Tkls.Service.AutoManualTaring
         }
 
         /// <summary>
-        /// State is saved on both the disposing and finalizer paths, before components are
+        /// State is saved only on the disposing path, before components are
         /// released.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            SaveState();
-
             if (disposing)
             {
+                SaveState();
+
                 if (components != null)
                 {
                     components.Dispose();

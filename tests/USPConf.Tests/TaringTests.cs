@@ -243,13 +243,11 @@ public class TaringTests
             Ui.WaitFor(() => Table(device).Count == 2, "written to the sensor");
             Assert.Equal(values.Select(v => v.Adc), Table(device).Select(v => v.Adc));
 
-            // After a completed run, «Старт» holds a new run at its start and «Продолжить» collects its own table.
+            // After a completed run, «Старт» starts a new run, which collects its own table.
             Field<BoundedSpinEdit>(control, "pointsCountEditor").Value = 10;
             Field<BoundedSpinEdit>(control, "totalVolumeEditor").Value = 200;
             Field<SimpleButton>(control, "startButton").PerformClick();
-            Ui.WaitFor(() => addButton.Text == USPConf.Properties.Resources.Continue && values.Count == 0, "the new run held at its start");
-            addButton.PerformClick();
-            Ui.WaitFor(() => values.Count >= 2, "the new run's points");
+            Ui.WaitFor(() => values.Count >= 2 && values[0].Volume == 20m, "the new run's points");
             Field<SimpleButton>(control, "refreshButton").PerformClick();
             Ui.WaitFor(() => State(device) == AutotaringState.Stopped, "stopped");
             Assert.Equal(new[] { 20m, 40m }, values.Take(2).Select(v => v.Volume));

@@ -44,16 +44,18 @@ internal partial class AutotaringControl
 			// even if sending the parameters fails.
 			AppServices.AutotaringSettings.Save(Device.Name, settings);
 			AutotaringParameters autotaringParameters = Owner.BuildParameters();
-			await Owner.SendParametersAsync(Device, new TklsParams
+			if (!await Owner.SendParametersAsync(Device, new TklsParams
 			{
 				AutotaringParameters = autotaringParameters
-			}, Resources.StatusMessageAutoTaringStarting, Resources.StatusMessageAutoTaringSetAutotaringParamsError, string.Empty);
+			}, Resources.StatusMessageAutoTaringStarting, Resources.StatusMessageAutoTaringSetAutotaringParamsError, string.Empty))
+			{
+				return;
+			}
 			// Parameters are sent before the state change, so the device already holds them when
 			// the new state takes effect.
 			AutotaringTracker tracker = Owner.session;
-			// A stopped session is started; from any other state this call requests Paused instead
-			// of Running.
-			if (tracker.Status.State == AutotaringState.Stopped)
+			// A session that is not running is started; a running session is paused.
+			if (tracker.Status.State != AutotaringState.Running)
 			{
 				await Owner.SetAutotaringStateAsync(Device, AutotaringState.Running);
 			}

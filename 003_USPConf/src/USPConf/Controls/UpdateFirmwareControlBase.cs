@@ -198,8 +198,8 @@ namespace USPConf.Controls
 			}
 
 			// The payload is everything after the version and the optional date block. The array
-			// is sized to the whole file, so its tail past firmwareSize - i stays zero.
-			m_firmwareData = new byte[firmwareSize];
+			// is sized to exactly firmwareSize - i bytes.
+			m_firmwareData = new byte[firmwareSize - i];
 			// The signature buffer is fixed at 16 bytes. A version text longer than that makes
 			// Array.Copy throw, which is reported as an invalid file.
 			m_firmwareSignature = new byte[16];
@@ -252,6 +252,10 @@ namespace USPConf.Controls
 			LoadCachedFirmware();
 			try
 			{
+				if (!simpleButton_Update.Enabled || !File.Exists(buttonEdit_FileName.Text))
+				{
+					return;
+				}
 				await LoadDeviceInfoAsync();
 			}
 			finally

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -223,9 +224,10 @@ namespace USPConf.Helpers
                 Match match = integerParser.Match(editor.Text);
                 if (!match.Success)
                     return;
-                // The match may use a comma as the decimal separator, so this parse depends on the
-                // current culture; a value the culture rejects throws here.
-                decimal newValue = decimal.Parse(match.Value);
+                // The match may use a comma as the decimal separator, so it is read as a point
+                // and parsed independently of the current culture.
+                decimal newValue = decimal.Parse(match.Value.Replace(',', '.'),
+                    CultureInfo.InvariantCulture);
                 // The clamp keeps a typed value inside MinValue..MaxValue; for example 500 with a
                 // maximum of 100 becomes 100.
                 if (newValue > editor.Properties.MaxValue)

@@ -732,6 +732,8 @@ namespace USPConf
 
         private void OpenLogsMenuItemClick(object sender, ItemClickEventArgs e)
         {
+            if (string.IsNullOrEmpty(AppServices.ProgramSettings.pathLog))
+                return;
             Process.Start(AppServices.ProgramSettings.pathLog);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -89,11 +90,20 @@ namespace USPConf.Serialization.Taring
         /// The JSON name is "Values" while the property is AdcFreq, so JSON files use the key
         /// "Values".
         /// </summary>
+        [XmlIgnore]
         [JsonProperty("Values")]
         public Dictionary<string, int> AdcFreq
         {
             get;
             set;
+        }
+
+        [XmlArray("AdcFreq")]
+        [JsonIgnore]
+        public DictionaryEntry[] AdcFreqEntries
+        {
+            get { return this.AdcFreq == null ? null : this.AdcFreq.Select(x => new DictionaryEntry(x.Key, x.Value)).ToArray(); }
+            set { this.AdcFreq = value == null ? new Dictionary<string, int>(0) : value.ToDictionary(x => (string)x.Key, x => (int)x.Value); }
         }
 
 		internal TaringItem GetTaringItem()

@@ -19,10 +19,10 @@ using ServerProtocol.Universal;
 namespace USPConf.Controls.Panels
 {
     /// <summary>
-    ///  ласс, содержащий функционал, необходимый дл€ проведени€ аутентификации на сервере
+    /// Класс, содержащий функционал, необходимый для проведения аутентификации на сервере
     /// </summary>
-    /// <remarks>ѕозвол€ет запросить аутентификационные данные и выполнить проверку на сервере (к примеру, проверить правильность введенного пароля<br/>
-    /// Дл€ получени€ сведений об успешной аутентификации/ошибке необходимо ожидать событи€ <see cref="Authenticated"/> и <see cref="Error"/> соответственно.</remarks>
+    /// <remarks>Позволяет запросить аутентификационные данные и выполнить проверку на сервере (к примеру, проверить правильность введенного пароля<br/>
+    /// Для получения сведений об успешной аутентификации/ошибке необходимо ожидать события <see cref="Authenticated"/> и <see cref="Error"/> соответственно.</remarks>
     public class AuthControl : ResisableXtraUserControl, INotifyPropertyChanged
     {
         private readonly IDataLoaderCreator _dataLoaderCreator;
@@ -61,9 +61,9 @@ namespace USPConf.Controls.Panels
         #region DataBindable members
 
         /// <summary>
-        /// јдрес сервера, к которому осуществл€етс€ подключение
+        /// Адрес сервера, к которому осуществляется подключение
         /// </summary>
-        /// <remarks>ћожет указыватьс€ как IP, так и устанавливаемое доменное им€ сервера</remarks>
+        /// <remarks>Может указываться как IP, так и устанавливаемое доменное имя сервера</remarks>
         public string ServerAddress
         {
             get => _serverAddress;
@@ -86,11 +86,11 @@ namespace USPConf.Controls.Panels
         }
 
         /// <summary>
-        /// Флаг, определ€ющий, выполн€ть ли аутентификацию с использованием данных пользовател€ учетной записи Windows
+        /// Флаг, определяющий, выполнять ли аутентификацию с использованием данных пользователя учетной записи Windows
         /// </summary>
         /// <remarks>
-        /// <para>true - выполн€т€с€ аутентификаци€ компьютера в домене</para>
-        /// <para>false - выполн€ть€с€ аутентификаци€ с использованием <see cref="Username"/> и <see cref="Password"/></para>
+        /// <para>true - выполняется аутентификация компьютера в домене</para>
+        /// <para>false - выполняется аутентификация с использованием <see cref="Username"/> и <see cref="Password"/></para>
         /// </remarks>
         public bool WinAuth
         {
@@ -119,7 +119,7 @@ namespace USPConf.Controls.Panels
         }
 
         /// <summary>
-        /// »м€ учетной записи, использующейс€ дл€ подключени€ к серверу
+        /// Имя учетной записи, использующейся для подключения к серверу
         /// </summary>
         public string Username
         {
@@ -141,7 +141,7 @@ namespace USPConf.Controls.Panels
         }
 
         /// <summary>
-        /// ѕароль учетной записи, использующейс€ дл€ подключени€ к серверу
+        /// Пароль учетной записи, использующейся для подключения к серверу
         /// </summary>
         public string Password
         {
@@ -163,22 +163,22 @@ namespace USPConf.Controls.Panels
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// ¬озникает в момент начала аутентификации на сервере
+        /// Возникает в момент начала аутентификации на сервере
         /// </summary>
         public event EventHandler AuthenticationStarted;
 
         /// <summary>
-        /// ¬озникает при возникновении ошибки при подключении до полной остановки процедуры аутентификации
+        /// Возникает при возникновении ошибки при подключении до полной остановки процедуры аутентификации
         /// </summary>
         public event EventHandler<ErrorEventArgs> Error;
 
         /// <summary>
-        /// ¬озникает в случае успешного подключени€ к серверу
+        /// Возникает в случае успешного подключения к серверу
         /// </summary>
         public event EventHandler<AuthenticatedEventArgs> Authenticated;
 
         /// <summary>
-        /// ¬озникает когда кнопка Disconnect нажата.
+        /// Возникает когда кнопка Disconnect нажата.
         /// </summary>
         public event EventHandler Disconnected;
         #endregion
@@ -298,7 +298,7 @@ namespace USPConf.Controls.Panels
         }
 
         /// <summary>
-        /// ћетод, осуществл€ющий собственно подключение
+        /// Метод, осуществляющий собственно подключение
         /// </summary>
         private async void connect()
         {
@@ -395,9 +395,9 @@ namespace USPConf.Controls.Panels
         }
 
         /// <summary>
-        /// «апрашивает загрузчик данных на аутентификацию на сервере.
+        /// Запрашивает загрузчик данных на аутентификацию на сервере.
         /// </summary>
-        /// <param name="loader"> агрузчик данных, подключенный к серверу</param>
+        /// <param name="loader">Загрузчик данных, подключенный к серверу</param>
         private void sendAuth(IDataLoader loader)
         {
             try
@@ -484,16 +484,16 @@ namespace USPConf.Controls.Panels
         }
 
         /// <summary>
-        /// ¬ызывает событие <see cref="PropertyChanged"/>
+        /// Вызывает событие <see cref="PropertyChanged"/>
         /// </summary>
-        /// <param name="propertyName">»м€ свойства, изменившего своЄ значение</param>
+        /// <param name="propertyName">Имя свойства, изменившего своё значение</param>
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         /// <summary>
-        /// ¬ызывает событие <see cref="AuthenticationStarted"/>
+        /// Вызывает событие <see cref="AuthenticationStarted"/>
         /// </summary>
         protected virtual void OnAuthenticationStarted()
         {

@@ -1,10 +1,8 @@
 using System;
 using System.Globalization;
-using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
-using DevExpress.XtraEditors.Repository;
 
 namespace USPConf.Controls
 {
@@ -26,14 +24,14 @@ namespace USPConf.Controls
 		{
 			base.Properties.EditValueChangedFiringMode = EditValueChangedFiringMode.Default;
 			base.Properties.IsFloatValue = false;
-			((RepositoryItemTextEdit)base.Properties).Mask.EditMask = "0x[0-9A-F]{0,2}";
-			((RepositoryItemTextEdit)base.Properties).Mask.MaskType = MaskType.RegEx;
-			((RepositoryItemTextEdit)base.Properties).Mask.UseMaskAsDisplayFormat = false;
+			base.Properties.Mask.EditMask = "0x[0-9A-F]{0,2}";
+			base.Properties.Mask.MaskType = MaskType.RegEx;
+			base.Properties.Mask.UseMaskAsDisplayFormat = false;
 			// Range 0..255 keeps the value within two hex digits, matching the mask's {0,2}.
 			base.Properties.MaxValue = 255m;
 			base.Properties.MinValue = 0m;
 			base.CustomDisplayText += OnCustomDisplayText;
-			((Control)MaskBox).TextChanged += LowerCaseText;
+			MaskBox.TextChanged += LowerCaseText;
 		}
 
 		protected override object MaskBoxGetEditValue(EventArgs e)
@@ -104,7 +102,7 @@ namespace USPConf.Controls
 			// typing is left alone.
 			if (_updatingDisplayText)
 			{
-				((MaskBox)MaskBox).EditText = GetStringRepresentation();
+				MaskBox.EditText = GetStringRepresentation();
 			}
 		}
 
@@ -115,14 +113,14 @@ namespace USPConf.Controls
 
 		private static string GetStringRepresentation(int value)
 		{
-			return $"0x{value:X}";
+			return string.Format(HexFormat, value);
 		}
 
 		private bool TryParseEditValue(string text, out decimal outValue)
 		{
-			if (!string.IsNullOrEmpty(text) && text.StartsWith("0x", StringComparison.InvariantCultureIgnoreCase))
+			if (!string.IsNullOrEmpty(text) && text.StartsWith(HexPrefix, StringComparison.InvariantCultureIgnoreCase))
 			{
-				text = text.Substring("0x".Length);
+				text = text.Substring(HexPrefix.Length);
 			}
 			if (!string.IsNullOrEmpty(text) && int.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var result))
 			{

@@ -60,7 +60,7 @@ namespace USPConf.Controls
         /// The short form is length:hex data, used for device replies. The data may be empty, which
         /// decodes to an empty byte array.
         /// </summary>
-        private readonly Regex _cmdParseRegex2 = new Regex(@"S485=(?<length>\d+):(?<data>[0-9a-fA-F]*);?", RegexOptions.IgnoreCase);
+        private readonly Regex _replyParseRegex = new Regex(@"S485=(?<length>\d+):(?<data>[0-9a-fA-F]*);?", RegexOptions.IgnoreCase);
 
         private readonly TklsParamsValidator _tklsParamsValidator = new TklsParamsValidator();
 
@@ -533,7 +533,7 @@ namespace USPConf.Controls
         {
             if (reply == null) return null;
 
-            var match = _cmdParseRegex2.Match(reply);
+            var match = _replyParseRegex.Match(reply);
             if (!match.Success) return null;
 
             var data = match.Groups["data"].Value;

@@ -24,7 +24,7 @@ public class ProgrammatorTests
 {
     private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-    // Job 9: on load the USB scan lists the TKAR; Update scans the COM port; Clear empties the list.
+    // On load the USB scan lists the TKAR; Update scans the COM port; Clear empties the list.
     [Fact]
     public void UpdateListsSensorsOfConnectionAndClearEmptiesIt()
     {
@@ -67,7 +67,7 @@ public class ProgrammatorTests
         });
     }
 
-    // Job 10: selecting an entry builds its tabs by kind; Enter opens it in a separate window.
+    // Selecting an entry builds its tabs by kind; Enter opens it in a separate window.
     [Theory]
     [InlineData("TKLS-10012345", "Диагностика,Конфигурация,Тарировка,Автотарирование,Журнал,Сервис")]
     [InlineData("TKAR-13000001", "Конфигурация,Сервис")]
@@ -142,7 +142,7 @@ public class ProgrammatorTests
         });
     }
 
-    // Job 11: the diagnostics tab polls the sensor and its values move with the simulated level.
+    // The diagnostics tab polls the sensor and its values move with the simulated level.
     [Fact]
     public void DiagnosticsShowLiveValues()
     {
@@ -165,7 +165,7 @@ public class ProgrammatorTests
         });
     }
 
-    // Jobs 12, 13: Read fills the editors, Write sends them, a fresh Read shows them, and the
+    // Read fills the editors, Write sends them, a fresh Read shows them, and the
     // profile report appears under <profile folder>/<serial>/.
     [Fact]
     public void WriteSendsEditorsAndSavesProfile()

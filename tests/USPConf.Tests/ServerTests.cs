@@ -24,7 +24,7 @@ using USPConf.Properties;
 using Xunit;
 
 /// <summary>
-/// Jobs 8, 24, 25, 26: sign in to the server stand-in (localhost, server.json), list and open its
+/// Sign in to the server stand-in (localhost, server.json), list and open its
 /// sensors, and compose, send and track deferred commands.
 /// </summary>
 public class ServerTests

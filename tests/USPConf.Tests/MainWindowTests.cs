@@ -19,7 +19,7 @@ using USPConf.Properties;
 using Xunit;
 
 /// <summary>
-/// The main window (jobs 1–7): the updater's hooks in Program.Main, the update check, the
+/// The main window: the updater's hooks in Program.Main, the update check, the
 /// connection mode, the TKAM address scope, skins and size, the folders, help, and the status
 /// bar the controls report to.
 /// </summary>

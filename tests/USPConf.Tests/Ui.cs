@@ -22,17 +22,29 @@ internal static class Ui
     {
         // The thread must not touch this class's fields while its static constructor waits.
         SynchronizationContext context = null;
+        Exception failure = null;
         var ready = new ManualResetEventSlim();
         var thread = new Thread(() =>
         {
-            context = new WindowsFormsSynchronizationContext();
-            SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                context = new WindowsFormsSynchronizationContext();
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+            catch (Exception ex)
+            {
+                failure = ex;
+            }
             ready.Set();
-            Application.Run();
+            if (failure == null)
+                Application.Run();
         }) { IsBackground = true, Name = "UI" };
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
-        ready.Wait();
+        if (!ready.Wait(TimeSpan.FromSeconds(60)))
+            throw new TimeoutException("The UI thread did not start within 60 s.");
+        if (failure != null)
+            throw new InvalidOperationException("The UI thread could not start: " + failure, failure);
         Context = context;
     }
 

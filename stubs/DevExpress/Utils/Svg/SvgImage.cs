@@ -125,10 +125,10 @@ namespace DevExpress.Utils.Svg
             return clone;
         }
 
-        /// <summary>The colour as drawn: palette colours are opaque (a colour given as 0xRRGGBB has no alpha).</summary>
+        /// <summary>The colour as drawn; this palette keeps every colour as it is given.</summary>
         public Color GetColor(Color source)
         {
-            return source.A == 0 ? Color.FromArgb(255, source) : source;
+            return source;
         }
 
         public Color GetColor(string name)

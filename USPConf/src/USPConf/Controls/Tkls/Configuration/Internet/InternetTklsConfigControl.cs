@@ -202,8 +202,8 @@ namespace USPConf.Controls.Tkls.Configuration.Internet
             }
             if (_address_CB.Checked)
             {
-                // The casts below truncate without range checks; the editor masks ("##0", "N00")
-                // limit input, and a value above 255 in AddressEdit is capped at 255 before its cast.
+                // The editor masks ("##0", "N00") limit input; a value above 255 in AddressEdit,
+                // which the byte cast would refuse, is capped at 255 before its cast.
                 prms.Address = (byte)Math.Min(AddressEdit.Value, byte.MaxValue);
             }
             if (_rs485Speed_CB.Checked)

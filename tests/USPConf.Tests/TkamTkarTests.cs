@@ -41,6 +41,10 @@ public class TkamTkarTests
                 var first = angle.Text + vibration.Text;
                 host.WaitFor(() => angle.Text + vibration.Text != first);
                 Assert.Equal(Res.ValueOutputOff, Find<LabelControl>(control, "labelControl_Output1").Text);
+
+                // Without a sensor the panel shows dashes, not the last readings.
+                control.Device = null;
+                Assert.Equal(Res.ValueEmpty, vibration.Text);
             }
         });
     }

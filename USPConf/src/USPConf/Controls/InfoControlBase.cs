@@ -104,10 +104,10 @@ namespace USPConf.Controls {
                 if(sensorBaseInfo != null)
                     sensorBaseInfo.Changed -= OnSensorBaseInfoChanged;
                 sensorBaseInfo = value;
-                if(sensorBaseInfo != null) {
+                if(sensorBaseInfo != null)
                     sensorBaseInfo.Changed += OnSensorBaseInfoChanged;
-                    OnChanged();
-                }
+                // Also run for null, so the labels fall back to dashes instead of the old readings.
+                OnChanged();
             }
         }
         public override Size MinSize { get => layoutControl.Root.MinSize; }

@@ -666,6 +666,7 @@ namespace USPConf.Controls.Tkls.Service
 
                     owner._logger.Warn("Log clearing failed: " + result);
                     owner.PublishInfo(ControlMode.Error, Resources.StatusMessageLogClearingError, null);
+                    return;
                 }
             }
         }

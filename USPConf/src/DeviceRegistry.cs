@@ -99,9 +99,9 @@ internal class DeviceRegistry {
                     if (connectionType == DeviceConnectionType.Rs485 || !seenDevices.TryGetValue(connectionType, out var seen)) continue;
                     var devices = devicesByType[connectionType];
                     lock (devices) {
-                        // Disposes the devices of this type that were not recorded as seen during
-                        // the cycle.
-                        devices.Where(q => !seen.ContainsKey(q.Key)).ForEach(q => q.Value.Dispose());
+                        // Disposes and removes the devices of this type that were not recorded as
+                        // seen during the cycle.
+                        devices.Where(q => !seen.ContainsKey(q.Key)).ToList().ForEach(q => { q.Value.Dispose(); devices.Remove(q.Key); });
                         foreach (var device in seen.Values) {
                             if (!devices.ContainsKey(device.Name)) {
                                 devices.Add(device.Name, device);

@@ -62,7 +62,7 @@ namespace USPConf.Controls.Tkls.Configuration
 			// Bluetooth events are subscribed on Load rather than in the constructor.
 			bluetoothParametersControl.SubscribeEvents();
 
-			bool isLsm = Device?.Device.FirmwareVersion.Prefix == "LSWL";
+			bool isLsm = Device?.Device?.FirmwareVersion.Prefix == "LSWL";
 
 			liquidSensorCalibrationControl.ApplyMinimumHeight(isLsm);
 		}

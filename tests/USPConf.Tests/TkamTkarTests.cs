@@ -42,7 +42,7 @@ public class TkamTkarTests
                 host.WaitFor(() => angle.Text + vibration.Text != first);
                 Assert.Equal(Res.ValueOutputOff, Find<LabelControl>(control, "labelControl_Output1").Text);
 
-                // Without a sensor the panel shows dashes, not the last readings.
+                // Without a sensor the panel shows its empty values, not the last readings.
                 control.Device = null;
                 Assert.Equal(Res.ValueEmpty, vibration.Text);
             }
